@@ -1,0 +1,21 @@
+using VALRELIO.Runtime.Core.Loaders;
+using VALRELIO.Runtime.Core;
+using VALRELIO.Runtime.Biz.Service;
+using VALRELIO.Runtime.Biz.Query;
+using VALRELIO.Runtime.Biz.DataAccess.Parameters;
+using VALRELIO.Runtime.Biz.Service;
+using VALRELIO.Runtime.Biz.DataAccess.Parameters;
+using VALRELIO.Runtime.Biz.Query;
+
+using VALRELIO.Org.Entities;
+using VALRELIO.Org.Utils;
+using VALRELIO.Runtime.DataService;
+
+namespace VALRELIO.Org.Services {
+    [Business(METADATA_NAME, MetadataRuntimeType.EntityService)]
+    public class RoleAttrLevelTypeService : AbstractRoleAttrLevelTypeService {
+        
+        protected RoleAttrLevelTypeService() : base(METADATA_NAME) { }
+        protected RoleAttrLevelTypeService(string entityName) : base(entityName) { }
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Linq;
+
+using VALRELIO.Org.Entities;
+using VALRELIO.Org.Utils;
+using VALRELIO.Runtime.DataObject;
+using VALRELIO.Runtime.DataObject.Extensions;
+using VALRELIO.Runtime.DataObject.Entity;
+using VALRELIO.Runtime.DataObject.Filter;
+using VALRELIO.Runtime.Metadata;
+using VALRELIO.Runtime.Biz.Query;
+using VALRELIO.Runtime.Biz;
+using VALRELIO.Runtime.DataService;
+using VALRELIO.Runtime.EntityService;
+using VALRELIO.Runtime.EntityService.Conditions;
+using VALRELIO.Runtime.EntityService.Query;
+using VALRELIO.Runtime.Core.Loaders;
+
+namespace VALRELIO.Org.Services
+{
+    [Business("VALRELIO.Org.ViewType", MetadataRuntimeType.Service)]
+    public class ViewTypeService:AbstractViewTypeService
+    {
+        [Generated]
+        protected override string DelViewType(long viewTypeId,bool delFlag)
+        {
+                if (!delFlag)
+                {
+                    if (viewTypeId < 1000)
+                    {
+                        return "2";
+                    }
+                    else
+                    {
+                        if (IsExitsviewTypeId(viewTypeId))
+                        {
+                            return "3";
+                        }
+                        else
+                        { //groupType值为1的时候为其他
+                            string sql = string.Format(@"update T_ORG_DEPT_GROUP set 
+                                 F_VIEW_TYPE_ID='{0}'
+                                where F_VIEW_TYPE_ID='{1}'", "1", viewTypeId);
+                            GSqlDataAccess.SelectScalar(DataSourceName, sql);
+                        }
+                    }
+                }
+                else
+                {
+                    if (viewTypeId < 1000)
+                    {
+                        return "2";
+                    }
+                    else
+                    {
+                        //groupType值为1的时候为其他
+                        string sql = string.Format(@"update T_ORG_DEPT_GROUP set 
+                                 F_VIEW_TYPE_ID='{0}'
+                                where F_VIEW_TYPE_ID='{1}'", "1", viewTypeId);
+                        GSqlDataAccess.SelectScalar(DataSourceName, sql);
+                    }
+                }
+                
+                DeleteEntity(viewTypeId);
+                return "1";
+        }
+        private bool IsExitsviewTypeId(long viewTypeId)
+        {
+            string sql = string.Format(@"select count(0) from T_ORG_DEPT_GROUP
+                      where F_STATE='0' and  F_VIEW_TYPE_ID='{0}'", viewTypeId);
+            object o = GSqlDataAccess.SelectScalar(DataSourceName, sql);
+            if (o==null)
+            {
+                return false;
+            }
+            return Convert.ToInt32(o)>0;
+        }
+        [Generated]
+        protected override long CreateViewType(ViewType vieyType)
+        {
+            if (!string.IsNullOrEmpty(vieyType.Value))
+            {
+                if (OrgSqlUtils.SelectIsExitsValue("T_ORG_VIEW_TYPE", vieyType.Value.ToUpper(), DataSourceName) > 0)
+                {
+                    return 2;
+                }
+            }
+            else
+            {
+                return 1;
+            }
+
+            if (!string.IsNullOrEmpty(vieyType.Code))
+            {
+                if (OrgSqlUtils.SelectIsExitsCode("T_ORG_VIEW_TYPE", vieyType.Code.ToUpper(), DataSourceName) > 0)
+                {
+                    return 4;
+                }
+            }
+            else
+            {
+                return 3;
+            }
+            return InsertEntity(vieyType);
+        }
+        [Generated]
+        protected override long UpdateViewType(ViewType vieyType)
+        {
+            ViewType vieyType2 = GetEntity((long)vieyType.Id);
+            if (!string.IsNullOrEmpty(vieyType.Value))
+            {
+                if (!vieyType.Value.Equals(vieyType2.Value))
+                {
+                    if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_VIEW_TYPE", vieyType.Value.ToUpper(), vieyType.Id, DataSourceName) > 0)
+                    {
+                        return 2;
+                    }
+                    vieyType2.Value = vieyType.Value;
+                }
+            }
+            else
+            {
+                return 1;
+            }
+
+            if (!string.IsNullOrEmpty(vieyType.Code))
+            {
+                if (!vieyType.Code.Equals(vieyType2.Code))
+                {
+                    if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_VIEW_TYPE", vieyType.Code.ToUpper(), vieyType.Id, DataSourceName) > 0)
+                    {
+                        return 4;
+                    }
+                    vieyType2.Code = vieyType.Code;
+                }
+            }
+            else
+            {
+                return 3;
+            }
+
+            SaveChanges(vieyType2);
+            return 0;
+        }
+        [Generated]
+        protected override string DelViewTypes(long[] viewTypeId)
+        {
+            string str = string.Empty;
+            foreach (var v in viewTypeId)
+            {
+                str = DelViewType(v,true);
+            }
+            return str;
+        }
+        protected override ViewType GetViewTypeById(long viewTypeId)
+        {
+            return GetEntity(viewTypeId);
+        }
+        protected override ViewType GetViewTypeByICode(string viewTypeCode)
+        {
+            Condition condition = Condition.Equal("Code", viewTypeCode, null);
+            IEntityQuery viewTypequery=(IEntityQuery)QueryFactory.Create(METADATA_NAME, "default");
+            viewTypequery.AddCondition(condition);
+            return EntityServiceUtils.SelectEntity<ViewType>(DataSourceName, viewTypequery, null);
+        }
+
+        protected ViewTypeService()
+            : base("VALRELIO.Org.ViewType") { }
+
+        protected ViewTypeService(string entityName)
+            : base(entityName) { }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using VALRELIO.Runtime.DataObject.Assemble;
+using VALRELIO.Runtime.DataObject.Entity;
+using VALRELIO.Runtime.DataObject.Extensions;
+using System.Runtime.Serialization;
+using VALRELIO.Runtime.Core.Loaders;
+
+
+
+namespace VALRELIO.Org.Entities
+{
+    [Serializable]
+    [GeneratedAttribute()]
+    [Version("1.0.0.0")]
+    [Business("VALRELIO.Org.RoleAttrFunctionType", MetadataRuntimeType.Entity)]
+    public class RoleAttrFunctionType : BaseEntity
+    {
+        public const string P_Id = "Id";
+        public const string P_RoleId = "RoleId";
+        public const string P_FunctionTypeId = "FunctionTypeId";
+        public const string METADATA_NAME = "VALRELIO.Org.RoleAttrFunctionType";
+
+        public RoleAttrFunctionType(string typeName) : base(typeName) { }
+        public RoleAttrFunctionType() : base("VALRELIO.Org.RoleAttrFunctionType") { }
+        protected RoleAttrFunctionType(SerializationInfo info, StreamingContext context) : base(info,context) { }
+
+	public LongKey EntityKey
+	{
+	    get
+	    {
+		LongKey lk = new LongKey(this.TypeName);
+		lk.Value = this.Id;    
+		return lk;
+	    }
+	}
+        public System.Int64 Id
+        {
+            get { return this.GetLong(P_Id); }
+	    set { this.SetLong(P_Id, value); }
+        }
+
+        public System.Int64 RoleId
+        {
+            get { return this.GetLong(P_RoleId); }
+	    set { this.SetLong(P_RoleId, value); }
+        }
+
+        public System.Int64 FunctionTypeId
+        {
+            get { return this.GetLong(P_FunctionTypeId); }
+	    set { this.SetLong(P_FunctionTypeId, value); }
+        }
+
+    }
+}
