@@ -135,7 +135,7 @@ namespace VALRELIO.Org.Services
         
         [Generated]
         [Transaction(TransactionType.Required)]
-        VALRELIO.Org.Entities.QueryUser[] GetQuerUsersBydeptId(long deptId, bool includeChildDepts, bool includeParttimeUsers, bool includeMappingUsers, bool includePostUser);
+        VALRELIO.Org.Entities.QueryUser[] GetQuerUsersBydeptId(long deptId, bool includeChildDepts, bool includeParttimeUsers, bool includeMappingUsers, bool includePostUser = true);
         
         [Generated]
         [Transaction(TransactionType.Required)]

@@ -60,7 +60,7 @@ namespace VALRELIO.Org.Services
 		/// </summary>
 		/// <param name="errorcode">错误码</param>
 		/// <param name="parameters">错误码上下文</param>
-		public OrgOptException(String errorcode, Object[] parameters)
+		public OrgOptException(String errorcode, params Object[] parameters)
 			: base(errorcode, parameters)
 		{
 		}

@@ -22,55 +22,8 @@ namespace VALRELIO.Org.Services
     /// <summary>
     /// 组织机构数据同步记录表接口。
     /// </summary>
-    [VersionAttribute("1.0.0.0")]
-    [Generated]
     public partial interface IOrgSyncDisposerInfoService : IBaseEntityService<long, OrgSyncDisposerInfo>
     {
-        
-        /// <summary>
-        /// 获取同步数据记录
-        /// @apiGroup OrgSyncDisposerInfoService
-        /// @apiName GetOrgSyncDisposerInfoList
-        /// @api {GET} /api/Org/OrgSyncDisposerInfoService/GetOrgSyncDisposerInfoList
-        /// @apiVersion 1.0.0.0
-        /// @apiDescription 获取同步数据记录
-        /// @apiPermission IPermission
-        /// @apiSampleRequest http://localhost:7965/Org/OrgSyncDisposerInfoService/GetOrgSyncDisposerInfoList?input=xml
-        /// @apiErrorExample {json} Error-Response:
-        ///	   	HTTP/1.1 403 Forbidden
-        ///      {"message": ex.Message}
-        /// </summary>
-        [VersionAttribute("1.0.0.0")]
-        [Generated]
-        OrgSyncDisposerInfo[] GetOrgSyncDisposerInfoList();
-		/// <summary>
-        /// 手动数据同步。
-        /// </summary>
-        /// <param name="disposerId">disposerId</param>
-        [VersionAttribute("1.0.0.0")]
-        [Generated]
-        int ManualBatchOrgSyncDisposerInfo(long disposerId);
-		/// <summary>
-        /// 自动数据同步。
-        /// </summary>
-        [VersionAttribute("1.0.0.0")]
-        [Generated]
-        int AutoBatchOrgSyncDisposerInfo();
-		/// <summary>
-        /// 停止同步。
-        /// </summary>
-        /// <param name="disposerId">disposerId</param>
-        [VersionAttribute("1.0.0.0")]
-        [Generated]
-        int StopSyncDisposerInfoByDisposerId(long disposerId);
-		/// <summary>
-        /// 恢复同步。
-        /// </summary>
-        /// <param name="disposerId">disposerId</param>
-        [VersionAttribute("1.0.0.0")]
-        [Generated]
-        int ResetSyncDisposerInfoByDisposerId(long disposerId);
-
     }
     /// <summary>
     /// 组织机构数据同步记录表服务抽象类。

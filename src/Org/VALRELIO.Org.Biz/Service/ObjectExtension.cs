@@ -156,7 +156,7 @@ namespace VALRELIO.Org.Services
             return getParentDeptByLevelCodeAndFudeptId(string.Empty, levelId, fullDeptId);
         }
 
-        public static void GetPassword(User user, string pwd)
+        public static void GetPassword(this User user, string pwd)
         {
             List<PasswordFieldEncodeConfig> encodelist = EncodeManager.PasswordFieldEncodeConfig;
             List<string> paras;
@@ -257,7 +257,7 @@ namespace VALRELIO.Org.Services
             return ToInteger(GSqlDataAccess.SelectScalar(DsName, sql))>0;
         }
 
-        public static bool IsExitsDeptCode(string deptCode,long deptid,string dsName)
+        public static bool IsExitsDeptCode(this string deptCode,long deptid,string dsName)
         {
             string whereSql = string.Empty;
             if (deptid > 0)
@@ -358,7 +358,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static string Serialize(object obj)
+        public static string Serialize(this object obj)
         {
             if (obj == null)
             {
@@ -580,7 +580,7 @@ namespace VALRELIO.Org.Services
         /// <param name="OrgUnitType"></param>
         /// <param name="optType"></param>
         /// <returns></returns>
-        public static OrgUnitChangeLog GetOrgUnitChangeLog(long objId, string Code, System.DateTime strTime, long parentId, string parentCode, string oldCode, string oldParentCode, long OldParentId, int OrgUnitType, int optType)
+        public static OrgUnitChangeLog GetOrgUnitChangeLog(long objId, string Code, System.DateTime strTime, long parentId = -1, string parentCode = null, string oldCode = null, string oldParentCode = null, long OldParentId = -1, int OrgUnitType = 0, int optType = 0)
         {
             OrgUnitChangeLog Orglog = new OrgUnitChangeLog();
             Orglog.Code = Code;
@@ -715,7 +715,7 @@ namespace VALRELIO.Org.Services
         /// <param name="dept"></param>
         /// <param name="orgUnitLog"></param>
         /// <returns></returns>
-        public static OrgUnitUpdateInfo GetOrgUintUpdateDeptInfo(Dept dept, OrgUnitChangeLog orgUnitLog)
+        public static OrgUnitUpdateInfo GetOrgUintUpdateDeptInfo(this Dept dept, OrgUnitChangeLog orgUnitLog = null)
         {
             OrgUnitUpdateInfo orgUpdateInfo = new OrgUnitUpdateInfo();
 
@@ -775,7 +775,7 @@ namespace VALRELIO.Org.Services
         /// <param name="userRel"></param>
         /// <param name="orgUnitLog"></param>
         /// <returns></returns>
-        public static OrgUnitUpdateInfo GetOrgUintUpdateUserInfo(UserRel userRel, OrgUnitChangeLog orgUnitLog)
+        public static OrgUnitUpdateInfo GetOrgUintUpdateUserInfo(this UserRel userRel, OrgUnitChangeLog orgUnitLog = null)
         {
            
             User user = userRel.User;
@@ -835,7 +835,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="OrgInfo"></param>
         /// <returns></returns>
-        public static Dept GetDeptInfoByOrgUnit(OrgUnitUpdateInfo OrgInfo)
+        public static Dept GetDeptInfoByOrgUnit(this OrgUnitUpdateInfo OrgInfo)
         {
             Dept dept = new Dept();
             dept.SourceDeptId = OrgInfo.OrgUnitId;
@@ -862,7 +862,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="OrgInfo"></param>
         /// <returns></returns>
-        public static UserRel GetUserRelInfoByOrgUnit(OrgUnitUpdateInfo OrgInfo)
+        public static UserRel GetUserRelInfoByOrgUnit(this OrgUnitUpdateInfo OrgInfo)
         {
             UserRel userRel = new UserRel();
             
@@ -909,7 +909,7 @@ namespace VALRELIO.Org.Services
             return userRel;
         }
 
-        public static OrgUnitUpdateInfo GetOrgUintUpdateUserInfo(UserRelQuery userRelQuery)
+        public static OrgUnitUpdateInfo GetOrgUintUpdateUserInfo(this UserRelQuery userRelQuery)
         {
             OrgUnitUpdateInfo orgUpdateInfo = new OrgUnitUpdateInfo();
             orgUpdateInfo.OrgUnitCode = userRelQuery.UserCode;
@@ -954,7 +954,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="comItem"></param>
         /// <param name="item"></param>
-        public static void GetCommonVariableItems(CommonAuthUintItem comItem, AuthorizeInstanceCondition item)
+        public static void GetCommonVariableItems(this CommonAuthUintItem comItem, AuthorizeInstanceCondition item)
         {
             long platformId = long.Parse(item.OptRuleInfo.ObjectId);
             var variables = item.Values;

@@ -198,6 +198,7 @@ namespace VALRELIO.Org.Entities
 		/// the meta data name of this class.
 		/// </summary>
 		public const string METADATA_NAME = "VALRELIO.Org.RoleCacheUserQuery";
+		public const string EntityType = METADATA_NAME;
 		#endregion
 
 		#region Constructor

@@ -2,7 +2,6 @@ using System;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Core.Loaders;
-using VALRELIO.Org.Entities;
 using VALRELIO.Org.Tex.Entities;
 using VALRELIO.Org.ObjectUpdateInterface;
 

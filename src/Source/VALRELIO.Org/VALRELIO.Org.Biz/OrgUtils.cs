@@ -22,7 +22,7 @@ namespace VALRELIO.Org.Services
         {
             List<OrgUnit> orgUnits = new List<OrgUnit>();
 
-            UserRelationInfo userRelationInfo = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as UserRelationInfo;
+            UserRelationInfo userRelationInfo = UserRelationInfo.Of(DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo"));
             if (userRelationInfo == null)
             {
                 throw new Exception("没有当前用户主部门缓存信息1");
@@ -63,7 +63,7 @@ namespace VALRELIO.Org.Services
         {
             List<OrgUnit> orgUnits = new List<OrgUnit>();
 
-            UserRelationInfo userRelationInfo = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as UserRelationInfo;
+            UserRelationInfo userRelationInfo = UserRelationInfo.Of(DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo"));
             if (userRelationInfo == null)
             {
                 throw new Exception("没有当前用户所属部门缓存信息1");
@@ -106,7 +106,7 @@ namespace VALRELIO.Org.Services
         {
             List<OrgUnit> orgUnits = new List<OrgUnit>();
 
-            UserRelationInfo userRelationInfo = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as UserRelationInfo;
+            UserRelationInfo userRelationInfo = UserRelationInfo.Of(DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo"));
             if (userRelationInfo == null)
             {
                 throw new Exception("没有当前用户所属部门缓存信息1");
@@ -160,7 +160,7 @@ namespace VALRELIO.Org.Services
             return orgUnits.ToArray();
         }
 
-        public static Dictionary<string, string> GetCurrentUserLevelXDept(long objId, int typeId, long levelTypeId)
+        public static Dictionary<string, string> GetCurrentUserLevelXDept(long objId, int typeId = 0, long levelTypeId = -1)
         {
             return GetCurrentUserLevelXDeptForIM(ObjectExtension.CurrentUserId, objId, typeId, levelTypeId);
         }

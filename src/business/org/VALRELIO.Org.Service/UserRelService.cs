@@ -16,6 +16,7 @@ using VALRELIO.Runtime.DataObject;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Org.ObjectUpdateInterface;
 using VALRELIO.Runtime.Biz.Service;
+using UserHelper = VALRELIO.Org.Services.ObjectExtension;
 
 namespace VALRELIO.Org.Services
 {

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
  
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.managent.Biz;
-using VALRELIO.Org.Services.Utils;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Core;

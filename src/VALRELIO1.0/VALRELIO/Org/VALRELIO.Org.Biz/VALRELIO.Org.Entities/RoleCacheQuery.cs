@@ -13,6 +13,7 @@ namespace VALRELIO.Org.Entities
     public class RoleCacheQuery : SimpleEntity
     {
         public const string METADATA_NAME = "VALRELIO.Org.RoleCacheQuery";
+        public const string EntityType = METADATA_NAME;
         public const string P_DeptCode = "DeptCode";
         public const string P_DeptId = "DeptId";
         public const string P_DeptJianPin = "DeptJianPin";

@@ -1,0 +1,12 @@
+using System;
+
+namespace VALRELIO.Org.Services {
+	using VALRELIO.Runtime.Core.Loaders;
+	[Business("VALRELIO.Org.RoleAttrIsLeader")]
+	[Version("1.0.0.0")]		
+	
+	[Generated()]
+	public partial interface IRoleAttrIsLeaderService :VALRELIO.Runtime.Biz.Service.IBaseEntityService<System.Int64, VALRELIO.Org.Entities.RoleAttrIsLeader>,
+				VALRELIO.Runtime.Biz.Service.IQueryService<System.Int64, VALRELIO.Org.Entities.RoleAttrIsLeader>, VALRELIO.Runtime.Biz.Service.IGTPEntityService<System.Int64, VALRELIO.Org.Entities.RoleAttrIsLeader>, VALRELIO.Runtime.Biz.Service.IStronglyTypedService {
+	}
+}

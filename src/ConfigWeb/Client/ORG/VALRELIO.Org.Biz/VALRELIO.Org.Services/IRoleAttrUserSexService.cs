@@ -1,0 +1,12 @@
+using System;
+
+namespace VALRELIO.Org.Services {
+	using VALRELIO.Runtime.Core.Loaders;
+	[Business("VALRELIO.Org.RoleAttrUserSex")]
+	[Version("1.0.0.0")]		
+	
+	[Generated()]
+	public partial interface IRoleAttrUserSexService :VALRELIO.Runtime.Biz.Service.IBaseEntityService<System.Int64, VALRELIO.Org.Entities.RoleAttrUserSex>,
+				VALRELIO.Runtime.Biz.Service.IQueryService<System.Int64, VALRELIO.Org.Entities.RoleAttrUserSex>, VALRELIO.Runtime.Biz.Service.IGTPEntityService<System.Int64, VALRELIO.Org.Entities.RoleAttrUserSex>, VALRELIO.Runtime.Biz.Service.IStronglyTypedService {
+	}
+}

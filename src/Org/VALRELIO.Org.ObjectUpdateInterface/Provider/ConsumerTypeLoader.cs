@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+
+namespace VALRELIO.Org.ObjectUpdateInterface.Provider
+{
+    /// <summary>
+    /// 按类名加载同步消费者类（UserProvider、OrgDataSyncProvider 共用）。
+    /// Finds a consumer class by the name a deployment gives: an assembly-qualified name
+    /// ("Namespace.Type, Assembly") or a full type name. When the named assembly is not there,
+    /// the full type name is looked up in the assemblies already loaded (the host's own ones).
+    /// </summary>
+    internal static class ConsumerTypeLoader
+    {
+        private static readonly ConcurrentDictionary<string, Type> types = new ConcurrentDictionary<string, Type>();
+
+        /// <summary>
+        /// The type named by <paramref name="typeName"/>, or null when no such type can be found.
+        /// </summary>
+        internal static Type FindType(string typeName)
+        {
+            if (string.IsNullOrWhiteSpace(typeName))
+            {
+                return null;
+            }
+            typeName = typeName.Trim();
+            Type found;
+            if (types.TryGetValue(typeName, out found))
+            {
+                return found;
+            }
+
+            found = GetTypeOrNull(typeName);
+            if (found == null)
+            {
+                int comma = typeName.IndexOf(',');
+                string fullName = (comma < 0 ? typeName : typeName.Substring(0, comma)).Trim();
+                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    try
+                    {
+                        found = assembly.GetType(fullName, false);
+                    }
+                    catch (Exception)
+                    {
+                        found = null;
+                    }
+                    if (found != null)
+                    {
+                        break;
+                    }
+                }
+            }
+            if (found != null)
+            {
+                types[typeName] = found;
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// A new instance of the named class, as <typeparamref name="T"/>.
+        /// </summary>
+        internal static T CreateInstance<T>(Type type) where T : class
+        {
+            if (!typeof(T).IsAssignableFrom(type) || type.IsAbstract)
+            {
+                throw new InvalidCastException(string.Format("类 {0} 没有实现 {1}，不能作为组织同步消费者。 (class {0} does not implement {1})", type.AssemblyQualifiedName, typeof(T).FullName));
+            }
+            return (T)Activator.CreateInstance(type, true);
+        }
+
+        private static Type GetTypeOrNull(string typeName)
+        {
+            try
+            {
+                return Type.GetType(typeName, false);
+            }
+            catch (Exception)
+            {
+                // the named assembly is missing or cannot be loaded: look in the loaded assemblies
+                return null;
+            }
+        }
+    }
+}

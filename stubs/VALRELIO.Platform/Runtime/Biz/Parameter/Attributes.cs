@@ -1,0 +1,32 @@
+// Stand-in for the VALRELIO platform (VALRELIO.Runtime.Biz.Parameter), written from the product's calls.
+// Second copy of the marker attributes: the generated files under Common/V6.0RuntimePlatform use them
+// without importing VALRELIO.Runtime.Core.Loaders (see platform-api.md G.1).
+using System;
+using VALRELIO.Runtime.Core.Loaders;
+
+namespace VALRELIO.Runtime.Biz.Parameter
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class BusinessAttribute : Attribute
+    {
+        internal readonly string MetadataName;
+        internal readonly MetadataRuntimeType RuntimeType;
+
+        public BusinessAttribute(string metadataName, MetadataRuntimeType runtimeType)
+        {
+            MetadataName = metadataName;
+            RuntimeType = runtimeType;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class GeneratedAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class VersionAttribute : Attribute
+    {
+        public VersionAttribute(string version) { }
+    }
+}
