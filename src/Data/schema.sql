@@ -605,8 +605,9 @@ CREATE TABLE T_ORG_TRUST_ORG_DETAIL (
 );
 
 -- Built-in dictionary entries (ids below 1000 are system data and cannot be deleted).
--- Deleting a view/level/biz/post type in use re-points its users to id 1, so id 1 must exist.
+-- Deleting a view/level/biz/post type or a classification in use re-points its users to id 1, so id 1 must exist.
 INSERT INTO T_ORG_VIEW_TYPE (F_ID, F_VALUE, F_CODE) VALUES (1, '其他', 'OTHER');
 INSERT INTO T_ORG_DEPT_LEVEL_TYPE (F_ID, F_VALUE, F_CODE, F_STATE) VALUES (1, '无', 'NONE', 0);
 INSERT INTO T_ORG_DEPT_BIZ_TYPE (F_ID, F_VALUE, F_CODE) VALUES (1, '无', 'NONE');
 INSERT INTO T_ORG_POST_TYPE (F_ID, F_VALUE, F_CODE) VALUES (1, '无', 'NONE');
+INSERT INTO T_ORG_TEX_CLASSIFY (F_ID, F_CODE, F_VALUE) VALUES (1, 'OTHER', '其他');

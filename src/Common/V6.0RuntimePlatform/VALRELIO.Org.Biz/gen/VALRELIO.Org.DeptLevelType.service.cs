@@ -245,11 +245,11 @@ namespace VALRELIO.Org.Services
                 dlt = GetEntity(id);
                 if (stopeFlag)
                 {
-                    dlt.State = LevelState.Normal;
+                    dlt.State = LevelState.Stop;
                 }
                 else
                 {
-                    dlt.State = LevelState.Stop;
+                    dlt.State = LevelState.Normal;
                 }
                 SaveChanges(dlt);
             }
