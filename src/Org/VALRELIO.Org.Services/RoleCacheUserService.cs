@@ -219,7 +219,7 @@ namespace VALRELIO.Org.Services
                  + deptId + " and F_IN_CLUDE_CHILD=" + "0" + " and F_IS_DIRECT!=" + "2"
                   + " "
                   + " union"
-                  + "  select distinct F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT  where F_IS_DIRECT =1 and F_IN_CLUDE_CHILD=1 ) and F_DEPT_ID in(select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID="
+                  + "  select distinct F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT  where F_IS_DIRECT =1 and F_IN_CLUDE_CHILD=1 and F_ROLE_ID=RoleCacheDept.F_ROLE_ID) and F_DEPT_ID in(select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID="
                   + deptId + "))";
 
             int startrow = pageSize * pageIndex + 1;

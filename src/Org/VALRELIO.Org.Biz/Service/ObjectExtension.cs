@@ -134,7 +134,8 @@ namespace VALRELIO.Org.Services
 
         public static string GetUserFieldValue(long UserID, string TableName, string FieldName)
         {
-            return UserID.ToString();
+            object value = GSqlDataAccess.SelectScalar(DsName, string.Format("select {0} from {1} where F_USER_ID={2}", FieldName, TableName, UserID));
+            return value == null || value == DBNull.Value ? string.Empty : value.ToString();
         }
 
         /// <summary>
@@ -671,10 +672,11 @@ namespace VALRELIO.Org.Services
                     if(providerDept.NotifyType.IndexOf("Dept")>-1)
                     {
                         bool issuccess = providerDept.OrgDataSyncLoader().UpdateOrgUnit(orgDept, operationType);
-                        if (issuccess && orgDept.OrgUnitId > providerDept.LastSyncChangeId)
+                        long changeId = GSqlDataAccess.SelectScalar(DsName, "select MAX(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG").ToLong();
+                        if (issuccess && changeId > providerDept.LastSyncChangeId)
                         {
                             var orgentiy = Orgservice.GetEntity(providerDept.DisposerId);
-                            orgentiy.LastSyncChangeId = orgDept.OrgUnitId;
+                            orgentiy.LastSyncChangeId = changeId;
                             orgentiy.LastSyncTime = DateTime.Now;
                             Orgservice.SaveChanges(orgentiy);
                         }
@@ -697,10 +699,11 @@ namespace VALRELIO.Org.Services
                     if(providerUser.NotifyType.IndexOf("User")>-1)
                     {
                         bool issuccess = providerUser.OrgDataSyncLoader().UpdateOrgUnit(orgUser, operationType);
-                        if (issuccess && orgUser.OrgUnitId > providerUser.LastSyncChangeId)
+                        long changeId = GSqlDataAccess.SelectScalar(DsName, "select MAX(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG").ToLong();
+                        if (issuccess && changeId > providerUser.LastSyncChangeId)
                         {
                             var orgentiy = Orgservice.GetEntity(providerUser.DisposerId);
-                            orgentiy.LastSyncChangeId = orgUser.OrgUnitId;
+                            orgentiy.LastSyncChangeId = changeId;
                             orgentiy.LastSyncTime = DateTime.Now;
                             Orgservice.SaveChanges(orgentiy);
                         }

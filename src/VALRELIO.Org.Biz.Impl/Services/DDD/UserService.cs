@@ -299,7 +299,7 @@ namespace VALRELIO.Org.Services
         {
             IList<VALRELIO.Org.Entities.User> users = null;
             var fil = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
-            var criteria = new Criteria().SetFilter(fil & Filter.Equal("Dept.DeptId", postId) & Filter.Equal("State", UserState.Normal))
+            var criteria = new Criteria().SetFilter(fil & Filter.In("UserId", ServiceFactory.GetService<IUserRelService>().GetUserRelsByPostId(postId).Select(q => q.UserId)) & Filter.Equal("State", UserState.Normal))
                 .AddSortsAsc("OrderNum");
             users = base.GetEntityList(criteria);
             return users.ToArray();
@@ -466,7 +466,7 @@ namespace VALRELIO.Org.Services
             base.SaveChanges(dbUser);
 
             // 同步用户数据
-            UserRel userRel = ServiceFactory.GetService<IUserRelService>().GetUserRelByUserId(user.UserId);
+            UserRel userRel = ServiceFactory.GetService<IUserRelService>().GetUserRelByUserId(userID);
             if (!userRel.User.IsMapUser)
             {
                 OrgUnitChangeLog orgUnitChange = ObjectExtension.GetOrgUnitChangeLog(userRel.UserRelId, userRel.User.Code, userRel.LastUpdateTime, userRel.Dept.DeptId, userRel.Dept.Code,

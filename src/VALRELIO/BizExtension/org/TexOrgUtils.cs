@@ -123,7 +123,7 @@ namespace VALRELIO.Org.Biz.Tex.Services
                     }
                     else
                     {
-                        texOrgInfoList.Add(new VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo() { isdelAll = 1 });
+                        texOrgInfoList.Add(new VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo() { isdelAll = 1, PlantformId = texOrgModel.PlatformId });
                     }
                 }
             }

@@ -7,8 +7,8 @@ namespace VALRELIO.Org.Services
     public enum UserRelType
     {
         /// <summary>
-        /// 岗位任职
+        /// 任职（部门成员关系，RelType 0）：与 IsMainRel=1 一起取人员的主记录，同 UserRelService 的 isMainRel 过滤
         /// </summary>
-        Position = VALRELIORelType.Dept_Post
+        Position = VALRELIORelType.Dept
     }
 }

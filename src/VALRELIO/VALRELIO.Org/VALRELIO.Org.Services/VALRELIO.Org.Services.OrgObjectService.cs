@@ -56,7 +56,7 @@ namespace VALRELIO.Org.Services
                 if (includeChildPost)
                     filter &= Filter.Like("FullDeptId", dept.FullDeptId + "/%") | Filter.Equal("DeptId", dept.DeptId);
                 else
-                    filter &= Filter.Equal("DeptId", dept.DeptId);
+                    filter &= Filter.Equal("ParentNodeId", dept.DeptId);
             }
 
             if (!string.IsNullOrEmpty(postTypeCode))
@@ -88,7 +88,7 @@ namespace VALRELIO.Org.Services
                 }
                 else
                 {
-                    filter &= Filter.Equal("DeptId", deptId);
+                    filter &= Filter.Equal("ParentNodeId", deptId);
                 }
 
             }

@@ -87,7 +87,7 @@ namespace VALRELIO.Org.Services
 
         private bool IsExitsUserInCharge(long deptId, long UserId, long typeId)
         {
-            var sql = string.Format("select count(0) from T_ORG_USER_INCHARGE where F_DEPT_ID={0} and F_USER_ID={1} and F_INCHARGE_TYPE_ID ={2}", deptId, UserId, typeId);
+            var sql = string.Format("select count(0) from T_ORG_USER_INCHARGE where F_DEPT_ID={0} and F_USER_ID={1} and F_INCHARGE_TYPE_ID {2}", deptId, UserId, typeId > 0 ? "=" + typeId : "is null");
             var count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql).ToInteger();
             return count > 0;
         }

@@ -214,7 +214,7 @@ namespace VALRELIO.Runtime.EntityService
         {
             var state = EntityMapper.State(e);
             long key = EntityMapper.KeyValue(e.GetValue(info.Key.Name));
-            if ((state.Loaded && key != 0) || (key != 0 && Exists(ds, info, key)))
+            if ((state.Loaded && key != 0) || ((key != 0 || state.DataSource != null) && Exists(ds, info, key))) // a row read with key 0 is a row too
                 return Update(ds, info, e, extra);
             Insert(ds, info, e, extra);
             return 1;

@@ -1,9 +1,11 @@
 // Stand-in for the VALRELIO platform (VALRELIO.Services.DataExchange), written from the product's calls.
 // An in-process bus: a message goes to the receiver the host registered for its OpType, and the
-// receiver's reply is handed to the sender's callback (synchronously, on the caller's thread).
+// receiver's reply is handed to the sender's callback (synchronously, on the caller's thread). The bus stamps each
+// message with the sending platform (PlatformFactory.Current.PlatformkeyID), as a trust centre knows its sender.
 using System;
 using System.Collections.Generic;
 using VALRELIO.Runtime.Messaging.Core;
+using VALRELIO.Services.TrustManagement.Services;
 
 namespace VALRELIO.Services.DataExchange
 {
@@ -12,6 +14,9 @@ namespace VALRELIO.Services.DataExchange
         public string OpType { get; set; }
 
         public object DataExchangeContent { get; set; }
+
+        /// <summary>Set by the bus: the sending platform (PlatformFactory.Current.PlatformkeyID when it was sent).</summary>
+        public long SourcePlatformId { get; set; }
     }
 
     public interface IDataExchangeSender
@@ -40,6 +45,7 @@ namespace VALRELIO.Services.DataExchange
         {
             public void SendMessageAsync(DataExchangeMessage message, Action<ReplyMessage> callback)
             {
+                if (PlatformFactory.Current != null) message.SourcePlatformId = PlatformFactory.Current.PlatformkeyID;
                 Func<DataExchangeMessage, DataExchangeMessage> receiver;
                 lock (receivers) receivers.TryGetValue(message.OpType ?? "", out receiver);
                 ReplyMessage reply;

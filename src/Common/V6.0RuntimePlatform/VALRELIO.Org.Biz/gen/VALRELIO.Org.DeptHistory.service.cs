@@ -58,7 +58,7 @@ namespace VALRELIO.Org.Services
         {
             IList<DeptHistory> list = null;
             DateTime date = DateTime.Parse(dateStr);
-            Filter filter = Filter.IsNull("ParentDeptId") & ((Filter.LessThan("StartTime", date) & Filter.GreatEqual("EndTime", date)) | Filter.IsNull("EndTime"));
+            Filter filter = Filter.IsNull("ParentDeptId") & Filter.LessThan("StartTime", date) & (Filter.GreatEqual("EndTime", date) | Filter.IsNull("EndTime"));
             Criteria criteria = new Criteria().SetFilter(filter);
             list = this.GetEntityList(criteria);
             return list.ToArray();
@@ -69,7 +69,7 @@ namespace VALRELIO.Org.Services
         {
             IList<DeptHistory> list = null;
             DateTime date = DateTime.Parse(dateStr);
-            Filter filter = Filter.Equal("ParentDeptId", parentId) & ((Filter.LessThan("StartTime", date) & Filter.GreatEqual("EndTime", date)) | Filter.IsNull("EndTime"));
+            Filter filter = Filter.Equal("ParentDeptId", parentId) & Filter.LessThan("StartTime", date) & (Filter.GreatEqual("EndTime", date) | Filter.IsNull("EndTime"));
             Criteria criteria = new Criteria().SetFilter(filter);
             list = this.GetEntityList(criteria);
             return list.ToArray();

@@ -933,11 +933,20 @@ namespace VALRELIO.Org.Services
 					{
 						num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
 						deptSql = role.DeptSqlSegment;
-						sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + role.RoleId +
-						",a.F_DEPT_ID from(" + deptSql + ") as a";
+						sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0," + (string.IsNullOrEmpty(role.PostSqlSegment) ? 0 : 1) + ",max(incChild),NULL," + role.RoleId +
+						",a.F_DEPT_ID from(" + deptSql + ") as a group by a.F_DEPT_ID";
 
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
 						
+						GSqlDataAccess.ExecuteNonQuery(DataSourceName, sqlStr, new DataParameter[0]);
+					}
+					
+					int postCount = string.IsNullOrEmpty(role.PostSqlSegment) ? 0 : GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + role.PostSqlSegment + ")b", new DataParameter[0]).ToInteger(0);
+					if(postCount>0)
+					{
+						num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", postCount) - 1;
+						sqlStr = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) select " + num +
+						"+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + role.RoleId + ",a.F_DEPT_ID from(" + role.PostSqlSegment + ") as a";
 						GSqlDataAccess.ExecuteNonQuery(DataSourceName, sqlStr, new DataParameter[0]);
 					}
 				}

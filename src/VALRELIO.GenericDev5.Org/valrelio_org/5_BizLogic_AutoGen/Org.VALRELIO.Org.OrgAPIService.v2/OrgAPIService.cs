@@ -459,7 +459,7 @@ namespace VALRELIO.Org.Services
         protected override Entities.Dept[] GetAllChildDeptList(long parentId, bool includeDummyDept, bool includePost)
         {
             IDeptService deptService = ServiceFactory.GetService<IDeptService>();
-            return deptService.GetChildDepts(parentId, includeDummyDept, includePost, false);
+            return deptService.GetChildDepts(parentId, includeDummyDept, includePost, true);
         }
 
 

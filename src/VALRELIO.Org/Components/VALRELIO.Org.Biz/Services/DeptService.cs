@@ -143,7 +143,7 @@ namespace VALRELIO.Org.Services
                 dept.IndexCode = pdept.IndexCode + "/" + dept.Code;
                 dept.FullDeptName = pdept.FullDeptName + "/" + dept.Name;
             }
-            if (pdept.NodeType.Equals(DeptNodeType.Dummy) && dept.NodeType.Equals(DeptNodeType.Position))
+            if (pdept.NodeType.Equals(DeptNodeType.Dummy) && DeptNodeType.Position.Equals(dept.NodeType))
             {
                 throw new OrgOptException(OrgOptException.NOT_ADD_POSITION);
             }
@@ -195,6 +195,7 @@ namespace VALRELIO.Org.Services
             VALRELIO.Org.Entities.DeptHistory deptHis = GetHistoryInfo(dept, fullId);
             //添加历史表新数据
             deptHis.IsLeaf = true;
+            deptHis.ParentHstrId = pdept.DeptHstrId;
             VALRELIO.Org.Entities.DeptHistory phistory = deptHistorysService.GetEntity(deptHis.ParentHstrId);
             if (phistory != null && phistory.IsLeaf)
             {
@@ -825,7 +826,7 @@ namespace VALRELIO.Org.Services
         {
             string oldFullId = string.Empty;
             VALRELIO.Org.Entities.Dept currentDept = GetEntity(deptId);
-            if (currentDept.State.Equals(1))
+            if (currentDept.State.Equals(DeptState.Stop))
             { 
                 return 1; //部门已经停用
             }
@@ -1382,7 +1383,7 @@ namespace VALRELIO.Org.Services
         [Generated]protected override VALRELIO.Org.Entities.Dept GetdeptByOrgId(long orgUnitId)
         {
             Filter filter1 = Filter.Equal("DeptGroup",new VALRELIO.Org.Entities.DeptGroup(){DeptGroupId = orgUnitId}) & Filter.Equal("State", DeptState.Normal);
-            Criteria filter1Criteria = new Criteria().SetFilter(filter1).AddSortsAsc("OrderNum");
+            Criteria filter1Criteria = new Criteria().SetFilter(filter1).AddSortsAsc("NodeLevel").AddSortsAsc("OrderNum");
             IList<VALRELIO.Org.Entities.Dept> _depts = GetEntityList(filter1Criteria);
             if (_depts != null && _depts.Count > 0)
             {
@@ -1792,7 +1793,7 @@ namespace VALRELIO.Org.Services
                 return null;
             }
             dept.FullDeptId = dept.FullDeptId.Substring(0, dept.FullDeptId.LastIndexOf("/"));
-            Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + dept.FullDeptId + "'"), Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"), false);
+            Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + dept.FullDeptId + "/'"), Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"), false);
             IPlainQuery nameQuery = QueryFactory.Create("VALRELIO.Org.DeptQuery", "default") as IPlainQuery;
             if (!string.IsNullOrEmpty(strlevel))
             {
@@ -1873,7 +1874,7 @@ namespace VALRELIO.Org.Services
                 return null;
             }
             dept.FullDeptId = dept.FullDeptId.Substring(0, dept.FullDeptId.LastIndexOf("/"));
-            Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + dept.FullDeptId + "'"), Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"), false);
+            Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + dept.FullDeptId + "/'"), Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"), false);
             IPlainQuery nameQuery = QueryFactory.Create("VALRELIO.Org.DeptQuery", "default") as IPlainQuery;
             if (!string.IsNullOrEmpty(bizType))
             {
@@ -2029,7 +2030,7 @@ namespace VALRELIO.Org.Services
             {
                 if (org.hid != 0)
                 {
-                    if (hid != org.hid)
+                    if (hid != org.hid || org.objtype == 0)
                     {
                         hid = org.hid;
                         if (org.objtype == 0 || org.objtype == 1)
@@ -2295,7 +2296,7 @@ namespace VALRELIO.Org.Services
             {
                 if (org.HId != 0)
                 {
-                    if (hid != org.HId)
+                    if (hid != org.HId || org.ObjType == 0)
                     {
                         hid = org.HId;
                         if (org.ObjType == 0 || org.ObjType == 1)
@@ -2623,6 +2624,7 @@ namespace VALRELIO.Org.Services
                 sourcedept.SetNull("IndexCode");
                 sourcedept.SetNull("FullDeptName");
                 sourcedept.SetNull("FullDeptId");                
+                sourcedept.SetNull("NodeLevel");
                 if (newParnetNodeId >= 0)
                 {
                     newDepts = AddChildDept(sourcedept);
@@ -2686,6 +2688,9 @@ namespace VALRELIO.Org.Services
                 _sourceCDept.SetNull("BizTypeRel");
                 _sourceCDept.SetNull("LevelTypeRel");
                 _sourceCDept.SetNull("PostTypeRel");
+                _sourceCDept.SetNull("IndexCode");
+                _sourceCDept.SetNull("FullDeptName");
+                _sourceCDept.SetNull("NodeLevel");
                 _sourceCDept.Code = ObjectExtension.CreateDeptCode(_sourceCDept.Code, this.DataSourceName);
                 if (null != pdept && pdept.ParentNodeId != 0)
                 {
@@ -2962,7 +2967,7 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         [Generated]protected override VALRELIO.Org.Entities.Dept GetDeptByDeptFullName(string strName)
         {
-            Condition condition = Condition.Equal("FullDeptId", strName)
+            Condition condition = Condition.Equal("FullDeptName", strName)
                                           & Condition.Equal("State", DeptState.Normal);
             IEntityQuery nameQuery = QueryFactory.Create(METADATA_NAME, "default") as IEntityQuery;
             nameQuery.AddCondition(condition);

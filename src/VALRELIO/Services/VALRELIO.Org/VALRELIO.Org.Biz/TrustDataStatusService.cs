@@ -278,7 +278,7 @@ namespace VALRELIO.Org.Services
                         {
                             deptService.RemoveChildDept(deptItem.Value, true);
                         }
-                        break;
+                        continue;
                     }
 
                     var trustStatus = trustService.GetEntity(texInfo.TrustId);

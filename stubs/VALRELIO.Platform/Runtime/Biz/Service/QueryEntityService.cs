@@ -27,6 +27,7 @@ namespace VALRELIO.Runtime.Biz.Service
 
         public IList<T> GetEntityList(Criteria criteria)
         {
+            InScope(criteria);
             return EntityStore.Select(Ds, Scope(), typeof(T), BaseEntityService<long, T>.Where(criteria), BaseEntityService<long, T>.Sorts(criteria)).Cast<T>().ToList();
         }
 
@@ -39,10 +40,17 @@ namespace VALRELIO.Runtime.Biz.Service
 
         public IPagedList GetPagedEntityList(Criteria criteria, int pageSize, int pageIndex, bool isCount)
         {
+            InScope(criteria);
             Pred where = BaseEntityService<long, T>.Where(criteria);
             var rows = EntityStore.Select(Ds, Scope(), typeof(T), where, BaseEntityService<long, T>.Sorts(criteria),
                 pageSize > 0 ? pageSize : -1, pageSize > 0 ? pageSize * System.Math.Max(0, pageIndex) : 0).Cast<T>().ToList();
             return new PagedList<T>(rows, isCount ? EntityStore.Count(Ds, Scope(), where) : 0, pageSize, pageIndex);
+        }
+
+        /// <summary>Inside an AuthCodeScope the read permission of the current auth item applies (the host's PermissionUtils.ReadPermissionFilter).</summary>
+        private void InScope(Criteria criteria)
+        {
+            if (VALRELIO.Auth.Permission.AuthCodeScope.Current != null) VALRELIO.Auth.Permission.PermissionUtils.AppendPermissionConditionForRead(metadataName, criteria);
         }
 
         dynamic IQueryEntityService.GetEntityList(Criteria criteria) { return GetEntityList(criteria); }

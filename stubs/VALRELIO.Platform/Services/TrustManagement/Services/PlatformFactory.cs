@@ -19,6 +19,9 @@ namespace VALRELIO.Services.TrustManagement.Services
     {
         public TrustPlatform() { PlatRelationList = new List<PlatformRelation>(); }
 
+        /// <summary>For the host: this platform's id in the trust centre (the bus stamps it on the messages sent).</summary>
+        public long PlatformkeyID { get; set; }
+
         /// <summary>Platforms linked to this one.</summary>
         public List<PlatformRelation> PlatRelationList { get; set; }
     }

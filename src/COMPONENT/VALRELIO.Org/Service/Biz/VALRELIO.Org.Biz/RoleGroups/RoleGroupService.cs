@@ -339,7 +339,7 @@ namespace VALRELIO.Org.Services
 
         private RoleGroupQuery[] getAllParentByFullId(string fullId)
         {
-            Condition cnd = Condition.LikeExpression(Projection.NewExpression("'" + fullId + ".'"), Projection.NewExpression("CONCAT(F_FULL_ROLE_GROUP_ID,'.%')"), false);
+            Condition cnd = Condition.LikeExpression(Projection.NewExpression("'" + fullId + "/'"), Projection.NewExpression("CONCAT(F_FULL_ROLE_GROUP_ID,'/%')"), false);
             cnd &= Condition.Equal("State", RoleGroupState.Normal);
             IPlainQuery query = QueryFactory.Create("VALRELIO.Org.RoleGroupQuery", "default") as IPlainQuery;
             query.Condition = cnd;

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VALRELIO.Org.Entities;
+using VALRELIO.Org.Services;
+using VALRELIO.Runtime.Biz.Query;
+using VALRELIO.Runtime.Biz.Service;
+using Xunit;
+
+namespace VALRELIO.Org.Tests
+{
+    /// <summary>IOrgAPIService and IOrgObjectService (J58–J64, J66, J67) over the org of <see cref="FacadeOrg"/>.</summary>
+    public class FacadeTests : OrgTestBase
+    {
+        private readonly FacadeOrg o;
+        private readonly IOrgAPIService api = ServiceFactory.GetService<IOrgAPIService>();
+        private readonly IOrgObjectService obj = ServiceFactory.GetService<IOrgObjectService>();
+
+        public FacadeTests(OrgDatabase db) : base(db) { o = FacadeOrg.Of(db); }
+
+        internal static long[] Ids<T>(IEnumerable<T> items, Func<T, long> id) { return items.Select(id).OrderBy(x => x).ToArray(); }
+        private static long[] Depts(IEnumerable<Dept> d) { return Ids(d, x => x.DeptId); }
+        private static long[] Depts(IEnumerable<DeptQuery> d) { return Ids(d, x => x.DeptId); }
+        private static long[] Users(IEnumerable<QueryUser> u) { return Ids(u, x => x.UserId); }
+
+        [Fact]
+        public void J58_NavigatesTheDeptTree()
+        {
+            Assert.Equal(new[] { o.Root.DeptId, o.Mapped.DeptId }, Depts(api.GetRootDepts(-1, null, true)));
+            Assert.Equal(new[] { o.Root.DeptId }, Depts(api.GetRootDepts(-1, null, false)));
+            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetChildDeptsByDeptCode("HQ", true, false, false)));
+            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId }, Depts(api.GetChildDeptListByDeptId(o.Root.DeptId, -1, true, false, true)));
+            Assert.Contains(o.A1.DeptId, Depts(api.GetAllChildDeptList(o.Root.DeptId, true, true)));
+            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetChildDeptListByBizTypeId(o.Root.DeptId, o.BizType.Id)));
+            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetChildPostByPostTypeId(o.A.DeptId, o.PostType.Id)));
+            Assert.Equal(o.A.DeptId, api.GetParentDeptListByDeptId(o.A1.DeptId, true).DeptId);
+            Assert.Equal(new[] { o.Root.DeptId, o.A.DeptId }, Depts(api.GetAllParentDeptListByDeptId(o.A1.DeptId, false)));
+            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetDeptListByKeyWord("East")));
+            Assert.Equal(o.A1.DeptId, api.GetDeptByDeptCode("SE").DeptId);
+            Assert.Throws<OrgOptException>(() => api.GetAllParentDeptListByDeptId(999999, true));
+        }
+
+        [Fact]
+        public void J59_PostsOfADeptAndTheirHolders()
+        {
+            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetPostsByDeptId(o.A.DeptId, -1)));
+            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetPostsByDeptCode("S", "MGR")));
+            Assert.Equal(new[] { o.Post.DeptId }, Depts(obj.GetPostsByDeptIdAndPostTypeId(o.A.DeptId, o.PostType.Id, false)));
+            Assert.Equal(new[] { o.Post.DeptId }, Depts(obj.GetPostsByDeptCodeAndPostTypeCode("HQ", "MGR", true)));
+            Assert.Empty(obj.GetPostsByDeptCodeAndPostTypeCode("HQ", "MGR", false));   // the post is not directly under the root
+            Assert.Equal(new[] { o.U3.UserId }, Ids(obj.GetPostUserByDeptAndPostId(o.A.DeptId, o.PostType.Id), u => u.UserId));
+            Assert.Equal(new[] { o.U3.UserId }, Ids(obj.GetPostUserByDeptCodeAndPostCode("S", "MGR"), u => u.UserId));
+        }
+
+        [Fact]
+        public void J60_UsersOfADeptWithTheirFlags()
+        {
+            Assert.Equal(o.U1.UserId, api.GetUserByUserCode("zhangwei").UserId);
+            Assert.Equal(new[] { o.U1.UserId }, Users(api.GetQueryUserListLeaderByDeptId(o.A.DeptId)));
+            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetLeaderDeptListByUserId(o.U1.UserId)));
+            Assert.Equal(new[] { o.U1.UserId, o.U2.UserId, o.U3.UserId }, Users(api.GetQuerUsersBydeptId(o.A.DeptId, true, true, true, true)));
+            Assert.Equal(new[] { o.U1.UserId }, Users(api.GetQuerUsersBydeptCode("S", false, true, true, false)));   // no sub-depts, no post holders
+            Assert.Equal(3, api.GetQueryUserByDeptIdPage(o.A.DeptId, true, true, true, true, 10, 0, true).Entities.Count);
+            var wang = api.GetQueryUserByDeptIdAndFilter(o.A.DeptId, true, true, true, true, 10, 0, true, Filter.Like("UserName", "Wang", MatchMode.Anywhere));
+            Assert.Equal(new[] { o.U2.UserId }, Users(wang.Entities.Cast<QueryUser>()));
+            Assert.Equal(new[] { o.U1.UserId, o.U3.UserId }, Users(obj.GetUserListByDeptId(o.A.DeptId)));
+        }
+
+        [Fact]
+        public void J61_PersonsInCharge()
+        {
+            Assert.Equal(new[] { o.InCharge.Id }, Ids(api.GetInChargeTypesByDeptCode("S"), t => t.Id));
+            Assert.Empty(api.GetInChargeTypesByDeptId(o.A1.DeptId));
+            Assert.Equal(new[] { o.U1.UserId }, Ids(api.GetUserChargeListByDeptId(o.A.DeptId, -1), c => c.UserId));
+            Assert.Equal(new[] { o.U1.UserId }, Ids(obj.GetUserByInChargeTypeCodeAndDeptCode("FIN", "S"), c => c.UserId));
+        }
+
+        [Fact]
+        public void J62_DeptsOfAUserAndLeaderChecks()
+        {
+            Assert.Equal(new[] { o.A.DeptId }, Ids(api.GetUserDeptListByUserId(o.U3.UserId, true), u => u.DeptId));
+            Assert.Equal(new[] { o.Post.DeptId }, Ids(api.GetPostUserListByUserId(o.U3.UserId, true), u => u.DeptId));
+            Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetUserBelonesDeptList(o.U2.UserId, false, false, false, false), d => d.DeptId));
+            Assert.Equal(new[] { o.Root.DeptId, o.A.DeptId, o.A1.DeptId }, Ids(api.GetUserBelonesDeptList(o.U2.UserId, true, true, true, true), d => d.DeptId));
+            Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetQueryUserListByLevelTypeId(o.U2.UserId, -1), d => d.DeptId));
+            Assert.Empty(api.GetQueryUserListByLevelTypeId(o.U2.UserId, o.Level.Id));   // East has no level type
+            Assert.True(api.CheckLeaderMemberRelation(o.U1.UserId, o.U3.UserId, false));
+            Assert.False(api.CheckLeaderMemberRelation(o.U1.UserId, o.U2.UserId, false));
+            Assert.True(api.CheckLeaderMemberRelation(o.U1.UserId, o.U2.UserId, true));   // leads A, a parent of U2's dept
+            Assert.False(api.CheckLeaderMemberRelation(o.U2.UserId, o.U1.UserId, true));
+            o.SignIn(o.U2);
+            Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetCurrentUserPrimaryDept(), u => u.Id));
+            Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetCurrentUserBelonesDept(), u => u.Id));
+            Assert.Equal(new[] { o.A1.DeptId }, obj.GetCurrentDept(o.Post.DeptId));   // a post stands for its dept
+        }
+
+        [Fact]
+        public void J63_RolesAndRoleGroups()
+        {
+            Assert.Equal(new[] { o.Role.RoleId }, Ids(api.GetUserRoleList(o.U2.UserId), r => r.RoleId));
+            Assert.Equal(new[] { o.Group2.RoleGroupId }, Ids(api.GetUserRoleGroupList(o.U2.UserId), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Group.RoleGroupId }, Ids(api.GetRootRoleGroupList(), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Group2.RoleGroupId }, Ids(api.GetChildRoleGroupList(o.Group.RoleGroupId), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Role.RoleId }, Ids(api.GetRoleListByRoleGroupId(o.Group.RoleGroupId, true), r => r.RoleId));
+            Assert.Empty(api.GetRoleListByRoleGroupId(o.Group.RoleGroupId, false));
+            Assert.Equal(new[] { o.U2.UserId }, Ids(api.GetRoleCacheUserByRoleGroupId(o.Group.RoleGroupId), u => u.UserId));
+            Assert.Equal(new[] { o.Group.RoleGroupId }, Ids(api.GetAllParentRoleGroupList(o.Group2.RoleGroupId), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Group.RoleGroupId, o.Group2.RoleGroupId }, Ids(api.GetAllParentRoleGroupListByRoleId(o.Role.RoleId), g => g.RoleGroupId));
+            Assert.Equal(o.Group2.RoleGroupId, api.GetRoleGroupByGroupCode("RG2").RoleGroupId);
+            Assert.Equal(o.Role.RoleId, api.GetRoleByRoleCode("R1").RoleId);
+            Assert.Equal(new[] { o.U2.UserId }, Ids(obj.GetUserListByRoleId(o.Role.RoleId), u => u.UserId));
+        }
+
+        [Fact]
+        public void J64_ChangeFeedSinceATimestamp()
+        {
+            DateTime old = DateTime.Now.AddMinutes(-10);
+            var depts = ServiceFactory.GetService<IDeptService>(); var d = depts.GetEntity(o.A1.DeptId); d.LastUpdateTime = old; depts.SaveChanges(d);
+            var users = ServiceFactory.GetService<IUserService>(); var u = users.GetEntity(o.U1.UserId); u.LastUpdateTime = old; users.SaveChanges(u);
+            var rels = ServiceFactory.GetService<IUserRelService>(); var r = rels.GetEntity(o.U2.UserRelId); r.LastUpdateTime = old; rels.SaveChanges(r);
+            // rows changed in the last minute wait for the next poll
+            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetChangeDeptListForUpdate(DateTime.Now.AddDays(-1))));
+            Assert.Equal(new[] { o.U1.UserId }, Ids(api.GetChangeUserListForUpdate(DateTime.Now.AddDays(-1)), x => x.UserId));
+            Assert.Equal(new[] { o.U2.UserRelId }, Ids(api.GetChangeQueryUserListForUpdate(DateTime.Now.AddDays(-1)), x => x.UserRelId));
+            Assert.Empty(api.GetChangeDeptListForUpdate(DateTime.Now.AddMinutes(-5)));
+        }
+
+        [Fact]
+        public void J66_KeywordSearchWithinRanges()
+        {
+            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId, o.Post.DeptId }, Depts(api.GetDeptQueryListByStr(new[] { o.A.DeptId.ToString() }, null, null, true, true)));
+            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetDeptQueryListByStr(new[] { o.A.FullDeptId }, null, "East", true, true)));
+            Assert.Empty(api.GetDeptQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, "Sales", true, true));
+            Assert.Equal(new[] { o.U2.UserId }, Users(api.GetUserQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, true, true)));
+            Assert.Equal(new[] { o.Group.RoleGroupId, o.Group2.RoleGroupId }, Ids(api.GetRoleGroupQueryListByStr(new[] { o.Group.RoleGroupId.ToString() }, null), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Group2.RoleGroupId }, Ids(api.GetRoleGroupQueryListByStr(new[] { o.Group2.FullRoleGroupId }, null), g => g.RoleGroupId));
+            Assert.Equal(new[] { o.Role.RoleId }, Ids(api.GetRoleQueryListByStr(new[] { o.Group.RoleGroupId.ToString() }, "Sal"), r => r.RoleId));
+            Assert.Empty(api.GetRoleQueryListByStr(new[] { o.Group2.FullRoleGroupId }, "zzz"));
+        }
+
+        [Fact]
+        public void J67_ExpandsPickedObjectsAndBuildsTreeNodes()
+        {
+            var picked = obj.GetCommonOrgObjByComArr(new[] {
+                new CommonOrgObject { id = o.A.DeptId, objtype = 0 }, new CommonOrgObject { id = o.U2.UserId, objtype = 1 },
+                new CommonOrgObject { id = o.Role.RoleId, objtype = 2 }, new CommonOrgObject { id = o.Group.RoleGroupId, objtype = 3 } });
+            Assert.Equal(new[] { "Roles", "Sales", "Sales staff", "Wang Fang" }, picked.Select(p => p.name).OrderBy(n => n).ToArray());
+            Assert.Equal(o.U2.UserRelId, picked.Single(p => p.objtype == 1).rid);   // a user picked by id: the main relation
+            var unit = obj.GetOrgUnitListByOrgUnit(new[] { new OrgUnit { RId = o.U3.UserRelId, ObjType = 1 } }).Single();
+            Assert.Equal(o.A.FullDeptId, unit.FullId);
+            Assert.Equal(new[] { o.U1.UserId, o.A1.DeptId, o.Post.DeptId }, obj.GetOrgUnitChildNodes(o.A.DeptId.ToString(), 0, true, true, true, false).Select(n => n.Id).ToArray());
+            Assert.Equal(new[] { o.Group2.RoleGroupId }, obj.GetChildOrgUnitNodes(o.Group.RoleGroupId.ToString(), 3, false, true, true, false, true).Select(n => n.Id).ToArray());
+            Assert.Equal(new[] { o.Role.RoleId }, obj.GetOrgUnitChildList(o.Group2.RoleGroupId.ToString(), 3, "", true, true, false, false, true, null).Select(n => n.Id).ToArray());
+            Assert.Contains(obj.GetChildOrgUnitNodes("", 4, false, true, true, false, true), n => n.Id == o.Level.Id);
+        }
+    }
+}
