@@ -133,6 +133,14 @@ namespace VALRELIO.Org.Tests
             Assert.NotEqual(t.R.DeptGroup.DeptGroupId, a.DeptGroup.DeptGroupId);
             Assert.Equal(a.DeptGroup.DeptGroupId, G(t.A1.DeptId).DeptGroup.DeptGroupId);
             Assert.Equal("j02A/j02A1", G(t.A1.DeptId).FullDeptName);
+
+            // a post with a holder: the holder stays in the post and gets its dept relation in the new parent
+            long u = ServiceFactory.GetService<IUserRelService>().AddUserRel(new UserRel { User = new User { Name = "j02u", Code = "j02u", Dept = new Dept { DeptId = t.A.DeptId } }, IsMainRel = 1, PostId = t.P.DeptId.ToString() }, 0).UserId;
+            Assert.Equal(0, Svc.ChangeParentDept(t.P.DeptId, t.B.DeptId));
+            string rels = $"select count(*) from T_ORG_USER_REL where F_STATE=0 and F_USER_ID={u} and F_DEPT_ID=";
+            Assert.Equal(1, N(rels + t.P.DeptId + " and F_REL_TYPE=1"));
+            Assert.Equal(1, N(rels + t.B.DeptId + " and F_REL_TYPE=0 and F_IS_BELONGS_POST=1"));
+            Assert.Equal(0, N(rels + t.A.DeptId));
         }
 
         [Fact]
@@ -410,6 +418,9 @@ namespace VALRELIO.Org.Tests
             long g = t.R.DeptGroup.DeptGroupId;
             long c = ServiceFactory.GetService<ITexClassifyService>().CreateTexClassify(new TexClassify { Code = "j14c", Value = "j14c" });
             Assert.Equal(0, Svc.ChangeDeptTexClassify(g, c));
+            Assert.Equal(c, ServiceFactory.GetService<IDeptGroupService>().GetEntity(g).TexClassify.Id);
+            g = Svc.CreateDeptRoot(new Dept { Name = "j14x", Code = "j14x", DeptGroup = new DeptGroup { ViewType = new ViewType { Id = 1 } } }).DeptGroup.DeptGroupId;
+            Assert.Equal(0, Svc.ChangeDeptTexClassify(g, c));   // a new group without a classification
             Assert.Equal(c, ServiceFactory.GetService<IDeptGroupService>().GetEntity(g).TexClassify.Id);
         }
 

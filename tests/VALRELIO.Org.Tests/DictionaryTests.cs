@@ -94,6 +94,7 @@ namespace VALRELIO.Org.Tests
             long id = svc.CreatePostType(new PostType { Value = "Post A", Code = "PA" });
             Assert.True(id >= 1000);
             Assert.Equal(2, svc.CreatePostType(new PostType { Value = "post a", Code = "PX" }));
+            Assert.Equal(4, svc.CreatePostType(new PostType { Value = "Post B", Code = "pa" }));
             Assert.Equal(0, svc.UpdatePostType(new PostType { Id = id, Value = "Post A2", Code = "PA" }));
             Assert.Equal("Post A2", svc.GetPostTypeById(id).Value);
             Assert.Equal(id, svc.GetPostTypeByCode("PA").Id);

@@ -264,13 +264,14 @@ namespace VALRELIO.Org.Tests
         {
             QueryUser a = NewUser("rel", DeptB1);
             Rels.AddUserRelsToDepts(new[] { a.UserId }, new[] { DeptA.DeptId });
-            long[] Ids(UserRelateDeptQuery[] ds) => ds.Select(d => d.DeptId).Distinct().OrderBy(x => x).ToArray();
+            NewUser("rel2", DeptB);
+            NewUser("rel3", PostA2);
+            long[] Ids(UserRelateDeptQuery[] ds) => ds.Select(d => d.DeptId).OrderBy(x => x).ToArray();
             Assert.Equal(new[] { DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, false, false)));
             Assert.Equal(new[] { DeptA.DeptId, DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, true, false)));
-            NewUser("rel2", DeptB);
-            // all levels: the depts on the user's paths that hold relations (the query entity is driven by T_ORG_USER_REL)
-            Assert.Equal(new[] { DeptB.DeptId, DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, false, true)));
-            Assert.Equal(new[] { DeptA.DeptId, DeptB.DeptId, DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, true, true)));
+            // all levels: each dept on the user's paths once, the empty Root too; other users' relations give no rows
+            Assert.Equal(new[] { Root.DeptId, DeptB.DeptId, DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, false, true)));
+            Assert.Equal(new[] { Root.DeptId, DeptA.DeptId, DeptB.DeptId, DeptB1.DeptId }, Ids(Rels.GetUserRelatedDepts(a.UserId, true, true)));
         }
 
         [Fact]

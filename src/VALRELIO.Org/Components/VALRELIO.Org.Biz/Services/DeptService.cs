@@ -869,6 +869,7 @@ namespace VALRELIO.Org.Services
                 {                    
                     //判断调岗人在原部门是否有岗位,并且岗位数1-任职方式是否相同,并且岗位数>0
                     VALRELIO.Org.Entities.QueryUser[] posUser = userrelService.GetPostQueryUsersByDeptId(currentDept.ParentNodeId, user.UserId);
+                    GSqlDataAccess.ExecuteNonQuery(this.DataSourceName, "update T_ORG_DEPT set F_PARENT_NODE_ID=" + newParentId + " where F_DEPT_ID=" + deptId);
                     if (posUser != null && posUser.Length == 1)
                     {
                         //1-判断调岗人是否在原部门也有任职关系,如果有，则删除
