@@ -1,6 +1,5 @@
 using System;
-using System.Collections.Concurrent;
-using System.Reflection;
+using System.Linq;
 
 namespace VALRELIO.Org.ObjectUpdateInterface.Provider
 {
@@ -12,8 +11,6 @@ namespace VALRELIO.Org.ObjectUpdateInterface.Provider
     /// </summary>
     internal static class ConsumerTypeLoader
     {
-        private static readonly ConcurrentDictionary<string, Type> types = new ConcurrentDictionary<string, Type>();
-
         /// <summary>
         /// The type named by <paramref name="typeName"/>, or null when no such type can be found.
         /// </summary>
@@ -23,39 +20,9 @@ namespace VALRELIO.Org.ObjectUpdateInterface.Provider
             {
                 return null;
             }
-            typeName = typeName.Trim();
-            Type found;
-            if (types.TryGetValue(typeName, out found))
-            {
-                return found;
-            }
-
-            found = GetTypeOrNull(typeName);
-            if (found == null)
-            {
-                int comma = typeName.IndexOf(',');
-                string fullName = (comma < 0 ? typeName : typeName.Substring(0, comma)).Trim();
-                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-                {
-                    try
-                    {
-                        found = assembly.GetType(fullName, false);
-                    }
-                    catch (Exception)
-                    {
-                        found = null;
-                    }
-                    if (found != null)
-                    {
-                        break;
-                    }
-                }
-            }
-            if (found != null)
-            {
-                types[typeName] = found;
-            }
-            return found;
+            string fullName = typeName.Split(',')[0].Trim();
+            return Type.GetType(typeName.Trim(), false)
+                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName, false)).FirstOrDefault(t => t != null);
         }
 
         /// <summary>
@@ -68,19 +35,6 @@ namespace VALRELIO.Org.ObjectUpdateInterface.Provider
                 throw new InvalidCastException(string.Format("类 {0} 没有实现 {1}，不能作为组织同步消费者。 (class {0} does not implement {1})", type.AssemblyQualifiedName, typeof(T).FullName));
             }
             return (T)Activator.CreateInstance(type, true);
-        }
-
-        private static Type GetTypeOrNull(string typeName)
-        {
-            try
-            {
-                return Type.GetType(typeName, false);
-            }
-            catch (Exception)
-            {
-                // the named assembly is missing or cannot be loaded: look in the loaded assemblies
-                return null;
-            }
         }
     }
 }
