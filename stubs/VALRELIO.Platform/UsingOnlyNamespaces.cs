@@ -88,8 +88,6 @@ namespace VALRELIO.Org.Entities.Model { internal static class NamespacePlacehold
 
 namespace VALRELIO.Org.Messaging { internal static class NamespacePlaceholder { } }
 
-namespace VALRELIO.Org.ObjectUpdateInterface.Provider { internal static class NamespacePlaceholder { } }
-
 namespace VALRELIO.Org.managent.Biz { internal static class NamespacePlaceholder { } }
 
 namespace VALRELIO.Runtime.Biz.Cache { internal static class NamespacePlaceholder { } }

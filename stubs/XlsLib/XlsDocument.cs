@@ -18,7 +18,7 @@ namespace XlsLib
 
         public XlsDocument() { Workbook = new Workbook(this); }
 
-        /// <summary>Name of the file Send() writes (".xls" is added when missing).</summary>
+        /// <summary>Name of the file Send() writes, without ".xls".</summary>
         public string FileName { get; set; }
 
         public Workbook Workbook { get; private set; }
@@ -29,16 +29,14 @@ namespace XlsLib
         public void Send()
         {
             if (Book.NumberOfSheets == 0) Book.CreateSheet("Sheet1");
-            string name = string.IsNullOrEmpty(FileName) ? "Book1" : FileName;
-            if (!name.EndsWith(".xls", StringComparison.OrdinalIgnoreCase)) name += ".xls";
-            string path = Path.Combine(OutputDirectory ?? Directory.GetCurrentDirectory(), name);
+            string path = Path.Combine(OutputDirectory ?? Directory.GetCurrentDirectory(), FileName + ".xls");
             using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write))
                 Book.Write(stream);
         }
 
         internal ICellStyle StyleFor(XF xf)
         {
-            HorizontalAlignments align = xf != null ? xf.HorizontalAlignment : HorizontalAlignments.Left;
+            HorizontalAlignments align = xf.HorizontalAlignment;
             ICellStyle style;
             if (!styles.TryGetValue(align, out style))
             {
@@ -81,29 +79,15 @@ namespace XlsLib
 
         internal Cells(XlsDocument doc, ISheet sheet) { this.doc = doc; this.sheet = sheet; }
 
-        /// <summary>Sets the cell at (row, column), both 1-based as in MyXls, with the format xf.</summary>
-        public Cell Add(int row, int column, object value, XF xf)
+        /// <summary>Sets the cell at (row, column), both 1-based as in MyXls, to the text value with the format xf.</summary>
+        public void Add(int row, int column, object value, XF xf)
         {
-            if (row < 1 || column < 1) throw new ArgumentOutOfRangeException(row < 1 ? "row" : "column", "rows and columns start at 1");
             int r = row - 1, c = column - 1;
             IRow sheetRow = sheet.GetRow(r) ?? sheet.CreateRow(r);
             ICell cell = sheetRow.GetCell(c) ?? sheetRow.CreateCell(c);
-            if (value == null) cell.SetCellValue((string)null);
-            else if (value is DateTime) cell.SetCellValue((DateTime)value);
-            else if (value is bool) cell.SetCellValue((bool)value);
-            else if (value is string) cell.SetCellValue((string)value);
-            else if (value is IConvertible && !(value is char)) cell.SetCellValue(Convert.ToDouble(value));
-            else cell.SetCellValue(value.ToString());
+            cell.SetCellValue(Convert.ToString(value));
             cell.CellStyle = doc.StyleFor(xf);
-            return new Cell(cell);
         }
-    }
-
-    public class Cell
-    {
-        internal readonly ICell Inner;
-
-        internal Cell(ICell inner) { Inner = inner; }
     }
 
     /// <summary>Cell format.</summary>

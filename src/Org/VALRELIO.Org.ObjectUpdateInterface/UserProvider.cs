@@ -11,13 +11,12 @@ namespace VALRELIO.Org.ObjectUpdateInterface
     /// name), which implements IOrgUserLoader.
     /// The consumer belongs to another system (ObjectExtension names the identity system's updater);
     /// where that system is not deployed its class is not there, and the user changes are then not
-    /// forwarded: OrgUserLoader() hands back a loader that forwards nothing and the fact is logged once.
+    /// forwarded: OrgUserLoader() hands back a loader that forwards nothing and logs the fact.
     /// A class that is there but does not implement IOrgUserLoader is an error (InvalidCastException).
     /// </summary>
     public class UserProvider
     {
         private static IGTPLog logger = VALRELIOLogManager.GetLogger<UserProvider>();
-        private static readonly HashSet<string> reportedMissing = new HashSet<string>();
 
         private readonly string typeName;
         private IOrgUserLoader loader;
@@ -42,13 +41,7 @@ namespace VALRELIO.Org.ObjectUpdateInterface
                 }
                 else
                 {
-                    lock (reportedMissing)
-                    {
-                        if (reportedMissing.Add(typeName ?? string.Empty))
-                        {
-                            logger.WriteTraceLog(LogLevel.Info, string.Format("人员信息更新消费者“{0}”没有部署，人员变化不转发。 (user-update consumer '{0}' is not deployed; user changes are not forwarded)", typeName));
-                        }
-                    }
+                    logger.WriteTraceLog(LogLevel.Info, string.Format("人员信息更新消费者“{0}”没有部署，人员变化不转发。 (user-update consumer '{0}' is not deployed; user changes are not forwarded)", typeName));
                     loader = new NotDeployedUserLoader();
                 }
             }

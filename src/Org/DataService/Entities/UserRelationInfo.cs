@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALRELIO.Org.Entities;
 using VALRELIO.Org.Services;
 using VALRELIO.Runtime.Biz.Service;
-using VALRELIO.Runtime.Common.Context;
 using VALRELIO.Services.Identification.Context;
 
 namespace VALRELIO.Org.DataService.Entities
@@ -19,7 +17,6 @@ namespace VALRELIO.Org.DataService.Entities
     public class UserRelationInfo
     {
         private readonly OrgUserRelInfo info;
-        private RelationItem[] roleItems;
 
         private UserRelationInfo(OrgUserRelInfo info)
         {
@@ -54,30 +51,19 @@ namespace VALRELIO.Org.DataService.Entities
                 {
                     return null;
                 }
-                return info.UserRelDeptIdList.Values.Where(d => d != null).Select(d => new RelationItem(d)).ToArray();
+                return info.UserRelDeptIdList.Values.Select(d => new RelationItem(d)).ToArray();
             }
         }
 
         /// <summary>
-        /// 用户的角色（角色缓存）；没有当前用户时为 null
+        /// 用户的角色（角色缓存）
         /// </summary>
         public RelationItem[] RoleItems
         {
             get
             {
-                if (roleItems == null)
-                {
-                    long userId;
-                    SessionContext session = DataContextManager.SessionContext;
-                    if (session == null || !long.TryParse(session.UserID, out userId))
-                    {
-                        return null;
-                    }
-                    Role[] roles = ServiceFactory.GetService<IRoleCacheUserService>().GetRolesByUserId(userId);
-                    roleItems = (roles ?? new Role[0]).Where(r => r != null)
-                        .Select(r => new RelationItem(r.RoleId.ToString(), null, r.Name, null)).ToArray();
-                }
-                return roleItems;
+                return ServiceFactory.GetService<IRoleCacheUserService>().GetRolesByUserId(ObjectExtension.CurrentUserId)
+                    .Select(r => new RelationItem(r.RoleId.ToString(), null, r.Name, null)).ToArray();
             }
         }
 
@@ -87,24 +73,16 @@ namespace VALRELIO.Org.DataService.Entities
         /// <param name="deptId">部门ID</param>
         public RelationItem[] GetPostByDept(string deptId)
         {
-            DeptInfo dept = null;
-            if (info.UserRelDeptIdList != null)
-            {
-                info.UserRelDeptIdList.TryGetValue(deptId ?? string.Empty, out dept);
-                if (dept == null)
-                {
-                    dept = info.UserRelDeptIdList.Values.FirstOrDefault(d => d != null && d.DeptId == deptId);
-                }
-            }
-            if (dept == null && info.PrimaryDept != null && info.PrimaryDept.DeptId == deptId)
+            DeptInfo dept;
+            if (!info.UserRelDeptIdList.TryGetValue(deptId, out dept))
             {
                 dept = info.PrimaryDept;
             }
-            if (dept == null || dept.DeptPost == null)
+            if (dept.DeptPost == null)
             {
                 return new RelationItem[0];
             }
-            return dept.DeptPost.Where(p => p != null).Select(p => new RelationItem(p)).ToArray();
+            return dept.DeptPost.Select(p => new RelationItem(p)).ToArray();
         }
     }
 }

@@ -134,8 +134,7 @@ namespace VALRELIO.Org.Services
 
         public static string GetUserFieldValue(long UserID, string TableName, string FieldName)
         {
-            object value = GSqlDataAccess.SelectScalar(DsName, string.Format("select {0} from {1} where F_USER_ID={2}", FieldName, TableName, UserID));
-            return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+            return Convert.ToString(GSqlDataAccess.SelectScalar(DsName, string.Format("select {0} from {1} where F_USER_ID={2}", FieldName, TableName, UserID)));
         }
 
         /// <summary>

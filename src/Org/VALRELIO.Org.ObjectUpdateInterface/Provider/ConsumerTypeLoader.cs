@@ -30,10 +30,6 @@ namespace VALRELIO.Org.ObjectUpdateInterface.Provider
         /// </summary>
         internal static T CreateInstance<T>(Type type) where T : class
         {
-            if (!typeof(T).IsAssignableFrom(type) || type.IsAbstract)
-            {
-                throw new InvalidCastException(string.Format("类 {0} 没有实现 {1}，不能作为组织同步消费者。 (class {0} does not implement {1})", type.AssemblyQualifiedName, typeof(T).FullName));
-            }
             return (T)Activator.CreateInstance(type, true);
         }
     }

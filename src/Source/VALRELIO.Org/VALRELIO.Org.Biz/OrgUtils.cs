@@ -616,8 +616,7 @@ namespace VALRELIO.Org.Services
                         sql = " select distinct F_USER_ID from T_ORG_USER_REL where F_STATE=0 and " + subSql;
                     }
                 }
-                int where = sql.IndexOf("F_STATE=0 and ") + "F_STATE=0 and ".Length;
-                if (where >= "F_STATE=0 and ".Length) sql = sql.Substring(0, where) + "(" + sql.Substring(where) + ")";   // the or-ed ranges together, under F_STATE and the dept subtree
+                if (sql.Length > 0) sql = sql.Replace("F_STATE=0 and ", "F_STATE=0 and (") + ")";   // the or-ed ranges together, under F_STATE and the dept subtree
                 if (deptId > 0)
                 {
                     sql = sql + " and F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID=" + deptId + ")";

@@ -5,6 +5,9 @@ using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.Utils;
 using VALRELIO.Runtime.DataService;
+using VALRELIO.Runtime.EntityService;
+using VALRELIO.Runtime.EntityService.Conditions;
+using VALRELIO.Runtime.EntityService.Query;
 
 namespace VALRELIO.Org.Services
 {
@@ -117,10 +120,9 @@ namespace VALRELIO.Org.Services
         /// </summary>
         protected override TexClassify GetTexClassifyByCode(string Code)
         {
-            VALRELIO.Runtime.EntityService.Conditions.Condition condition = VALRELIO.Runtime.EntityService.Conditions.Condition.Equal("Code", Code);
-            var query = VALRELIO.Runtime.EntityService.Query.QueryFactory.Create(METADATA_NAME) as VALRELIO.Runtime.EntityService.Query.IEntityQuery;
-            query.AddCondition(condition);
-            return VALRELIO.Runtime.EntityService.EntityServiceUtils.SelectEntity<TexClassify>(DataSourceName, query);
+            IEntityQuery query = (IEntityQuery)QueryFactory.Create(METADATA_NAME);
+            query.AddCondition(Condition.Equal("Code", Code));
+            return EntityServiceUtils.SelectEntity<TexClassify>(DataSourceName, query);
         }
 
         /// <summary>

@@ -3,17 +3,12 @@ using System;
 
 namespace VALRELIO.Runtime.Biz
 {
-    /// <summary>Publishes a platform notification (e.g. "roleCacheUpdate"): logged to stderr and raised to host listeners.</summary>
+    /// <summary>Publishes a platform notification (e.g. "roleCacheUpdate"): logged to stderr.</summary>
     public static class MessageUtils
     {
-        /// <summary>For the host: listeners of published notifications (name, body).</summary>
-        public static event Action<string, object> MessageSent;
-
         public static void SendMessaeg(string messageName, object body)
         {
             Console.Error.WriteLine("[message] " + messageName);
-            var handler = MessageSent;
-            if (handler != null) handler(messageName, body);
         }
     }
 }

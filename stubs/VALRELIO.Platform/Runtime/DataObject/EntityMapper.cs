@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using VALRELIO.Runtime.DataObject.Entity;
 using VALRELIO.Runtime.DataObject.Enums;
+using VALRELIO.Runtime.DataService;
 using VALRELIO.Runtime.EntityService;
 
 namespace VALRELIO.Runtime.DataObject
@@ -85,7 +86,7 @@ namespace VALRELIO.Runtime.DataObject
                 }
             }
             state.DataSource = ds;
-            if (info != null && info.Key != null && EntityMapper.KeyValue(e.GetValue(info.Key.Name)) != 0) state.Loaded = true;
+            if (info != null && EntityMapper.KeyValue(e.GetValue(info.Key.Name)) != 0) state.Loaded = true;
             e.MarkClean();
             return e;
         }
@@ -108,21 +109,12 @@ namespace VALRELIO.Runtime.DataObject
         internal static object KeyOf(BaseEntity e)
         {
             var info = MetadataHelper.Instance.Entity(e.GetTypeName(), false) ?? MetadataHelper.Instance.EntityForType(e.GetType());
-            if (info != null && info.Key != null) return e.GetValue(info.Key.Name);
-            var q = MetadataHelper.Instance.Query(e.GetTypeName());
-            if (q != null && q.Key != null) return e.GetValue(q.Key);
-            return null;
+            return info != null ? e.GetValue(info.Key.Name) : null;
         }
 
         internal static long KeyValue(object key)
         {
             return key == null ? 0 : BaseEntity.ToLong(key);
-        }
-
-        /// <summary>Creates an entity of <paramref name="type"/> from a row; a persistent one is marked loaded.</summary>
-        internal static BaseEntity Materialize(Type type, PersistentEntityInfo info, string[] columns, object[] row, string ds)
-        {
-            return new RowMapper(type, info, columns).Create(row, ds);
         }
 
         /// <summary>A database value as the property's CLR type (enums through their Value).</summary>
@@ -132,15 +124,9 @@ namespace VALRELIO.Runtime.DataObject
             if (t == null || t == typeof(object)) return v;
             Type u = Nullable.GetUnderlyingType(t) ?? t;
             if (u.IsInstanceOfType(v)) return v;
-            if (typeof(VALRELIOEnum).IsAssignableFrom(u)) return VALRELIOEnum.FromValue(u, Text(v));
-            if (u == typeof(string)) return Text(v);
-            if (u == typeof(bool))
-            {
-                string s = Text(v).Trim();
-                bool b;
-                if (bool.TryParse(s, out b)) return b;
-                return s.Length > 0 && s != "0" && !s.Equals("N", StringComparison.OrdinalIgnoreCase);
-            }
+            if (typeof(VALRELIOEnum).IsAssignableFrom(u)) return VALRELIOEnum.FromValue(u, SqlFunctions.Text(v));
+            if (u == typeof(string)) return SqlFunctions.Text(v);
+            if (u == typeof(bool)) return BaseEntity.ToBoolean(SqlFunctions.Text(v));
             if (u == typeof(DateTime)) return BaseEntity.ToDateTime(v);
             if (u == typeof(byte[])) return v is string ? Encoding.UTF8.GetBytes((string)v) : v;
             if (u == typeof(long)) return BaseEntity.ToLong(v);
@@ -148,17 +134,6 @@ namespace VALRELIO.Runtime.DataObject
             if (u.IsEnum) return Enum.ToObject(u, BaseEntity.ToLong(v));
             try { return System.Convert.ChangeType(v, u, CultureInfo.InvariantCulture); }
             catch (Exception) { return v; }
-        }
-
-        private static string Text(object v)
-        {
-            if (v is byte[]) return Encoding.UTF8.GetString((byte[])v);
-            if (v is double)
-            {
-                double d = (double)v;
-                if (Math.Floor(d) == d) return ((long)d).ToString(CultureInfo.InvariantCulture);
-            }
-            return System.Convert.ToString(v, CultureInfo.InvariantCulture);
         }
 
         /// <summary>BaseEntity.LazyLoader: a reference from its FK, a child list from the children's FK.</summary>
@@ -190,7 +165,7 @@ namespace VALRELIO.Runtime.DataObject
             // child list
             Type element = p.ElementType ?? typeof(BaseEntity);
             var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
-            object key = info.Key != null ? e.GetValue(info.Key.Name) : null;
+            object key = e.GetValue(info.Key.Name);
             if (!state.Loaded || KeyValue(key) == 0) return list;
             var child = MetadataHelper.Instance.Entity(p.Target, false);
             if (child == null) return list;

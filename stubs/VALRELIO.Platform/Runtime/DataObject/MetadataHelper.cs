@@ -38,46 +38,20 @@ namespace VALRELIO.Runtime.DataObject
 
         // ---------------- files ----------------
 
-        internal static IEnumerable<string> DataDirectories()
-        {
-            var dirs = new List<string>();
-            Action<string> add = d =>
-            {
-                if (string.IsNullOrEmpty(d)) return;
-                string full = Path.GetFullPath(Path.Combine(d, "Data"));
-                if (Directory.Exists(full) && !dirs.Contains(full)) dirs.Add(full);
-            };
-            add(AppDomain.CurrentDomain.BaseDirectory);
-            var biz = TypeCatalog.ProductAssembly();
-            if (biz != null && !biz.IsDynamic && !string.IsNullOrEmpty(biz.Location)) add(Path.GetDirectoryName(biz.Location));
-            add(Environment.CurrentDirectory);
-            return dirs;
-        }
-
-        internal static string FindDataFile(string relativePath)
-        {
-            foreach (var d in DataDirectories())
-            {
-                string f = Path.Combine(d, relativePath);
-                if (File.Exists(f)) return f;
-            }
-            return null;
-        }
+        /// <summary>The product's data files, copied next to the application (Data/).</summary>
+        internal static string DataDirectory { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"); } }
 
         private void EnsureLoaded()
         {
             if (entityXml != null) return;
             var e = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
             var q = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
-            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            foreach (var dir in DataDirectories())
-                foreach (var file in Directory.GetFiles(dir, "*.metadata.xml"))
-                {
-                    if (!seen.Add(Path.GetFileName(file))) continue;
-                    var root = XDocument.Load(file).Root;
-                    foreach (var x in root.Elements("entity")) e[(string)x.Attribute("name")] = x;
-                    foreach (var x in root.Elements("query")) q[(string)x.Attribute("name")] = x;
-                }
+            foreach (var file in Directory.GetFiles(DataDirectory, "*.metadata.xml"))
+            {
+                var root = XDocument.Load(file).Root;
+                foreach (var x in root.Elements("entity")) e[(string)x.Attribute("name")] = x;
+                foreach (var x in root.Elements("query")) q[(string)x.Attribute("name")] = x;
+            }
             queryXml = q;
             entityXml = e;
         }
@@ -93,14 +67,12 @@ namespace VALRELIO.Runtime.DataObject
                 if (entities.TryGetValue(name, out info)) return info;
                 EnsureLoaded();
                 XElement x;
-                entityXml.TryGetValue(name, out x);
-                Type type = TypeCatalog.EntityClass(name);
-                if (x == null && (type == null || queryXml.ContainsKey(name) || !IsPersistentClass(type)))
+                if (!entityXml.TryGetValue(name, out x))
                 {
                     if (required) throw new ArgumentException("No persistent entity metadata for '" + name + "'.");
                     return null;
                 }
-                info = Build(name, x, type);
+                info = Build(name, x, TypeCatalog.EntityClass(name));
                 entities[name] = info;
                 return info;
             }
@@ -119,26 +91,17 @@ namespace VALRELIO.Runtime.DataObject
                 EnsureLoaded();
                 foreach (var kv in entityXml)
                     if (string.Equals((string)kv.Value.Attribute("table"), table, StringComparison.OrdinalIgnoreCase))
-                    {
-                        var info = Entity(kv.Key, false);
-                        return info != null && info.Key != null ? info.Key.Column : null;
-                    }
+                        return Entity(kv.Key, false).Key.Column;
             }
             return null;
-        }
-
-        private static bool IsPersistentClass(Type t)
-        {
-            return typeof(BaseEntity).IsAssignableFrom(t) && !typeof(SimpleEntity).IsAssignableFrom(t);
         }
 
         private PersistentEntityInfo Build(string name, XElement x, Type type)
         {
             var info = new PersistentEntityInfo { Name = name, EntityType = type };
-            string shortName = name.Substring(name.LastIndexOf('.') + 1);
-            info.SqlAlias = shortName;
-            info.Table = x != null && x.Attribute("table") != null ? (string)x.Attribute("table") : DefaultTable(name);
-            info.SetAlias(x != null && x.Attribute("alias") != null ? (string)x.Attribute("alias") : shortName);
+            info.SqlAlias = name.Substring(name.LastIndexOf('.') + 1);
+            info.Table = (string)x.Attribute("table");
+            info.SetAlias((string)x.Attribute("alias"));
 
             if (type != null)
                 foreach (var kv in ClassProperties(type))
@@ -162,47 +125,29 @@ namespace VALRELIO.Runtime.DataObject
                     info.Add(p);
                 }
 
-            if (x != null)
-                foreach (var el in x.Elements())
-                {
-                    string pn = (string)el.Attribute("name");
-                    if (pn == null) continue;
-                    var p = info.Prop(pn) ?? new PropInfo { Name = pn, Type = typeof(object), Column = "F_" + Snake(pn) };
-                    switch (el.Name.LocalName)
-                    {
-                        case "reference": p.Kind = PropKind.Reference; break;
-                        case "list": p.Kind = PropKind.List; break;
-                        default: p.Kind = PropKind.Scalar; break;
-                    }
-                    if (el.Attribute("entity") != null) p.Target = (string)el.Attribute("entity");
-                    if (el.Attribute("column") != null) p.Column = (string)el.Attribute("column");
-                    else if (p.Kind == PropKind.Reference && p.Column == "F_" + Snake(pn)) p.Column += "_ID";
-                    if (p.Kind == PropKind.List && p.ElementType == null && p.Target != null) p.ElementType = TypeCatalog.EntityClass(p.Target);
-                    info.Add(p);
-                }
-
-            string keyName = x != null ? (string)x.Attribute("key") : null;
-            if (keyName == null)
-                foreach (var candidate in new[] { shortName + "Id", "Id" })
-                    if (info.Prop(candidate) != null) { keyName = candidate; break; }
-            if (keyName != null)
+            foreach (var el in x.Elements())
             {
-                info.Key = info.Prop(keyName);
-                if (info.Key == null) { info.Key = new PropInfo { Name = keyName, Type = typeof(long), Column = "F_" + Snake(keyName) }; info.Add(info.Key); }
+                string pn = (string)el.Attribute("name");
+                var p = info.Prop(pn) ?? new PropInfo { Name = pn, Type = typeof(object) };
+                switch (el.Name.LocalName)
+                {
+                    case "reference": p.Kind = PropKind.Reference; break;
+                    case "list": p.Kind = PropKind.List; break;
+                    default: p.Kind = PropKind.Scalar; break;
+                }
+                if (el.Attribute("entity") != null) p.Target = (string)el.Attribute("entity");
+                p.Column = (string)el.Attribute("column");
+                if (p.Kind == PropKind.List && p.ElementType == null && p.Target != null) p.ElementType = TypeCatalog.EntityClass(p.Target);
+                info.Add(p);
             }
+
+            string keyName = (string)x.Attribute("key");
+            info.Key = info.Prop(keyName);
+            if (info.Key == null) { info.Key = new PropInfo { Name = keyName, Type = typeof(long), Column = "F_" + Snake(keyName) }; info.Add(info.Key); }
             // a list's default FK column (in the child table) is this entity's key column
             foreach (var p in info.Lists())
-                if (p.Column == null) p.Column = info.Key != null ? info.Key.Column : "F_" + Snake(shortName) + "_ID";
+                if (p.Column == null) p.Column = info.Key.Column;
             return info;
-        }
-
-        /// <summary>VALRELIO.Org.Xy -> T_ORG_XY, VALRELIO.Org.Tex.Xy -> T_ORG_TEX_XY.</summary>
-        internal static string DefaultTable(string name)
-        {
-            string rest = name.StartsWith("VALRELIO.Org.") ? name.Substring("VALRELIO.Org.".Length) : name.Substring(name.LastIndexOf('.') + 1);
-            var sb = new StringBuilder("T_ORG");
-            foreach (var part in rest.Split('.')) sb.Append('_').Append(Snake(part));
-            return sb.ToString();
         }
 
         /// <summary>PropName -> PROP_NAME (an underscore before each new capitalised word).</summary>
@@ -273,27 +218,22 @@ namespace VALRELIO.Runtime.DataObject
                 EnsureLoaded();
                 XElement x;
                 if (!queryXml.TryGetValue(name, out x)) return null;
+                string shortName = name.Substring(name.LastIndexOf('.') + 1);
                 info = new QueryEntityInfo { Name = name, EntityType = TypeCatalog.EntityClass(name) };
-                info.From = ((string)x.Element("from") ?? (string)x.Attribute("from") ?? "").Trim();
-                info.SetAlias((string)x.Attribute("alias") ?? name.Substring(name.LastIndexOf('.') + 1));
+                info.From = ((string)x.Element("from")).Trim();
+                info.SetAlias(shortName);
                 foreach (var p in x.Elements("property"))
-                    info.Add((string)p.Attribute("name"), (string)p.Attribute("column") ?? (string)p.Attribute("expression") ?? p.Value.Trim());
+                    info.Add((string)p.Attribute("name"), (string)p.Attribute("column"));
                 info.Key = (string)x.Attribute("key");
                 if (info.Key == null)
                 {
-                    string shortName = name.Substring(name.LastIndexOf('.') + 1);
                     foreach (var candidate in new[] { shortName.Replace("Query", "") + "Id", "Id" })
                         if (info.Expression(candidate) != null) { info.Key = candidate; break; }
-                    if (info.Key == null && info.Columns.Count > 0) info.Key = info.Columns[0].Key;
+                    if (info.Key == null) info.Key = info.Columns[0].Key;
                 }
                 queries[name] = info;
                 return info;
             }
-        }
-
-        internal bool IsQuery(string name)
-        {
-            return Query(name) != null;
         }
     }
 }

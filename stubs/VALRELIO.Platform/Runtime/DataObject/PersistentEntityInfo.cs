@@ -64,7 +64,7 @@ namespace VALRELIO.Runtime.DataObject
             var cols = Db.Columns(dataSourceName, Table);
             var list = new List<PropInfo>();
             foreach (var p in Properties)
-                if (p.Kind != PropKind.List && (cols.Count == 0 || cols.Contains(p.Column))) list.Add(p);
+                if (p.Kind != PropKind.List && cols.Contains(p.Column)) list.Add(p);
             return list;
         }
 

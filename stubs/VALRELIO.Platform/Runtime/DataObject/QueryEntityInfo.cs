@@ -22,7 +22,6 @@ namespace VALRELIO.Runtime.DataObject
 
         internal void Add(string property, string expression)
         {
-            if (byName.ContainsKey(property)) Columns.RemoveAll(c => string.Equals(c.Key, property, StringComparison.OrdinalIgnoreCase));
             Columns.Add(new KeyValuePair<string, string>(property, expression));
             byName[property] = expression;
         }

@@ -1,7 +1,6 @@
 // Stand-in for the VALRELIO platform (VALRELIO.Runtime.DataObject), written from the product's calls.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using VALRELIO.Runtime.DataObject.Entity;
 
@@ -23,12 +22,7 @@ namespace VALRELIO.Runtime.DataObject
             foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
                 if (a.GetName().Name == ProductAssemblyName) return product = a;
             try { return product = Assembly.Load(ProductAssemblyName); }
-            catch (Exception)
-            {
-                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ProductAssemblyName + ".dll");
-                try { if (File.Exists(file)) return product = Assembly.LoadFrom(file); } catch (Exception) { }
-            }
-            return null;
+            catch (Exception) { return null; }
         }
 
         /// <summary>Metadata name a class carries ([Business(name, ...)] or a METADATA_NAME constant on an entity).</summary>

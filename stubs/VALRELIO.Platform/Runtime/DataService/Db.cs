@@ -64,7 +64,7 @@ namespace VALRELIO.Runtime.DataService
             cmd.CommandText = Rewrite(sql);
             if (parameters != null)
                 foreach (var kv in parameters)
-                    cmd.Parameters.Add(new SqliteParameter(kv.Key.StartsWith("@") ? kv.Key : "@" + kv.Key, ToDb(kv.Value)));
+                    cmd.Parameters.Add(new SqliteParameter(kv.Key, ToDb(kv.Value)));
             return cmd;
         }
 
@@ -117,10 +117,10 @@ namespace VALRELIO.Runtime.DataService
             catch (Exception) { return rd.GetString(i); }
         }
 
-        internal static DataSet DataSet(SqliteConnection cn, string sql, IDictionary<string, object> parameters)
+        internal static DataSet DataSet(SqliteConnection cn, string sql)
         {
             string[] columns;
-            var rows = Rows(cn, sql, parameters, out columns);
+            var rows = Rows(cn, sql, null, out columns);
             var table = new DataTable("Table");
             for (int c = 0; c < columns.Length; c++)
             {

@@ -36,14 +36,14 @@ namespace VALRELIO.Runtime.DataService
         public int ExecuteNonQuery(string sql, params DataParameter[] parameters)
         {
             OpenDatabase();
-            using (var cmd = Db.Command(connection, sql, ToDictionary(parameters)))
+            using (var cmd = Db.Command(connection, sql, null))
                 return cmd.ExecuteNonQuery();
         }
 
         public DataSet SelectDataSet(string sql)
         {
             OpenDatabase();
-            return Db.DataSet(connection, sql, null);
+            return Db.DataSet(connection, sql);
         }
 
         public void Dispose()
@@ -53,18 +53,18 @@ namespace VALRELIO.Runtime.DataService
 
         public static int ExecuteNonQuery(string dataSourceName, string sql, params DataParameter[] parameters)
         {
-            return Db.Execute(dataSourceName, sql, ToDictionary(parameters));
+            return Db.Execute(dataSourceName, sql, null);
         }
 
         public static object SelectScalar(string dataSourceName, string sql, params DataParameter[] parameters)
         {
-            return Db.Scalar(dataSourceName, sql, ToDictionary(parameters));
+            return Db.Scalar(dataSourceName, sql, null);
         }
 
         public static DataSet SelectDataSet(string dataSourceName, string sql, params DataParameter[] parameters)
         {
             using (var cn = Db.Open(dataSourceName))
-                return Db.DataSet(cn, sql, ToDictionary(parameters));
+                return Db.DataSet(cn, sql);
         }
 
         /// <summary>Reserves <paramref name="count"/> ids of the sequence on the default data source and returns the first.</summary>
@@ -86,7 +86,7 @@ namespace VALRELIO.Runtime.DataService
                 Exec(cn, "BEGIN IMMEDIATE", null);
                 try
                 {
-                    var p = new Dictionary<string, object> { { "name", sequenceName } };
+                    var p = new Dictionary<string, object> { { "@name", sequenceName } };
                     object last;
                     using (var cmd = Db.Command(cn, "SELECT F_VALUE FROM " + SequenceTable + " WHERE F_NAME=@name", p))
                         last = cmd.ExecuteScalar();
@@ -94,13 +94,13 @@ namespace VALRELIO.Runtime.DataService
                     if (last == null || last is DBNull)
                     {
                         first = Math.Max(1000, HighestKey(cn, sequenceName) + 1);
-                        p["value"] = first + count - 1;
+                        p["@value"] = first + count - 1;
                         Exec(cn, "INSERT INTO " + SequenceTable + " (F_NAME, F_VALUE) VALUES (@name, @value)", p);
                     }
                     else
                     {
                         first = Convert.ToInt64(last) + 1;
-                        p["value"] = first + count - 1;
+                        p["@value"] = first + count - 1;
                         Exec(cn, "UPDATE " + SequenceTable + " SET F_VALUE=@value WHERE F_NAME=@name", p);
                     }
                     Exec(cn, "COMMIT", null);
@@ -134,15 +134,6 @@ namespace VALRELIO.Runtime.DataService
         private static void Exec(SqliteConnection cn, string sql, IDictionary<string, object> p)
         {
             using (var cmd = Db.Command(cn, sql, p)) cmd.ExecuteNonQuery();
-        }
-
-        private static IDictionary<string, object> ToDictionary(DataParameter[] parameters)
-        {
-            if (parameters == null || parameters.Length == 0) return null;
-            var d = new Dictionary<string, object>();
-            foreach (var p in parameters)
-                if (p != null && p.Name != null) d[p.Name] = p.Value;
-            return d;
         }
     }
 }

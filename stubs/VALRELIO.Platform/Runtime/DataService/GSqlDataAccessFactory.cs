@@ -28,8 +28,8 @@ namespace VALRELIO.Runtime.DataService
         {
             object tables = Db.Scalar(dataSourceName, "SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'", null);
             if (Convert.ToInt64(tables) > 0) return false;
-            string script = MetadataHelper.FindDataFile("schema.sql");
-            if (script == null) throw new FileNotFoundException("Data/schema.sql not found next to the application.");
+            string script = Path.Combine(MetadataHelper.DataDirectory, "schema.sql");
+            if (!File.Exists(script)) throw new FileNotFoundException("Data/schema.sql not found next to the application.");
             Db.Execute(dataSourceName, File.ReadAllText(script), null);
             Db.ForgetColumns();
             return true;

@@ -11,8 +11,7 @@ namespace VALRELIO.Runtime.DataService
     {
         internal static void Register()
         {
-            foreach (var t in new[] { typeof(Concat), typeof(ToChar), typeof(Substring2), typeof(Substring3), typeof(Nvl), typeof(IsNullFn),
-                                      typeof(GetDate), typeof(SysDate), typeof(Now), typeof(Len) })
+            foreach (var t in new[] { typeof(Concat), typeof(ToChar), typeof(Substring2), typeof(Substring3) })
                 SqliteFunction.RegisterFunction(t);
         }
 
@@ -29,8 +28,6 @@ namespace VALRELIO.Runtime.DataService
             return Convert.ToString(v, CultureInfo.InvariantCulture);
         }
 
-        private static string Stamp() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture); }
-
         /// <summary>CONCAT(a, b, ...): NULLs count as empty text.</summary>
         [SqliteFunction(Name = "CONCAT", Arguments = -1, FuncType = FunctionType.Scalar)]
         internal class Concat : SqliteFunction
@@ -43,11 +40,11 @@ namespace VALRELIO.Runtime.DataService
             }
         }
 
-        /// <summary>TO_CHAR(x[, format]): the value as text (booleans/numbers stored as integers give '0'/'1').</summary>
-        [SqliteFunction(Name = "TO_CHAR", Arguments = -1, FuncType = FunctionType.Scalar)]
+        /// <summary>TO_CHAR(x): the value as text (booleans/numbers stored as integers give '0'/'1').</summary>
+        [SqliteFunction(Name = "TO_CHAR", Arguments = 1, FuncType = FunctionType.Scalar)]
         internal class ToChar : SqliteFunction
         {
-            public override object Invoke(object[] args) { return args.Length == 0 ? null : (object)Text(args[0]) ?? DBNull.Value; }
+            public override object Invoke(object[] args) { return (object)Text(args[0]) ?? DBNull.Value; }
         }
 
         /// <summary>SUBSTRING(s, start[, length]) = substr.</summary>
@@ -71,45 +68,6 @@ namespace VALRELIO.Runtime.DataService
             if (from >= text.Length) return "";
             int len = length == null || length is DBNull ? text.Length - from : Math.Max(0, Convert.ToInt32(length, CultureInfo.InvariantCulture));
             return text.Substring(from, Math.Min(len, text.Length - from));
-        }
-
-        /// <summary>NVL(a, b) = ifnull.</summary>
-        [SqliteFunction(Name = "NVL", Arguments = 2, FuncType = FunctionType.Scalar)]
-        internal class Nvl : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return args[0] == null || args[0] is DBNull ? args[1] : args[0]; }
-        }
-
-        /// <summary>ISNULL(a, b) = ifnull (SQL Server form).</summary>
-        [SqliteFunction(Name = "ISNULL", Arguments = 2, FuncType = FunctionType.Scalar)]
-        internal class IsNullFn : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return args[0] == null || args[0] is DBNull ? args[1] : args[0]; }
-        }
-
-        [SqliteFunction(Name = "GETDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        internal class GetDate : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return Stamp(); }
-        }
-
-        [SqliteFunction(Name = "SYSDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        internal class SysDate : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return Stamp(); }
-        }
-
-        [SqliteFunction(Name = "NOW", Arguments = 0, FuncType = FunctionType.Scalar)]
-        internal class Now : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return Stamp(); }
-        }
-
-        /// <summary>LEN(s) = length.</summary>
-        [SqliteFunction(Name = "LEN", Arguments = 1, FuncType = FunctionType.Scalar)]
-        internal class Len : SqliteFunction
-        {
-            public override object Invoke(object[] args) { string t = Text(args[0]); return t == null ? (object)DBNull.Value : (long)t.Length; }
         }
     }
 }

@@ -28,7 +28,7 @@ namespace VALRELIO.Runtime.EntityService
         public static int UpdateEntity(string dataSourceName, string metadataName, Dictionary<string, object> propertyValues, Condition condition)
         {
             var info = MetadataHelper.Instance.Entity(metadataName, true);
-            return EntityStore.UpdateWhere(dataSourceName, info, propertyValues, condition != null ? condition.Pred : null);
+            return EntityStore.UpdateWhere(dataSourceName, info, propertyValues, condition.Pred);
         }
 
         /// <summary>(Re)loads one large property (e.g. an image) of a loaded entity.</summary>
@@ -37,7 +37,6 @@ namespace VALRELIO.Runtime.EntityService
             var e = (BaseEntity)entity;
             var info = MetadataHelper.Instance.Entity(e.GetTypeName(), true);
             var prop = info.Prop(propertyName);
-            if (prop == null || prop.Kind != PropKind.Scalar) return;
             var p = new Dictionary<string, object> { { "@k", EntityMapper.KeyValue(e.GetValue(info.Key.Name)) } };
             object v = DataService.Db.Scalar(dataSourceName, "SELECT " + prop.Column + " FROM " + info.Table + " WHERE " + info.Key.Column + " = @k", p);
             e.SetValue(prop.Name, EntityMapper.Convert(v, prop.Type));

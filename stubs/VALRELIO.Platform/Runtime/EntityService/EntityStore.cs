@@ -80,9 +80,8 @@ namespace VALRELIO.Runtime.EntityService
                     sb.Append(sb.Length == 0 ? " ORDER BY " : ", ").Append(scope.Resolve(s.Path)).Append(s.Ascending ? " ASC" : " DESC");
             if (stable)
             {
-                string key = scope.Root != null ? scope.RootAlias + "." + scope.Root.Key.Column
-                    : scope.QueryRoot.Key != null ? scope.QueryRoot.Expression(scope.QueryRoot.Key) : null;
-                if (key != null) sb.Append(sb.Length == 0 ? " ORDER BY " : ", ").Append(key);
+                string key = scope.Root != null ? scope.RootAlias + "." + scope.Root.Key.Column : scope.QueryRoot.Expression(scope.QueryRoot.Key);
+                sb.Append(sb.Length == 0 ? " ORDER BY " : ", ").Append(key);
             }
             return sb.ToString();
         }
@@ -104,8 +103,7 @@ namespace VALRELIO.Runtime.EntityService
         internal static List<BaseEntity> Children(string ds, PersistentEntityInfo child, Type type, string fkColumn, object parentKey)
         {
             var scope = new SqlScope(child, null, true);
-            var sorts = child.Key != null ? new[] { new SortTerm(child.Key.Name, true) } : null;
-            return Select(ds, scope, type, new Compare(fkColumn, "=", parentKey), sorts);
+            return Select(ds, scope, type, new Compare(fkColumn, "=", parentKey), new[] { new SortTerm(child.Key.Name, true) });
         }
 
         internal static bool Exists(string ds, PersistentEntityInfo info, long key)
@@ -157,7 +155,7 @@ namespace VALRELIO.Runtime.EntityService
                 p["@p" + p.Count] = v;
                 if (prop.Kind == PropKind.Reference && v != null) state.ForeignKeys[prop.Name] = v;
             }
-            AddExtra(ds, info, extra, cols, p);
+            AddExtra(extra, cols, p);
             var sql = new StringBuilder("INSERT INTO ").Append(info.Table).Append(" (").Append(string.Join(", ", cols)).Append(") VALUES (");
             for (int i = 0; i < cols.Count; i++) sql.Append(i == 0 ? "" : ", ").Append("@p").Append(i);
             Db.Execute(ds, sql.Append(')').ToString(), p);
@@ -185,7 +183,7 @@ namespace VALRELIO.Runtime.EntityService
                 p["@p" + p.Count] = v;
                 if (prop.Kind == PropKind.Reference) { if (v != null) state.ForeignKeys[prop.Name] = v; else state.ForeignKeys.Remove(prop.Name); }
             }
-            AddExtra(ds, info, extra, cols, p);
+            AddExtra(extra, cols, p);
             int rows = 0;
             if (cols.Count > 0)
             {
@@ -201,12 +199,11 @@ namespace VALRELIO.Runtime.EntityService
             return rows;
         }
 
-        private static void AddExtra(string ds, PersistentEntityInfo info, IDictionary<string, object> extra, List<string> cols, Dictionary<string, object> p)
+        /// <summary>The child-list FK column (from SaveLists) and its value.</summary>
+        private static void AddExtra(IDictionary<string, object> extra, List<string> cols, Dictionary<string, object> p)
         {
             if (extra == null) return;
-            var existing = Db.Columns(ds, info.Table);
-            foreach (var kv in extra)
-                if (existing.Count == 0 || existing.Contains(kv.Key)) { cols.Add(kv.Key); p["@p" + p.Count] = kv.Value; }
+            foreach (var kv in extra) { cols.Add(kv.Key); p["@p" + p.Count] = kv.Value; }
         }
 
         /// <summary>Insert when new, else update the changed columns; then the entity's loaded or assigned child lists.</summary>
@@ -250,17 +247,10 @@ namespace VALRELIO.Runtime.EntityService
         internal static int UpdateWhere(string ds, PersistentEntityInfo info, IDictionary<string, object> values, Pred where)
         {
             var scope = new SqlScope(info, info.Table, true);
-            string whereSql = where != null ? where.Sql(scope) : null;
+            string whereSql = where.Sql(scope);
             var sets = new List<string>();
-            foreach (var kv in values)
-            {
-                PropInfo prop = info.Prop(kv.Key);
-                string column = prop != null ? prop.Column : kv.Key;
-                sets.Add(column + " = " + scope.Value(kv.Value));
-            }
-            if (sets.Count == 0) return 0;
-            string sql = "UPDATE " + info.Table + " SET " + string.Join(", ", sets) + (string.IsNullOrEmpty(whereSql) ? "" : " WHERE " + whereSql);
-            return Db.Execute(ds, sql, scope.Parameters);
+            foreach (var kv in values) sets.Add(info.Prop(kv.Key).Column + " = " + scope.Value(kv.Value));
+            return Db.Execute(ds, "UPDATE " + info.Table + " SET " + string.Join(", ", sets) + " WHERE " + whereSql, scope.Parameters);
         }
     }
 }

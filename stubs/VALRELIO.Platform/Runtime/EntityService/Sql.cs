@@ -59,14 +59,13 @@ namespace VALRELIO.Runtime.EntityService
         /// <summary>Explicit join (IEntityQuery.AddJoin): <paramref name="path"/> is a reference or child list of the entity at <paramref name="parentAlias"/>.</summary>
         internal void Join(string path, bool inner, string parentAlias, string alias)
         {
-            PersistentEntityInfo parent;
-            if (parentAlias == null || !aliases.TryGetValue(parentAlias, out parent)) { parent = Root; parentAlias = RootAlias; }
+            PersistentEntityInfo parent = aliases[parentAlias];
             PropInfo p = parent.Prop(path);
             if (p == null || p.Kind == PropKind.Scalar) throw new ArgumentException("'" + path + "' is not a reference or list of " + parent.Name);
             AddJoin(parentAlias, parent, p, alias, inner);
         }
 
-        private PersistentEntityInfo AddJoin(string parentAlias, PersistentEntityInfo parent, PropInfo p, string alias, bool inner)
+        private void AddJoin(string parentAlias, PersistentEntityInfo parent, PropInfo p, string alias, bool inner)
         {
             var target = MetadataHelper.Instance.Entity(p.Target, true);
             joins.Append(inner ? " INNER JOIN " : " LEFT JOIN ").Append(target.Table).Append(' ').Append(alias).Append(" ON ");
@@ -78,22 +77,15 @@ namespace VALRELIO.Runtime.EntityService
                 Distinct = true;
             }
             aliases[alias] = target;
-            return target;
         }
 
         /// <summary>A property path ("Name", "Dept.DeptId", "DeptGroup.ViewType.Id", "u.UserId") as a SQL expression.</summary>
         internal string Resolve(string path)
         {
-            string sql = TryResolve(path);
+            string sql = string.IsNullOrEmpty(path) ? null : QueryRoot != null ? ResolveInQuery(path) : ResolveInEntity(path);
             if (sql == null)
                 throw new ArgumentException("Unknown property '" + path + "' of " + (Root != null ? Root.Name : QueryRoot.Name));
             return sql;
-        }
-
-        internal string TryResolve(string path)
-        {
-            if (string.IsNullOrEmpty(path)) return null;
-            return QueryRoot != null ? ResolveInQuery(path) : ResolveInEntity(path);
         }
 
         private string ResolveInQuery(string path)
@@ -129,7 +121,7 @@ namespace VALRELIO.Runtime.EntityService
                 {
                     if (last) return alias + "." + p.Column;
                     if (target == null) return null;
-                    if (i == seg.Length - 2 && target.Key != null && string.Equals(seg[i + 1], target.Key.Name, StringComparison.OrdinalIgnoreCase))
+                    if (i == seg.Length - 2 && string.Equals(seg[i + 1], target.Key.Name, StringComparison.OrdinalIgnoreCase))
                         return alias + "." + p.Column;
                 }
                 else if (last || target == null) return null;
@@ -146,12 +138,6 @@ namespace VALRELIO.Runtime.EntityService
                 info = target;
             }
             return null;
-        }
-
-        /// <summary>A raw expression, or the column of a property path when it names one.</summary>
-        internal string Expression(string expression)
-        {
-            return TryResolve(expression) ?? expression;
         }
     }
 
@@ -179,17 +165,16 @@ namespace VALRELIO.Runtime.EntityService
         internal override string Sql(SqlScope s) { return "(NOT " + a.Sql(s) + ")"; }
     }
 
-    /// <summary>path op value; <c>expression</c> = the left side may be a raw SQL expression.</summary>
+    /// <summary>path op value.</summary>
     internal sealed class Compare : Pred
     {
         private readonly string path, op;
         private readonly object value;
-        private readonly bool expression;
-        internal Compare(string path, string op, object value, bool expression = false) { this.path = path; this.op = op; this.value = value; this.expression = expression; }
+        internal Compare(string path, string op, object value) { this.path = path; this.op = op; this.value = value; }
 
         internal override string Sql(SqlScope s)
         {
-            string left = expression ? s.Expression(path) : s.Resolve(path);
+            string left = s.Resolve(path);
             if (value == null)
             {
                 if (op == "=") return left + " IS NULL";
@@ -236,8 +221,7 @@ namespace VALRELIO.Runtime.EntityService
     internal sealed class RawLike : Pred
     {
         private readonly string left, right;
-        private readonly bool not;
-        internal RawLike(string left, string right, bool not) { this.left = left; this.right = right; this.not = not; }
-        internal override string Sql(SqlScope s) { return left + (not ? " NOT LIKE " : " LIKE ") + right; }
+        internal RawLike(string left, string right) { this.left = left; this.right = right; }
+        internal override string Sql(SqlScope s) { return left + " LIKE " + right; }
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -37,19 +36,12 @@ namespace VALRELIO.Runtime.NamedSql
         private static Dictionary<string, string> Load()
         {
             var result = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-            foreach (var dir in MetadataHelper.DataDirectories())
+            foreach (var file in Directory.GetFiles(Path.Combine(MetadataHelper.DataDirectory, "NamedSql"), "*.xml"))
             {
-                string folder = Path.Combine(dir, "NamedSql");
-                if (!Directory.Exists(folder)) continue;
-                foreach (var file in Directory.GetFiles(folder, "*.xml"))
-                {
-                    if (!seen.Add(Path.GetFileName(file))) continue;
-                    var root = XDocument.Load(file).Root;
-                    string ns = (string)root.Attribute("namespace") ?? Path.GetFileNameWithoutExtension(file);
-                    foreach (var st in root.Descendants().Where(e => e.Attribute("id") != null))
-                        result[ns + "." + (string)st.Attribute("id")] = st.Value;
-                }
+                var root = XDocument.Load(file).Root;
+                string ns = (string)root.Attribute("namespace");
+                foreach (var st in root.Elements("statement"))
+                    result[ns + "." + (string)st.Attribute("id")] = st.Value;
             }
             return result;
         }

@@ -9,14 +9,7 @@ namespace VALRELIO.Runtime.Biz.Parameter
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class BusinessAttribute : Attribute
     {
-        internal readonly string MetadataName;
-        internal readonly MetadataRuntimeType RuntimeType;
-
-        public BusinessAttribute(string metadataName, MetadataRuntimeType runtimeType)
-        {
-            MetadataName = metadataName;
-            RuntimeType = runtimeType;
-        }
+        public BusinessAttribute(string metadataName, MetadataRuntimeType runtimeType) { }
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]

@@ -25,19 +25,11 @@ namespace VALRELIO.Runtime.Biz.Service
         {
             Entities = entities ?? new List<T>();
             PageCount = pageCount;
-            PageSize = pageSize;
-            PageIndex = pageIndex;
         }
 
         public IList<T> Entities { get; private set; }
 
         public int PageCount { get; private set; }
-
-        /// <summary>Rows per page.</summary>
-        public int PageSize { get; private set; }
-
-        /// <summary>Zero-based index of this page.</summary>
-        public int PageIndex { get; private set; }
 
         IList IPagedList.Entities
         {

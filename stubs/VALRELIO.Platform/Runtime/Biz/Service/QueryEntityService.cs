@@ -33,9 +33,7 @@ namespace VALRELIO.Runtime.Biz.Service
 
         public object GetEntity(long id)
         {
-            var info = MetadataHelper.Instance.Query(metadataName);
-            if (info.Key == null) return null;
-            return EntityStore.Select(Ds, Scope(), typeof(T), new Compare(info.Key, "=", id), null, 1).FirstOrDefault();
+            return EntityStore.Select(Ds, Scope(), typeof(T), new Compare(MetadataHelper.Instance.Query(metadataName).Key, "=", id), null, 1).FirstOrDefault();
         }
 
         public IPagedList GetPagedEntityList(Criteria criteria, int pageSize, int pageIndex, bool isCount)

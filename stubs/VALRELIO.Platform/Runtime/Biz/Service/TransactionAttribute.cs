@@ -8,8 +8,6 @@ namespace VALRELIO.Runtime.Biz.Service
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class TransactionAttribute : Attribute
     {
-        public TransactionAttribute(TransactionType type) { Type = type; }
-
-        internal TransactionType Type { get; private set; }
+        public TransactionAttribute(TransactionType type) { }
     }
 }

@@ -12,20 +12,13 @@ namespace VALRELIO.Runtime.Core.Loaders
         Provider, RELATION, SQLEntity, Static, System
     }
 
-    /// <summary>Binds a class or interface to its metadata name; read by ServiceFactory.</summary>
+    /// <summary>Binds a class or interface to its metadata name; TypeCatalog reads its first argument.</summary>
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class BusinessAttribute : Attribute
     {
-        internal readonly string MetadataName;
-        internal readonly MetadataRuntimeType RuntimeType;
+        public BusinessAttribute(string metadataName) { }
 
-        public BusinessAttribute(string metadataName) { MetadataName = metadataName; }
-
-        public BusinessAttribute(string metadataName, MetadataRuntimeType runtimeType)
-        {
-            MetadataName = metadataName;
-            RuntimeType = runtimeType;
-        }
+        public BusinessAttribute(string metadataName, MetadataRuntimeType runtimeType) { }
     }
 
     /// <summary>Marker on generated code.</summary>

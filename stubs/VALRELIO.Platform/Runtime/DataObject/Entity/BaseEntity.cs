@@ -10,7 +10,7 @@ namespace VALRELIO.Runtime.DataObject.Entity
 {
     /// <summary>Entity as a property bag keyed by property name, with change tracking.</summary>
     [Serializable]
-    public abstract class BaseEntity : ISerializable
+    public abstract class BaseEntity
     {
         /// <summary>Set by the data layer: loads a reference or child list that has no value yet.</summary>
         internal static Func<BaseEntity, string, object> LazyLoader;
@@ -24,38 +24,8 @@ namespace VALRELIO.Runtime.DataObject.Entity
             this.typeName = typeName;
         }
 
-        [NonSerialized] private string[] pendingKeys;
-        [NonSerialized] private object[] pendingValues;
-
-        protected BaseEntity(SerializationInfo info, StreamingContext context)
-        {
-            typeName = info.GetString("TypeName");
-            pendingKeys = (string[])info.GetValue("Keys", typeof(string[]));
-            pendingValues = (object[])info.GetValue("Values", typeof(object[]));
-            var names = (string[])info.GetValue("Changed", typeof(string[]));
-            if (names != null) changed.AddRange(names);
-        }
-
-        [OnDeserialized]
-        private void RestoreValues(StreamingContext context)
-        {
-            if (pendingKeys == null) return;
-            for (int i = 0; i < pendingKeys.Length; i++) values[pendingKeys[i]] = pendingValues[i];
-            pendingKeys = null;
-            pendingValues = null;
-        }
-
-        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            var keys = new string[values.Count];
-            var vals = new object[values.Count];
-            values.Keys.CopyTo(keys, 0);
-            values.Values.CopyTo(vals, 0);
-            info.AddValue("TypeName", typeName);
-            info.AddValue("Keys", keys);
-            info.AddValue("Values", vals);
-            info.AddValue("Changed", changed.ToArray());
-        }
+        /// <summary>The generated entities' serialization constructors chain here; nothing serializes entities.</summary>
+        protected BaseEntity(SerializationInfo info, StreamingContext context) { }
 
         protected string TypeName { get { return typeName; } }
 
@@ -99,15 +69,17 @@ namespace VALRELIO.Runtime.DataObject.Entity
             object v = GetValue(propertyName);
             if (v == null) return false;
             if (v is bool) return (bool)v;
-            if (v is string)
-            {
-                string s = ((string)v).Trim();
-                if (s.Length == 0) return false;
-                bool b;
-                if (bool.TryParse(s, out b)) return b;
-                return s != "0" && !s.Equals("N", StringComparison.OrdinalIgnoreCase);
-            }
+            if (v is string) return ToBoolean((string)v);
             return ToLong(v) != 0;
+        }
+
+        /// <summary>Stored text as a flag: "true"/"false", else anything but "", "0" and "N".</summary>
+        internal static bool ToBoolean(string text)
+        {
+            string s = text.Trim();
+            bool b;
+            if (bool.TryParse(s, out b)) return b;
+            return s.Length > 0 && s != "0" && !s.Equals("N", StringComparison.OrdinalIgnoreCase);
         }
 
         protected DateTime GetDateTime(string propertyName) { return ToDateTime(GetValue(propertyName)); }

@@ -8,7 +8,7 @@ namespace VALRELIO.Runtime.DataObject.Enums
 {
     /// <summary>Class-based metadata enum: each instance has a Name and the Value stored in the database.</summary>
     [Serializable]
-    public abstract class VALRELIOEnum : ISerializable
+    public abstract class VALRELIOEnum
     {
         internal static readonly Dictionary<string, List<VALRELIOEnum>> Registry =
             new Dictionary<string, List<VALRELIOEnum>>(StringComparer.OrdinalIgnoreCase);
@@ -28,19 +28,8 @@ namespace VALRELIO.Runtime.DataObject.Enums
             }
         }
 
-        protected VALRELIOEnum(SerializationInfo info, StreamingContext context)
-        {
-            MetadataName = info.GetString("MetadataName");
-            Name = info.GetString("Name");
-            Value = info.GetString("Value");
-        }
-
-        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            info.AddValue("MetadataName", MetadataName);
-            info.AddValue("Name", Name);
-            info.AddValue("Value", Value);
-        }
+        /// <summary>The enum classes' serialization constructors chain here; nothing serializes them.</summary>
+        protected VALRELIOEnum(SerializationInfo info, StreamingContext context) { }
 
         public string Name { get; private set; }
 

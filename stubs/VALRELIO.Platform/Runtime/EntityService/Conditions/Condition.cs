@@ -13,18 +13,18 @@ namespace VALRELIO.Runtime.EntityService.Conditions
 
         public static Condition Equal(string propertyName, object value, string alias = null)
         {
-            return new Condition(new Compare(alias == null ? propertyName : alias + "." + propertyName, "=", value));
+            return new Condition(new Compare(propertyName, "=", value));
         }
 
         public static Condition GreatThan(string propertyName, object value) { return new Condition(new Compare(propertyName, ">", value)); }
 
-        /// <summary>Equality whose left side is an expression such as "t.Value" (a join alias and property) or raw SQL.</summary>
-        public static Condition EqualExpression(string expression, object value) { return new Condition(new Compare(expression, "=", value, true)); }
+        /// <summary>Equality whose left side is a join alias and property, such as "t.Value".</summary>
+        public static Condition EqualExpression(string expression, object value) { return new Condition(new Compare(expression, "=", value)); }
 
-        /// <summary>left LIKE right between two raw expressions; <paramref name="flag"/> = NOT LIKE.</summary>
+        /// <summary>left LIKE right between two raw expressions (the product passes no NOT flag).</summary>
         public static Condition LikeExpression(Projection left, Projection right, bool flag = false)
         {
-            return new Condition(new RawLike(left.Expression, right.Expression, flag));
+            return new Condition(new RawLike(left.Expression, right.Expression));
         }
 
         /// <summary>A string as a GSQL literal: quoted, quotes doubled.</summary>

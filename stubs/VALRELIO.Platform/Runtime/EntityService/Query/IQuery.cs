@@ -20,7 +20,7 @@ namespace VALRELIO.Runtime.EntityService.Query
     /// <summary>Query over a query entity (or an entity): the whole condition and the sorts.</summary>
     public interface IPlainQuery : IQuery
     {
-        Condition Condition { get; set; }
+        Condition Condition { set; }
         void AddSort(Sort sort);
     }
 

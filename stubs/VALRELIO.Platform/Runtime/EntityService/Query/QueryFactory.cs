@@ -37,7 +37,6 @@ namespace VALRELIO.Runtime.EntityService.Query
 
         public Condition Condition
         {
-            get { Condition c = null; foreach (var x in conditions) c = c & x; return c; }
             set { conditions.Clear(); if (value != null) conditions.Add(value); }
         }
 

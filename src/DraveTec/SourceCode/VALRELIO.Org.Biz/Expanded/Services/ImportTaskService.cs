@@ -212,8 +212,6 @@ namespace VALRELIO.Org.Services
             ImportUser user = importUserArr;
             if (user.ImportDept == null && !string.IsNullOrEmpty(user.DeptName))
                 user.ImportDept = GetImportDeptByFullName(user.DeptName);
-            if (!string.IsNullOrEmpty(user.PassWord))
-                user.PassWordMd5 = ObjectExtension.md5_Encode(user.PassWord);
             user.UserId = ObjectExtension.CurrentUserId;
             using (IEntitySession session = ObjectExtension.GetEntitySession(DataSourceName, true))
             {
@@ -365,7 +363,7 @@ namespace VALRELIO.Org.Services
                 user.WorkingLocation = importUser.WorkingLocation;
                 userRels.Add(new UserRel { User = user, Dept = dept, IsMainRel = 1, IsLeader = IsYes(importUser.IsLeader) });
             }
-            string msg = userRels.Count == 0 ? "OK" : ServiceFactory.GetService<IUserRelService>().AddUserBatch(userRels.ToArray(), userFlag, true);
+            string msg = ServiceFactory.GetService<IUserRelService>().AddUserBatch(userRels.ToArray(), userFlag, true);
             DelImportUser();
             DelImportDept();
             return msg;
@@ -427,9 +425,8 @@ namespace VALRELIO.Org.Services
         private static ImportTaskData[] ToTaskData(byte[] data)
         {
             List<ImportTaskData> result = new List<ImportTaskData>();
-            if (data == null) return result.ToArray();
             var rows = (List<List<string>>)ObjectExtension.Deserialize(System.Text.Encoding.UTF8.GetString(data), typeof(List<List<string>>));
-            foreach (List<string> row in rows ?? new List<List<string>>())
+            foreach (List<string> row in rows)
             {
                 ImportTaskData item = new ImportTaskData();
                 foreach (string cell in row) item.ImportOrg.Add(cell);
@@ -468,7 +465,7 @@ namespace VALRELIO.Org.Services
         private static List<List<string>> ReadSheet(IWorkbook book, string sheetName)
         {
             List<List<string>> rows = new List<List<string>>();
-            ISheet sheet = sheetName != null ? book.GetSheet(sheetName) : book.NumberOfSheets > 0 ? book.GetSheetAt(0) : null;
+            ISheet sheet = sheetName != null ? book.GetSheet(sheetName) : book.GetSheetAt(0);
             if (sheet == null) return rows;
             DataFormatter formatter = new DataFormatter();
             for (int r = sheet.FirstRowNum; r <= sheet.LastRowNum; r++)
