@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.Services;
+using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Biz.Service;
-using VALRELIO.Runtime.DataService;
 using Xunit;
 
 namespace VALRELIO.Org.Tests
@@ -15,25 +15,20 @@ namespace VALRELIO.Org.Tests
 
         static IDeptService Svc => ServiceFactory.GetService<IDeptService>();
         static Dept G(long id) => Svc.GetDeptByDeptId(id);
-        static long N(string sql) => Convert.ToInt64(GSqlDataAccess.SelectScalar("default", sql));
         static string Names(System.Collections.Generic.IEnumerable<string> names) => string.Join(",", names.OrderBy(n => n));
 
         /// <summary>Root p (biz/level none): A (biz+level type 1) with child A1 and post P (post type 1); B. Codes = names.</summary>
         class Tree { public Dept R, A, A1, P, B; }
         static Tree Build(string p, DeptGroup group = null)
         {
-            var t = new Tree();
-            t.R = Svc.CreateDeptRoot(new Dept { Name = p, Code = p, DeptGroup = group ?? new DeptGroup { ViewType = new ViewType { Id = 1 } } });
-            t.A = Svc.AddChildDept(new Dept { Name = p + "A", Code = p + "A", ParentNodeId = t.R.DeptId, UnitBizTypeId = "1", UnitLevelTypeId = "1" });
-            t.A1 = Add(t.A, p + "A1");
-            t.P = Svc.AddChildDept(new Dept { Name = p + "P", Code = p + "P", ParentNodeId = t.A.DeptId, NodeType = DeptNodeType.Position, PostTypeId = "1" });
-            t.B = Add(t.R, p + "B");
+            var t = new Tree { R = AddRoot(p, group ?? View1) };
+            t.A = AddDept(t.R, p + "A", biz: "1", level: "1");
+            t.A1 = AddDept(t.A, p + "A1");
+            t.P = AddDept(t.A, p + "P", DeptNodeType.Position, post: "1");
+            t.B = AddDept(t.R, p + "B");
             return t;
         }
-        static Dept Add(Dept parent, string name, DeptNodeType type = null) =>
-            Svc.AddChildDept(new Dept { Name = name, Code = name, ParentNodeId = parent.DeptId, NodeType = type });
-        static QueryUser AddUser(Dept dept, string code) =>
-            ServiceFactory.GetService<IUserRelService>().AddUserRel(new UserRel { User = new User { Name = code, Code = code, Dept = new Dept { DeptId = dept.DeptId } }, IsMainRel = 1 }, 0);
+        static DeptGroup View1 => new DeptGroup { ViewType = new ViewType { Id = 1 } };
         static void Throws(string code, Action a) => Assert.Contains(code, Assert.Throws<OrgOptException>(a).Message);
 
         [Fact]
@@ -51,9 +46,9 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(2, G(t.B.DeptId).OrderNum);
             Assert.Equal(OrgState.Normal, ServiceFactory.GetService<IDeptGroupService>().GetEntity(t.R.DeptGroup.DeptGroupId).State);
             Assert.Equal(t.R.DeptGroup.DeptGroupId, a1.DeptGroup.DeptGroupId);
-            Assert.Equal(3, N($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID={t.A1.DeptId}"));
-            Assert.Equal(1, N($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A1.DeptId} and F_STATE=0"));
-            Assert.Equal(1, N($"select count(*) from T_ORG_UNIT_CHANGE_LOG where F_ORG_UNIT_ID={t.A1.DeptId}"));
+            Assert.Equal(3, Scalar($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID={t.A1.DeptId}"));
+            Assert.Equal(1, Scalar($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A1.DeptId} and F_STATE=0"));
+            Assert.Equal(1, Scalar($"select count(*) from T_ORG_UNIT_CHANGE_LOG where F_ORG_UNIT_ID={t.A1.DeptId}"));
 
             // rename and recode A: its descendants' full name and code path follow; its type relations are replaced
             var a = G(t.A.DeptId);
@@ -65,7 +60,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("j01/j01X/j01P", G(t.P.DeptId).FullDeptName);
             Assert.Empty(G(t.A.DeptId).UnitLevelType);
             Assert.Equal("1", G(t.A.DeptId).UnitBizTypeId);
-            Assert.Equal(1, N($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A.DeptId} and F_STATE=0"));
+            Assert.Equal(1, Scalar($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A.DeptId} and F_STATE=0"));
 
             // a root's new view type moves its dept group
             long v2 = ServiceFactory.GetService<IViewTypeService>().CreateViewType(new ViewType { Value = "j01V", Code = "j01V" });
@@ -83,31 +78,31 @@ namespace VALRELIO.Org.Tests
         public void DeptJ01_RulesUniqueNameAndCodePostsAndDummies()
         {
             var t = Build("r01");
-            Throws("EXIST_SAME_DEPT_NAME", () => Add(t.A, "r01A1"));
-            Throws("EXIST_SAME_DEPT_NAME", () => Svc.CreateDeptRoot(new Dept { Name = "r01", Code = "r01other", DeptGroup = new DeptGroup { ViewType = new ViewType { Id = 1 } } }));
-            Throws("EXIST_SAME_DEPT_CODE", () => Svc.AddChildDept(new Dept { Name = "r01new", Code = "r01A1", ParentNodeId = t.B.DeptId }));
-            Throws("NOT_NULL_NAME", () => Svc.AddChildDept(new Dept { Code = "r01empty", ParentNodeId = t.B.DeptId }));
-            Throws("NOT_ADD_NODE", () => Add(t.P, "r01underpost"));
+            Throws("EXIST_SAME_DEPT_NAME", () => AddDept(t.A, "r01A1"));
+            Throws("EXIST_SAME_DEPT_NAME", () => AddRoot("r01", View1, "r01other"));
+            Throws("EXIST_SAME_DEPT_CODE", () => AddDept(t.B, "r01new", code: "r01A1"));
+            Throws("NOT_NULL_NAME", () => AddDept(t.B, null, code: "r01empty"));
+            Throws("NOT_ADD_NODE", () => AddDept(t.P, "r01underpost"));
             var a = G(t.A.DeptId); a.Name = "r01B";
             Throws("EXIST_SAME_DEPT_NAME", () => Svc.UpdateDept(a));
             var b = G(t.B.DeptId); b.Code = "r01A";
             Throws("EXIST_SAME_DEPT_CODE", () => Svc.UpdateDept(b));
             // the same name under another parent is allowed
-            Assert.Equal("r01/r01B/r01A1", G(Svc.AddChildDept(new Dept { Name = "r01A1", Code = "r01A1b", ParentNodeId = t.B.DeptId }).DeptId).FullDeptName);
+            Assert.Equal("r01/r01B/r01A1", G(AddDept(t.B, "r01A1", code: "r01A1b").DeptId).FullDeptName);
 
             // a dummy dept: children hang on it as node, on its parent as dept; no post under it
-            var dm = Add(t.R, "r01D", DeptNodeType.Dummy);
-            var d1 = Add(dm, "r01D1");
+            var dm = AddDept(t.R, "r01D", DeptNodeType.Dummy);
+            var d1 = AddDept(dm, "r01D1");
             Assert.Equal(dm.DeptId, G(d1.DeptId).ParentNodeId);
             Assert.Equal(t.R.DeptId, G(d1.DeptId).ParentDeptId);
-            Throws("NOT_ADD_POSITION", () => Add(dm, "r01DP", DeptNodeType.Position));
+            Throws("NOT_ADD_POSITION", () => AddDept(dm, "r01DP", DeptNodeType.Position));
         }
 
         [Fact]
         public void DeptJ02_MoveUnderNewParentAndReorder()
         {
             var t = Build("j02");
-            var c = Add(t.R, "j02C");
+            var c = AddDept(t.R, "j02C");
             Assert.Equal(0, Svc.ChangeParentDept(t.A.DeptId, t.B.DeptId));
             var a = G(t.A.DeptId); var a1 = G(t.A1.DeptId);
             Assert.Equal($"{t.R.DeptId}/{t.B.DeptId}/{t.A.DeptId}", a.FullDeptId);
@@ -117,9 +112,8 @@ namespace VALRELIO.Org.Tests
             Assert.False(G(t.B.DeptId).IsLeaf);
             Assert.Equal(1, G(t.B.DeptId).OrderNum);   // the gap A left among the root's children is closed
             Assert.Equal(2, G(c.DeptId).OrderNum);
-            Assert.Equal(Names(new[] { t.R.DeptId, t.B.DeptId, t.A.DeptId, t.A1.DeptId }.Select(x => x.ToString())),
-                Names(GSqlDataAccess.SelectDataSet("default", $"select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID={t.A1.DeptId}").Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString())));
-            Assert.Equal(1, N($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A1.DeptId} and F_STATE=0"));
+            Assert.Equal(new[] { t.R.DeptId, t.B.DeptId, t.A.DeptId, t.A1.DeptId }.OrderBy(x => x), Column($"select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID={t.A1.DeptId}"));
+            Assert.Equal(1, Scalar($"select count(*) from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.A1.DeptId} and F_STATE=0"));
 
             Assert.Equal(0, Svc.MovePriorTo(c.DeptId, t.B.DeptId));
             Assert.Equal(new[] { "j02C", "j02B" }, Svc.GetChildDepts(t.R.DeptId, false, false, false).Select(d => d.Name));
@@ -135,12 +129,12 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("j02A/j02A1", G(t.A1.DeptId).FullDeptName);
 
             // a post with a holder: the holder stays in the post and gets its dept relation in the new parent
-            long u = ServiceFactory.GetService<IUserRelService>().AddUserRel(new UserRel { User = new User { Name = "j02u", Code = "j02u", Dept = new Dept { DeptId = t.A.DeptId } }, IsMainRel = 1, PostId = t.P.DeptId.ToString() }, 0).UserId;
+            long u = AddUser("j02u", t.A, postIds: t.P.DeptId.ToString()).UserId;
             Assert.Equal(0, Svc.ChangeParentDept(t.P.DeptId, t.B.DeptId));
             string rels = $"select count(*) from T_ORG_USER_REL where F_STATE=0 and F_USER_ID={u} and F_DEPT_ID=";
-            Assert.Equal(1, N(rels + t.P.DeptId + " and F_REL_TYPE=1"));
-            Assert.Equal(1, N(rels + t.B.DeptId + " and F_REL_TYPE=0 and F_IS_BELONGS_POST=1"));
-            Assert.Equal(0, N(rels + t.A.DeptId));
+            Assert.Equal(1, Scalar(rels + t.P.DeptId + " and F_REL_TYPE=1"));
+            Assert.Equal(1, Scalar(rels + t.B.DeptId + " and F_REL_TYPE=0 and F_IS_BELONGS_POST=1"));
+            Assert.Equal(0, Scalar(rels + t.A.DeptId));
         }
 
         [Fact]
@@ -150,10 +144,10 @@ namespace VALRELIO.Org.Tests
             Svc.LockOn(t.A1.DeptId, 1);
             Assert.Equal(2, Svc.ChangeParentDept(t.A1.DeptId, t.B.DeptId));
             Assert.Equal(4, Svc.ChangeParentDept(t.B.DeptId, t.A1.DeptId));
-            Svc.AddChildDept(new Dept { Name = "r02A1", Code = "r02A1b", ParentNodeId = t.B.DeptId });
+            AddDept(t.B, "r02A1", code: "r02A1b");
             Svc.Unlock(t.A1.DeptId, 1);
             Assert.Throws<OrgOptException>(() => Svc.ChangeParentDept(t.A1.DeptId, t.B.DeptId));
-            var c = Add(t.R, "r02C");
+            var c = AddDept(t.R, "r02C");
             Svc.RemoveChildDept(c.DeptId, false);
             Assert.Equal(5, Svc.ChangeParentDept(t.A1.DeptId, c.DeptId));
             Assert.Equal(1, Svc.ChangeParentDept(c.DeptId, t.A.DeptId));
@@ -164,23 +158,23 @@ namespace VALRELIO.Org.Tests
         public void DeptJ03_StopSubtreeWithOrWithoutUsers()
         {
             var t = Build("j03");
-            var u1 = AddUser(t.A1, "j03u1");
-            var u2 = AddUser(t.B, "j03u2");
+            var u1 = AddUser("j03u1", t.A1);
+            var u2 = AddUser("j03u2", t.B);
             // a sibling whose id starts with A's id ("…/1045" and "…/10450") is not part of A's subtree
             var twin = Svc.AddChildDept(new Dept { DeptId = t.A.DeptId * 10, Name = "j03T", Code = "j03T", ParentNodeId = t.R.DeptId });
             Assert.Equal(t.A.DeptId * 10, twin.DeptId);
             Assert.Equal(0, Svc.RemoveChildDept(t.A.DeptId, true));
             Assert.Equal(DeptState.Normal, G(twin.DeptId).State);
-            Assert.Equal(2, N($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID={twin.DeptId}"));
+            Assert.Equal(2, Scalar($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID={twin.DeptId}"));
             foreach (var id in new[] { t.A.DeptId, t.A1.DeptId, t.P.DeptId })
                 Assert.Equal(DeptState.Stop, G(id).State);
-            Assert.Equal(0, N($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID in ({t.A.DeptId},{t.A1.DeptId})"));
-            Assert.Equal(1, N($"select F_STATE from T_ORG_USER where F_USER_ID={u1.UserId}"));
+            Assert.Equal(0, Scalar($"select count(*) from T_ORG_DEPT_REL where F_DEPT_ID in ({t.A.DeptId},{t.A1.DeptId})"));
+            Assert.Equal(1, Scalar($"select F_STATE from T_ORG_USER where F_USER_ID={u1.UserId}"));
             Assert.Equal("j03B,j03T", Names(Svc.GetChildDepts(t.R.DeptId, true, true, false).Select(d => d.Name)));
 
             Svc.RemoveChildDept(twin.DeptId, false);
             Assert.Equal(0, Svc.RemoveChildDept(t.B.DeptId, false));
-            Assert.Equal(0, N($"select F_STATE from T_ORG_USER where F_USER_ID={u2.UserId}"));
+            Assert.Equal(0, Scalar($"select F_STATE from T_ORG_USER where F_USER_ID={u2.UserId}"));
             Assert.True(G(t.R.DeptId).IsLeaf);
         }
 
@@ -197,10 +191,10 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(DeptState.Stop, G(t.P.DeptId).State);
             Assert.Equal(DeptState.Normal, G(t.A.DeptId).State);
 
-            var u = AddUser(t.A1, "r03u");
+            var u = AddUser("r03u", t.A1);
             Assert.True(Svc.DelDeptsAndUser(t.A.DeptId) > 0);
             Assert.Equal(DeptState.Stop, G(t.A1.DeptId).State);
-            Assert.Equal(1, N($"select F_STATE from T_ORG_USER where F_USER_ID={u.UserId}"));
+            Assert.Equal(1, Scalar($"select F_STATE from T_ORG_USER where F_USER_ID={u.UserId}"));
 
             var r2 = Build("r03z");
             Svc.RemoveChildDept(r2.R.DeptId, false);
@@ -225,7 +219,7 @@ namespace VALRELIO.Org.Tests
         [Fact]
         public void DeptJ05_ReadOneDept()
         {
-            Svc.CreateDeptRoot(new Dept { Name = "j05z", Code = "j05z", DeptGroup = new DeptGroup { ViewType = new ViewType { Id = 1 } } });
+            AddRoot("j05z", View1);
             var t = Build("j05");
             var a = G(t.A.DeptId);
             Assert.Equal("1", a.UnitBizTypeId);
@@ -245,8 +239,8 @@ namespace VALRELIO.Org.Tests
         public void DeptJ06_BrowseTree()
         {
             var t = Build("j06");
-            var dm = Add(t.R, "j06D", DeptNodeType.Dummy);
-            var d1 = Add(dm, "j06D1", DeptNodeType.Common);
+            var dm = AddDept(t.R, "j06D", DeptNodeType.Dummy);
+            var d1 = AddDept(dm, "j06D1");
             Assert.Contains(Svc.GetRootDepts("1", "j06"), d => d.DeptId == t.R.DeptId);
             Assert.Equal(t.R.DeptId, Svc.GetRootDeptList(1, "j06", false).Single().DeptId);
             Assert.Equal(t.R.DeptId, Svc.GetDeptsByOrgViewType("1", false, "j06").Single().DeptId);
@@ -275,13 +269,9 @@ namespace VALRELIO.Org.Tests
             var page = Svc.GetAllDeptsPage("1", "j07A", 0, 2, true, false, false);
             Assert.Equal(2, page.PageCount);
             Assert.Equal("j07/j07A", page.Entities.Cast<DeptQueryStr>().Single(d => d.DeptId == t.A1.DeptId).FullDeptName);
-            try
-            {
-                VALRELIO.Auth.Permission.PermissionUtils.ReadPermissionFilter = m => m == "VALRELIO.Org.DeptQueryStr" ? VALRELIO.Runtime.Biz.Query.Filter.Equal("DeptId", t.A1.DeptId) : null;
-                Assert.Equal(t.A1.DeptId, Svc.GetAllDeptsPage("1", "j07", 0, 10, true, false, true).Entities.Cast<DeptQueryStr>().Single().DeptId);
-            }
-            finally { VALRELIO.Auth.Permission.PermissionUtils.ReadPermissionFilter = null; }
-            var paged = Svc.GetDeptListByStrPage(new VALRELIO.Runtime.Biz.Query.Criteria(), "1", "j07", false, true, false, 0, 10, true, null);
+            WithReadFilter(m => m == "VALRELIO.Org.DeptQueryStr" ? Filter.Equal("DeptId", t.A1.DeptId) : null,
+                () => Assert.Equal(t.A1.DeptId, Svc.GetAllDeptsPage("1", "j07", 0, 10, true, false, true).Entities.Cast<DeptQueryStr>().Single().DeptId));
+            var paged = Svc.GetDeptListByStrPage(new Criteria(), "1", "j07", false, true, false, 0, 10, true, null);
             Assert.Equal(5, paged.PageCount);
         }
 
@@ -289,28 +279,28 @@ namespace VALRELIO.Org.Tests
         public void DeptJ08_Ancestors()
         {
             var t = Build("j08");
-            var a2 = Add(t.A1, "j08A2");
+            var a2 = AddDept(t.A1, "j08A2");
             Assert.Equal("j08,j08A,j08A1", Names(Svc.GetAllParentDepts(a2.DeptId).Select(d => d.Name)));
             Assert.Null(Svc.GetAllParentDepts(t.R.DeptId));
             Assert.Equal("j08,j08A,j08A1,j08A2", Names(Svc.GetAllParentDeptsByDeptId(a2.DeptId).Select(d => d.Name)));
             Assert.Equal("j08A", Names(Svc.GetAllParentDeptsByLevel(t.A1.DeptId, "NONE").Select(d => d.Name)));
             Assert.Equal("j08A", Names(Svc.GetAllParentDeptsByBizType(a2.DeptId, "无").Select(d => d.Name)));
             Assert.Equal(3, Svc.GetAllParentDeptsByLevel(a2.DeptId, null).Length);
-            var u = AddUser(t.A1, "j08u");
+            var u = AddUser("j08u", t.A1);
             Assert.Equal("j08A", Names(Svc.GetAllParentDeptsByLevelAndUserId(u.UserId, "NONE").Select(d => d.Name)));
             Assert.Equal("j08A", Names(Svc.GetAllParentDeptsByLevelAndUserRelId(u.UserRelId, "NONE").Select(d => d.Name)));
             Assert.Equal(t.A.DeptId, Svc.GetCurrentDeptByUserIdAndLevelId(u.UserId, 1).Single().DeptId);
             Assert.Equal(t.A1.DeptId, Svc.GetUserRelatedLevelDepts(u.UserId, 0, false).Single().DeptId);
             Assert.Equal(t.A1.DeptId, Svc.GetUserRelatedLevelDepts(u.UserId, 0, true).Single().DeptId);
             Assert.Empty(Svc.GetUserRelatedLevelDepts(u.UserId, 1, true));
-            Assert.Equal(t.A.DeptId, Svc.GetUserRelatedLevelDepts(AddUser(t.A, "j08v").UserId, 1, true).Single().DeptId);
+            Assert.Equal(t.A.DeptId, Svc.GetUserRelatedLevelDepts(AddUser("j08v", t.A).UserId, 1, true).Single().DeptId);
         }
 
         [Fact]
         public void DeptJ09_OrgTreeNodes()
         {
             var t = Build("j09");
-            var u = AddUser(t.A1, "j09u");
+            var u = AddUser("j09u", t.A1);
             Assert.Contains(Svc.GetOrgUnitChildNodes("", 0, false, true, true, false), n => n.id == t.R.DeptId && !n.leaf);
             var nodes = Svc.GetChildOrgUnitNodes(t.A.DeptId.ToString(), 0, false, true, true, false, true);
             Assert.Equal("j09A1:0,j09P:1", Names(nodes.Select(n => n.name + ":" + n.subtype)));
@@ -325,7 +315,7 @@ namespace VALRELIO.Org.Tests
         public void DeptJ10_SearchAllObjectTypes()
         {
             var t = Build("j10");
-            AddUser(t.A1, "j10u");
+            AddUser("j10u", t.A1);
             var page = Svc.QueryOrgObjectPage("j10", "1,1,1", 0, 10, true, true, true);
             Assert.Equal(6, page.PageCount);
             var objs = page.Entities.Cast<CommonOrgObject>().ToList();
@@ -338,18 +328,9 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("j10/j10A/j10A1", units.Single(u => u.ObjType == 1).FullName);
 
             // with an auth code and only depts asked for: the host's read permission limits the hits
-            var key = new VALRELIO.Auth.Permission.Caching.BizCompAuthKey { BizComponentName = "VALRELIO.Org", AuthItemName = "Dept" };
-            VALRELIO.Auth.Permission.Caching.PermissionCache.SetAuthItem(key, new AuthItem());
-            try
-            {
-                VALRELIO.Auth.Permission.PermissionUtils.ReadPermissionFilter = m => VALRELIO.Runtime.Biz.Query.Filter.Equal("DeptId", t.B.DeptId);
-                var hit = Svc.GetQueryOrgUnitListPage("j10", "Dept", 0, 10, true, true, true, true, false, true, "VALRELIO.Org@Dept").Entities.Cast<OrgUnit>().Single();
-                Assert.Equal(t.B.DeptId, hit.Id);
-            }
-            finally { VALRELIO.Auth.Permission.PermissionUtils.ReadPermissionFilter = null; }
+            WithReadFilter(m => Filter.Equal("DeptId", t.B.DeptId), () => Assert.Equal(t.B.DeptId,
+                Svc.GetQueryOrgUnitListPage("j10", "Dept", 0, 10, true, true, true, true, false, true, "VALRELIO.Org@Dept").Entities.Cast<OrgUnit>().Single().Id), "Dept");
         }
-
-        class AuthItem : VALRELIO.Runtime.Metadata.Model.BizComponent.IBizAuthItemInfo { }
 
         [Fact]
         public void DeptJ11_LevelTypeConstants()
@@ -369,7 +350,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(0, Svc.DeleteDeptMapingsByDeptIds(new[] { t.A1.DeptId, t.B.DeptId }));
             Assert.Empty(Svc.GetUnitDeptsByDeptId(t.B.DeptId));
 
-            var u = AddUser(t.A1, "j12u");
+            var u = AddUser("j12u", t.A1);
             long copy = Svc.CopyDepts(t.A.DeptId, t.B.DeptId, null, true, true, true);
             var kids = Svc.GetChildDepts(copy, true, true, false);
             Assert.Equal("j12/j12B/j12A", G(copy).FullDeptName);
@@ -419,7 +400,7 @@ namespace VALRELIO.Org.Tests
             long c = ServiceFactory.GetService<ITexClassifyService>().CreateTexClassify(new TexClassify { Code = "j14c", Value = "j14c" });
             Assert.Equal(0, Svc.ChangeDeptTexClassify(g, c));
             Assert.Equal(c, ServiceFactory.GetService<IDeptGroupService>().GetEntity(g).TexClassify.Id);
-            g = Svc.CreateDeptRoot(new Dept { Name = "j14x", Code = "j14x", DeptGroup = new DeptGroup { ViewType = new ViewType { Id = 1 } } }).DeptGroup.DeptGroupId;
+            g = AddRoot("j14x", View1).DeptGroup.DeptGroupId;
             Assert.Equal(0, Svc.ChangeDeptTexClassify(g, c));   // a new group without a classification
             Assert.Equal(c, ServiceFactory.GetService<IDeptGroupService>().GetEntity(g).TexClassify.Id);
         }
@@ -429,11 +410,11 @@ namespace VALRELIO.Org.Tests
         {
             var rel = ServiceFactory.GetService<IDeptRelService>();
             rel.CreateDeptRels("5/6/7");
-            Assert.Equal("5,6,7", Names(rel.GetEntityList(new VALRELIO.Runtime.Biz.Query.Criteria().SetFilter(VALRELIO.Runtime.Biz.Query.Filter.Equal("DeptId", 7L))).Select(r => r.ParentId.ToString())));
+            Assert.Equal("5,6,7", Names(rel.GetEntityList(new Criteria().SetFilter(Filter.Equal("DeptId", 7L))).Select(r => r.ParentId.ToString())));
             rel.CreateDeptRels("5/7");
-            Assert.Equal(2, N("select count(*) from T_ORG_DEPT_REL where F_DEPT_ID=7"));
+            Assert.Equal(2, Scalar("select count(*) from T_ORG_DEPT_REL where F_DEPT_ID=7"));
             rel.DeleteDeptRelByDeptId(7);
-            Assert.Equal(0, N("select count(*) from T_ORG_DEPT_REL where F_DEPT_ID=7"));
+            Assert.Equal(0, Scalar("select count(*) from T_ORG_DEPT_REL where F_DEPT_ID=7"));
         }
 
         [Fact]
@@ -454,7 +435,7 @@ namespace VALRELIO.Org.Tests
             var nodes = hs.GerHistoryChildNodes("x", t.R.DeptId.ToString(), before, false);
             Assert.Equal("j16A:False,j16B:True", Names(nodes.Select(n => n.name + ":" + n.leaf)));
             Assert.Equal("j16A1,j16P", Names(hs.GerHistoryChildNodes("x", t.A.DeptId.ToString(), before, false).Select(n => n.name)));
-            var u = AddUser(t.A1, "j16u");
+            var u = AddUser("j16u", t.A1);
             System.Threading.Thread.Sleep(1100);
             var now = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
             Assert.Contains(hs.GerHistoryChildNodes("x", t.A1.DeptId.ToString(), now, true), n => n.objtype == 1 && n.id == u.UserId);
@@ -477,7 +458,7 @@ namespace VALRELIO.Org.Tests
             lvl.InsertEntity(new DeptLevelTypeRel { Dept = t.B, LevelType = new DeptLevelType { Id = 1 } });
             Assert.Equal("无", G(t.B.DeptId).UnitLevelType);
             var post = ServiceFactory.GetService<IPostTypeRelService>();
-            var q = Add(t.A, "j79Q", DeptNodeType.Position);
+            var q = AddDept(t.A, "j79Q", DeptNodeType.Position);
             post.InsertEntity(new PostTypeRel { Dept = q, PostType = new PostType { Id = 1 } });
             Assert.Equal("1", G(q.DeptId).PostTypeId);
         }

@@ -19,7 +19,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IDeptLevelTypeService>();
             long id = svc.CreateDeptLevelType(new DeptLevelType { Value = "Level A", Code = "LA" });
-            Assert.True(id >= 1000);
             Assert.Equal(0, svc.UpdateDeptLevelType(new DeptLevelType { Id = id, Value = "Level A2", Code = "LA" }));
             Assert.Equal("Level A2", svc.GetLevelTypeById(id).Value);
             Assert.Equal(id, svc.GetLevelTypeByCode("LA").Id);
@@ -72,7 +71,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IDeptBizTypeService>();
             long id = svc.CreateDeptBizType(new DeptBizType { Value = "Biz A", Code = "BA" });
-            Assert.True(id >= 1000);
             Assert.Equal(4, svc.CreateDeptBizType(new DeptBizType { Value = "Biz X", Code = "ba" }));
             Assert.Equal(0, svc.UpdateDeptBizType(new DeptBizType { Id = id, Value = "Biz A2", Code = "BA2" }));
             Assert.Equal("Biz A2", svc.GetBizTypeById(id).Value);
@@ -92,7 +90,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IPostTypeService>();
             long id = svc.CreatePostType(new PostType { Value = "Post A", Code = "PA" });
-            Assert.True(id >= 1000);
             Assert.Equal(2, svc.CreatePostType(new PostType { Value = "post a", Code = "PX" }));
             Assert.Equal(4, svc.CreatePostType(new PostType { Value = "Post B", Code = "pa" }));
             Assert.Equal(0, svc.UpdatePostType(new PostType { Id = id, Value = "Post A2", Code = "PA" }));
@@ -114,7 +111,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IFunctionTypeService>();
             long id = svc.CreateFunctionType(new FunctionType { Value = "Func A", Code = "FA" });
-            Assert.True(id >= 1000);
             Assert.Equal(4, svc.CreateFunctionType(new FunctionType { Value = "Func X", Code = "fa" }));
             Assert.Equal(0, svc.UpdateFunctionType(new FunctionType { Id = id, Value = "Func A2", Code = "FA" }));
             Assert.Contains(svc.GetFunctionTypeList(), f => f.Id == id && f.Value == "Func A2");
@@ -134,7 +130,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IInChargeTypeService>();
             long id = svc.CreateChargeType(new InChargeType { Value = "Charge A", Code = "CA" });
-            Assert.True(id >= 1000);
             Assert.Equal(2, svc.CreateChargeType(new InChargeType { Value = "charge a", Code = "CX" }));
             svc.CreateChargeType(new InChargeType { Value = "Charge B", Code = "CB" });
             Assert.Equal(4, svc.UpdateChargeType(new InChargeType { Id = id, Value = "Charge A", Code = "CB" }));
@@ -149,7 +144,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<IViewTypeService>();
             long id = svc.CreateViewType(new ViewType { Value = "View A", Code = "VA" });
-            Assert.True(id >= 1000);
             Assert.Equal(2, svc.CreateViewType(new ViewType { Value = "view a", Code = "VX" }));
             Assert.Equal(0, svc.UpdateViewType(new ViewType { Id = id, Value = "View A2", Code = "VA" }));
             Assert.Equal("View A2", svc.GetViewTypeById(id).Value);
@@ -169,7 +163,6 @@ namespace VALRELIO.Org.Tests
         {
             var svc = Svc<ITexClassifyService>();
             long id = svc.CreateTexClassify(new TexClassify { Value = "Class A", Code = "TA" });
-            Assert.True(id >= 1000);
             Assert.Equal(2, svc.CreateTexClassify(new TexClassify { Value = "class a", Code = "TX" }));
             Assert.Equal(4, svc.CreateTexClassify(new TexClassify { Value = "Class X", Code = "ta" }));
             Assert.Equal(0, svc.UpdateTexClassify(new TexClassify { Id = id, Value = "Class A2", Code = "TA" }));

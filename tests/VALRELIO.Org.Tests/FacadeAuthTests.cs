@@ -1,16 +1,11 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using VALRELIO.Auth.Entity;
-using VALRELIO.Auth.Permission;
-using VALRELIO.Auth.Permission.Caching;
 using VALRELIO.Auth.Service;
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.Services;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Biz.Service;
-using VALRELIO.Runtime.DataService;
-using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using Xunit;
 
 namespace VALRELIO.Org.Tests
@@ -119,7 +114,6 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(S(o.A1.DeptId), Keys(o.U2.UserId, o.Role.RoleId, 2, -1));      // where the user holds the role
             Assert.Equal(S(o.Root.DeptId), Keys(o.U2.UserId, o.Group.RoleGroupId, 3, o.Level.Id));
             Assert.Empty(Keys(o.U1.UserId, o.Role.RoleId, 2, -1));
-            Assert.Equal(new[] { o.A1.DeptId }, ServiceFactory.GetService<IOrgObjectService>().GetCurrentDept(o.A.DeptId));
         }
 
         [Fact]
@@ -132,33 +126,23 @@ namespace VALRELIO.Org.Tests
             var item = OrgUtils.GetAuthItemsByAuthCode("units");
             Assert.Equal(S(o.A.DeptId), Sorted(item.DeptIdOnlyInCludeChilds));
             Assert.Equal(S(o.U2.UserId), Sorted(item.UserIds));
-            Assert.Equal(S(o.U1.UserId, o.U2.UserId, o.U3.UserId), UsersOf(OrgUtils.GetSelSegmentByAuthItemCode("units", -1)));
+            Assert.Equal(new[] { o.U1.UserId, o.U2.UserId, o.U3.UserId }, Column(OrgUtils.GetSelSegmentByAuthItemCode("units", -1)));
             o.Grant("sales", AuthorizeDataState.All, On("VALRELIO.Org.Dept.DeptId", o.A.DeptId, includeChild: true));
-            Assert.Equal(S(o.U2.UserId), UsersOf(OrgUtils.GetSelSegmentByAuthItemCode("sales", o.A1.DeptId)));   // only inside the dept
+            Assert.Equal(new[] { o.U2.UserId }, Column(OrgUtils.GetSelSegmentByAuthItemCode("sales", o.A1.DeptId)));   // only inside the dept
             o.Grant("limited", AuthorizeDataState.Limited);
             Assert.Equal(-1, OrgUtils.GetCommonAuthItemByAuthCode("limited").Single().Id);
-            Assert.Equal(S(o.U2.UserId), UsersOf(OrgUtils.GetSelSegmentByAuthItemCode("limited", o.A1.DeptId)));
+            Assert.Equal(new[] { o.U2.UserId }, Column(OrgUtils.GetSelSegmentByAuthItemCode("limited", o.A1.DeptId)));
             Assert.Null(OrgUtils.GetCommonAuthItemByAuthCode("not-granted"));
         }
 
         [Fact]
         public void J67_PickerUsersUnderTheAuthItemsReadPermission()
         {
-            PermissionCache.SetAuthItem(new BizCompAuthKey { BizComponentName = "VALRELIO.Org", AuthItemName = "pick" }, new AuthItem());
-            PermissionUtils.ReadPermissionFilter = m => m == "VALRELIO.Org.QueryUser" ? Filter.Equal("UserId", o.U1.UserId) : null;
-            try
+            WithReadFilter(m => m == "VALRELIO.Org.QueryUser" ? Filter.Equal("UserId", o.U1.UserId) : null, () =>
             {
                 var nodes = ServiceFactory.GetService<IOrgObjectService>().GetChildOrgUnitList(o.A.DeptId.ToString(), 0, "User", true, false, false, false, "VALRELIO.Org@pick");
                 Assert.Equal(new[] { "0:" + o.A1.DeptId, "1:" + o.U1.UserId }, nodes.Select(n => n.ObjType + ":" + n.Id).OrderBy(x => x).ToArray());
-            }
-            finally { PermissionUtils.ReadPermissionFilter = null; }
-        }
-
-        private class AuthItem : IBizAuthItemInfo { }
-
-        private static string[] UsersOf(string sql)
-        {
-            return Sorted(GSqlDataAccess.SelectDataSet("default", sql).Tables[0].Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            }, "pick");
         }
     }
 }

@@ -5,6 +5,7 @@ using VALRELIO.Org.Services;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Common.Context;
 using VALRELIO.Services.Identification.Context;
+using static VALRELIO.Org.Tests.OrgTestBase;
 
 namespace VALRELIO.Org.Tests
 {
@@ -39,17 +40,14 @@ namespace VALRELIO.Org.Tests
             o.InCharge = new InChargeType { Code = "FIN", Value = "Finance" };
             ServiceFactory.GetService<IInChargeTypeService>().InsertEntity(o.InCharge);
 
-            var depts = ServiceFactory.GetService<IDeptService>();
-            o.Root = depts.CreateDeptRoot(new Dept { Name = "Head office", Code = "HQ", DeptGroup = new DeptGroup(), UnitLevelTypeId = o.Level.Id.ToString() });
-            o.Mapped = depts.CreateDeptRoot(new Dept { Name = "Partner", Code = "PTN", DeptGroup = new DeptGroup { IsMapOrg = true } });
-            o.A = depts.AddChildDept(new Dept { Name = "Sales", Code = "S", ParentNodeId = o.Root.DeptId, ParentDeptId = o.Root.DeptId, NodeType = DeptNodeType.Common, UnitBizTypeId = o.BizType.Id.ToString() });
-            o.A1 = depts.AddChildDept(new Dept { Name = "East", Code = "SE", ParentNodeId = o.A.DeptId, ParentDeptId = o.A.DeptId, NodeType = DeptNodeType.Common });
-            o.Post = depts.AddChildDept(new Dept { Name = "Sales manager", Code = "SM", ParentNodeId = o.A.DeptId, ParentDeptId = o.A.DeptId, NodeType = DeptNodeType.Position, PostTypeId = o.PostType.Id.ToString() });
-
-            var rels = ServiceFactory.GetService<IUserRelService>();
-            o.U1 = rels.AddUserRel(new UserRel { User = new User { Name = "Zhang Wei", Code = "zhangwei", Dept = o.A }, Dept = o.A, IsLeader = true }, 0);
-            o.U2 = rels.AddUserRel(new UserRel { User = new User { Name = "Wang Fang", Code = "wangfang", Dept = o.A1 }, Dept = o.A1 }, 0);
-            o.U3 = rels.AddUserRel(new UserRel { User = new User { Name = "Li Na", Code = "lina", Dept = o.A }, Dept = o.A, PostId = o.Post.DeptId.ToString() }, 0);
+            o.Root = AddRoot("Head office", code: "HQ", level: o.Level.Id.ToString());
+            o.Mapped = AddRoot("Partner", new DeptGroup { IsMapOrg = true }, "PTN");
+            o.A = AddDept(o.Root, "Sales", code: "S", biz: o.BizType.Id.ToString());
+            o.A1 = AddDept(o.A, "East", code: "SE");
+            o.Post = AddDept(o.A, "Sales manager", DeptNodeType.Position, "SM", post: o.PostType.Id.ToString());
+            o.U1 = AddUser("zhangwei", o.A, "Zhang Wei", leader: true);
+            o.U2 = AddUser("wangfang", o.A1, "Wang Fang");
+            o.U3 = AddUser("lina", o.A, "Li Na", o.Post.DeptId.ToString());
             ServiceFactory.GetService<IUserInChargeService>().CreateUserInCharge(o.A.DeptId, o.U1.UserId, o.InCharge.Id);
 
             var groups = ServiceFactory.GetService<IRoleGroupService>();

@@ -19,23 +19,23 @@ namespace VALRELIO.Org.Tests
         public FacadeTests(OrgDatabase db) : base(db) { o = FacadeOrg.Of(db); }
 
         internal static long[] Ids<T>(IEnumerable<T> items, Func<T, long> id) { return items.Select(id).OrderBy(x => x).ToArray(); }
-        private static long[] Depts(IEnumerable<Dept> d) { return Ids(d, x => x.DeptId); }
-        private static long[] Depts(IEnumerable<DeptQuery> d) { return Ids(d, x => x.DeptId); }
+        private static long[] DeptIds(IEnumerable<Dept> d) { return Ids(d, x => x.DeptId); }
+        private static long[] DeptIds(IEnumerable<DeptQuery> d) { return Ids(d, x => x.DeptId); }
         private static long[] Users(IEnumerable<QueryUser> u) { return Ids(u, x => x.UserId); }
 
         [Fact]
         public void J58_NavigatesTheDeptTree()
         {
-            Assert.Equal(new[] { o.Root.DeptId, o.Mapped.DeptId }, Depts(api.GetRootDepts(-1, null, true)));
-            Assert.Equal(new[] { o.Root.DeptId }, Depts(api.GetRootDepts(-1, null, false)));
-            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetChildDeptsByDeptCode("HQ", true, false, false)));
-            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId }, Depts(api.GetChildDeptListByDeptId(o.Root.DeptId, -1, true, false, true)));
-            Assert.Contains(o.A1.DeptId, Depts(api.GetAllChildDeptList(o.Root.DeptId, true, true)));
-            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetChildDeptListByBizTypeId(o.Root.DeptId, o.BizType.Id)));
-            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetChildPostByPostTypeId(o.A.DeptId, o.PostType.Id)));
+            Assert.Equal(new[] { o.Root.DeptId, o.Mapped.DeptId }, DeptIds(api.GetRootDepts(-1, null, true)));
+            Assert.Equal(new[] { o.Root.DeptId }, DeptIds(api.GetRootDepts(-1, null, false)));
+            Assert.Equal(new[] { o.A.DeptId }, DeptIds(api.GetChildDeptsByDeptCode("HQ", true, false, false)));
+            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId }, DeptIds(api.GetChildDeptListByDeptId(o.Root.DeptId, -1, true, false, true)));
+            Assert.Contains(o.A1.DeptId, DeptIds(api.GetAllChildDeptList(o.Root.DeptId, true, true)));
+            Assert.Equal(new[] { o.A.DeptId }, DeptIds(api.GetChildDeptListByBizTypeId(o.Root.DeptId, o.BizType.Id)));
+            Assert.Equal(new[] { o.Post.DeptId }, DeptIds(api.GetChildPostByPostTypeId(o.A.DeptId, o.PostType.Id)));
             Assert.Equal(o.A.DeptId, api.GetParentDeptListByDeptId(o.A1.DeptId, true).DeptId);
-            Assert.Equal(new[] { o.Root.DeptId, o.A.DeptId }, Depts(api.GetAllParentDeptListByDeptId(o.A1.DeptId, false)));
-            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetDeptListByKeyWord("East")));
+            Assert.Equal(new[] { o.Root.DeptId, o.A.DeptId }, DeptIds(api.GetAllParentDeptListByDeptId(o.A1.DeptId, false)));
+            Assert.Equal(new[] { o.A1.DeptId }, DeptIds(api.GetDeptListByKeyWord("East")));
             Assert.Equal(o.A1.DeptId, api.GetDeptByDeptCode("SE").DeptId);
             Assert.Throws<OrgOptException>(() => api.GetAllParentDeptListByDeptId(999999, true));
         }
@@ -43,10 +43,10 @@ namespace VALRELIO.Org.Tests
         [Fact]
         public void J59_PostsOfADeptAndTheirHolders()
         {
-            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetPostsByDeptId(o.A.DeptId, -1)));
-            Assert.Equal(new[] { o.Post.DeptId }, Depts(api.GetPostsByDeptCode("S", "MGR")));
-            Assert.Equal(new[] { o.Post.DeptId }, Depts(obj.GetPostsByDeptIdAndPostTypeId(o.A.DeptId, o.PostType.Id, false)));
-            Assert.Equal(new[] { o.Post.DeptId }, Depts(obj.GetPostsByDeptCodeAndPostTypeCode("HQ", "MGR", true)));
+            Assert.Equal(new[] { o.Post.DeptId }, DeptIds(api.GetPostsByDeptId(o.A.DeptId, -1)));
+            Assert.Equal(new[] { o.Post.DeptId }, DeptIds(api.GetPostsByDeptCode("S", "MGR")));
+            Assert.Equal(new[] { o.Post.DeptId }, DeptIds(obj.GetPostsByDeptIdAndPostTypeId(o.A.DeptId, o.PostType.Id, false)));
+            Assert.Equal(new[] { o.Post.DeptId }, DeptIds(obj.GetPostsByDeptCodeAndPostTypeCode("HQ", "MGR", true)));
             Assert.Empty(obj.GetPostsByDeptCodeAndPostTypeCode("HQ", "MGR", false));   // the post is not directly under the root
             Assert.Equal(new[] { o.U3.UserId }, Ids(obj.GetPostUserByDeptAndPostId(o.A.DeptId, o.PostType.Id), u => u.UserId));
             Assert.Equal(new[] { o.U3.UserId }, Ids(obj.GetPostUserByDeptCodeAndPostCode("S", "MGR"), u => u.UserId));
@@ -57,7 +57,7 @@ namespace VALRELIO.Org.Tests
         {
             Assert.Equal(o.U1.UserId, api.GetUserByUserCode("zhangwei").UserId);
             Assert.Equal(new[] { o.U1.UserId }, Users(api.GetQueryUserListLeaderByDeptId(o.A.DeptId)));
-            Assert.Equal(new[] { o.A.DeptId }, Depts(api.GetLeaderDeptListByUserId(o.U1.UserId)));
+            Assert.Equal(new[] { o.A.DeptId }, DeptIds(api.GetLeaderDeptListByUserId(o.U1.UserId)));
             Assert.Equal(new[] { o.U1.UserId, o.U2.UserId, o.U3.UserId }, Users(api.GetQuerUsersBydeptId(o.A.DeptId, true, true, true, true)));
             Assert.Equal(new[] { o.U1.UserId }, Users(api.GetQuerUsersBydeptCode("S", false, true, true, false)));   // no sub-depts, no post holders
             Assert.Equal(3, api.GetQueryUserByDeptIdPage(o.A.DeptId, true, true, true, true, 10, 0, true).Entities.Count);
@@ -115,11 +115,11 @@ namespace VALRELIO.Org.Tests
         public void J64_ChangeFeedSinceATimestamp()
         {
             DateTime old = DateTime.Now.AddMinutes(-10);
-            var depts = ServiceFactory.GetService<IDeptService>(); var d = depts.GetEntity(o.A1.DeptId); d.LastUpdateTime = old; depts.SaveChanges(d);
+            var d = Depts.GetEntity(o.A1.DeptId); d.LastUpdateTime = old; Depts.SaveChanges(d);
             var users = ServiceFactory.GetService<IUserService>(); var u = users.GetEntity(o.U1.UserId); u.LastUpdateTime = old; users.SaveChanges(u);
-            var rels = ServiceFactory.GetService<IUserRelService>(); var r = rels.GetEntity(o.U2.UserRelId); r.LastUpdateTime = old; rels.SaveChanges(r);
+            var r = Rels.GetEntity(o.U2.UserRelId); r.LastUpdateTime = old; Rels.SaveChanges(r);
             // rows changed in the last minute wait for the next poll
-            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetChangeDeptListForUpdate(DateTime.Now.AddDays(-1))));
+            Assert.Equal(new[] { o.A1.DeptId }, DeptIds(api.GetChangeDeptListForUpdate(DateTime.Now.AddDays(-1))));
             Assert.Equal(new[] { o.U1.UserId }, Ids(api.GetChangeUserListForUpdate(DateTime.Now.AddDays(-1)), x => x.UserId));
             Assert.Equal(new[] { o.U2.UserRelId }, Ids(api.GetChangeQueryUserListForUpdate(DateTime.Now.AddDays(-1)), x => x.UserRelId));
             Assert.Empty(api.GetChangeDeptListForUpdate(DateTime.Now.AddMinutes(-5)));
@@ -128,8 +128,8 @@ namespace VALRELIO.Org.Tests
         [Fact]
         public void J66_KeywordSearchWithinRanges()
         {
-            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId, o.Post.DeptId }, Depts(api.GetDeptQueryListByStr(new[] { o.A.DeptId.ToString() }, null, null, true, true)));
-            Assert.Equal(new[] { o.A1.DeptId }, Depts(api.GetDeptQueryListByStr(new[] { o.A.FullDeptId }, null, "East", true, true)));
+            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId, o.Post.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.DeptId.ToString() }, null, null, true, true)));
+            Assert.Equal(new[] { o.A1.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.FullDeptId }, null, "East", true, true)));
             Assert.Empty(api.GetDeptQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, "Sales", true, true));
             Assert.Equal(new[] { o.U2.UserId }, Users(api.GetUserQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, true, true)));
             Assert.Equal(new[] { o.Group.RoleGroupId, o.Group2.RoleGroupId }, Ids(api.GetRoleGroupQueryListByStr(new[] { o.Group.RoleGroupId.ToString() }, null), g => g.RoleGroupId));

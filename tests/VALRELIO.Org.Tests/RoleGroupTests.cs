@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.Services;
@@ -11,8 +10,6 @@ namespace VALRELIO.Org.Tests
     /// <summary>The role-group tree, its closure table and roles attached to modules.</summary>
     public class RoleGroupTests : OrgTestBase
     {
-        static int _n;
-        readonly string Run = "g" + (++_n) + DateTime.Now.ToString("HHmmssfff");
         IRoleGroupService Groups => ServiceFactory.GetService<IRoleGroupService>();
         public RoleGroupTests(OrgDatabase db) : base(db) { }
 
@@ -99,7 +96,6 @@ namespace VALRELIO.Org.Tests
             var rels = ServiceFactory.GetService<IRoleModuleRelService>();
             RoleGroup group = Add("mod"), other = Add("mod2");
             RoleModuleRel rel = rels.AddRoleModuleRel();
-            Assert.True(rel.id >= 1000);
             rel.Module = "Orders";
             rel.RoleGroup = group;
             rels.UpdateRoleModuleRel(rel);

@@ -15,13 +15,9 @@ namespace VALRELIO.Org.Tests
     /// u3 female with a function type in B, u4 in A and in post PA.</summary>
     public class RoleTests : OrgTestBase
     {
-        static int _n;
-        protected readonly string Run = "r" + (++_n) + DateTime.Now.ToString("HHmmssfff");
         protected IRoleService Roles => ServiceFactory.GetService<IRoleService>();
         protected IRoleCacheUserService CacheUsers => ServiceFactory.GetService<IRoleCacheUserService>();
         protected IRoleCacheDeptService CacheDepts => ServiceFactory.GetService<IRoleCacheDeptService>();
-        protected IDeptService Depts => ServiceFactory.GetService<IDeptService>();
-        protected IUserRelService Rels => ServiceFactory.GetService<IUserRelService>();
         protected readonly DeptBizType Biz = new DeptBizType { Value = "biz", Code = "BIZ" };
         protected readonly PostType Pt = new PostType { Value = "pt", Code = "PT" };
         protected readonly FunctionType Ft = new FunctionType { Value = "ft", Code = "FT" };
@@ -35,11 +31,11 @@ namespace VALRELIO.Org.Tests
             ServiceFactory.GetService<IDeptBizTypeService>().InsertEntity(Biz);
             ServiceFactory.GetService<IPostTypeService>().InsertEntity(Pt);
             ServiceFactory.GetService<IFunctionTypeService>().InsertEntity(Ft);
-            Root = Depts.CreateDeptRoot(new Dept { Name = "Root" + Run, Code = "R" + Run, DeptGroup = new DeptGroup() });
-            A = Child(Root, "A", DeptNodeType.Common, Biz.Id.ToString());
-            A1 = Child(A, "A1", DeptNodeType.Common);
-            PA = Child(A, "PA", DeptNodeType.Position, null, Pt.Id.ToString());
-            B = Child(Root, "B", DeptNodeType.Common, Biz.Id.ToString());
+            Root = AddRoot("Root" + Run, code: "R" + Run);
+            A = AddDept(Root, "A" + Run, biz: Biz.Id.ToString());
+            A1 = AddDept(A, "A1" + Run);
+            PA = AddDept(A, "PA" + Run, DeptNodeType.Position, post: Pt.Id.ToString());
+            B = AddDept(Root, "B" + Run, biz: Biz.Id.ToString());
             U1 = NewUser("u1", A, leader: true);
             U2 = NewUser("u2", A1, Gender.Female);
             U3 = NewUser("u3", B, Gender.Female, Ft);
@@ -48,11 +44,8 @@ namespace VALRELIO.Org.Tests
             Group = ServiceFactory.GetService<IRoleGroupService>().AddRoleGroup(new RoleGroup { Name = "G" + Run, Code = "G" + Run });
         }
 
-        protected Dept Child(Dept parent, string name, DeptNodeType type, string biz = null, string post = null) =>
-            Depts.AddChildDept(new Dept { Name = name + Run, Code = name + Run, ParentNodeId = parent.DeptId, ParentDeptId = parent.DeptId, NodeType = type, UnitBizTypeId = biz, PostTypeId = post });
-
         protected QueryUser NewUser(string code, Dept dept, Gender sex = null, FunctionType ft = null, bool leader = false, Dept post = null) =>
-            Rels.AddUserRel(new UserRel { User = new User { Name = code, Code = code + Run, Dept = dept, Sex = sex, FunctionType = ft }, Dept = dept, IsLeader = leader, PostId = post?.DeptId.ToString() }, 0);
+            AddUser(code + Run, dept, code, post?.DeptId.ToString(), leader, sex, ft);
 
         protected static CommonOrgObject DeptMember(Dept d, bool includeChild) => new CommonOrgObject { id = d.DeptId, objtype = 0, includeChild = includeChild, subtype = "0" };
         protected static CommonOrgObject UserMember(long relId) => new CommonOrgObject { id = relId, objtype = 1, subtype = "1" };
@@ -79,12 +72,10 @@ namespace VALRELIO.Org.Tests
         }
 
         /// <summary>The user-relation ids in the role's user cache, sorted.</summary>
-        protected static long[] CachedRels(long roleId) => Ids("select F_USER_REL_ID from T_ORG_ROLE_CACHE_USER where F_ROLE_ID=" + roleId);
+        protected static long[] CachedRels(long roleId) => Column("select F_USER_REL_ID from T_ORG_ROLE_CACHE_USER where F_ROLE_ID=" + roleId);
         /// <summary>The dept ids the role's dept cache computed (IsDirect 0), sorted.</summary>
-        protected static long[] CachedDepts(long roleId) => Ids("select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT=0 and F_ROLE_ID=" + roleId);
-        protected static long[] Ids(string sql) =>
-            GSqlDataAccess.SelectDataSet("default", sql).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt64(r[0])).OrderBy(x => x).ToArray();
-        protected static int State(Role r) => Convert.ToInt32(GSqlDataAccess.SelectScalar("default", "select F_CACHE_STATE from T_ORG_ROLE where F_ROLE_ID=" + r.RoleId));
+        protected static long[] CachedDepts(long roleId) => Column("select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT=0 and F_ROLE_ID=" + roleId);
+        protected static int State(Role r) => (int)Scalar("select F_CACHE_STATE from T_ORG_ROLE where F_ROLE_ID=" + r.RoleId);
         protected static long[] Sorted(params long[] ids) => ids.OrderBy(x => x).ToArray();
 
         [Fact] // J24
@@ -181,7 +172,7 @@ namespace VALRELIO.Org.Tests
             Roles.UpdateRoleCahceMemberByState(1);
             Assert.Equal(depts, CachedDepts(bizPost.RoleId));
             Assert.Equal(rels, CachedRels(bizPost.RoleId));
-            Assert.Equal(1, Ids("select count(0) from T_ORG_ROLE_CACHE_DEPT where F_IS_BELONGS=1 and F_DEPT_ID=" + A.DeptId + " and F_ROLE_ID=" + bizPost.RoleId).Single());
+            Assert.Equal(1, Scalar("select count(0) from T_ORG_ROLE_CACHE_DEPT where F_IS_BELONGS=1 and F_DEPT_ID=" + A.DeptId + " and F_ROLE_ID=" + bizPost.RoleId));
         }
 
         [Fact] // J26
@@ -311,11 +302,11 @@ namespace VALRELIO.Org.Tests
             Assert.DoesNotContain(u5.UserRelId, CachedRels(leader.RoleId));
             QueryUser u6 = NewUser("u6", A, post: PA);
             Assert.Contains(Rels.GetUserRelByUserIdAndDeptId(u6.UserId, PA.DeptId).UserRelId, CachedRels(post.RoleId));
-            Dept a2 = Child(A, "A2", DeptNodeType.Common, Biz.Id.ToString());
-            Dept pb = Child(B, "PB", DeptNodeType.Position, null, Pt.Id.ToString());
+            Dept a2 = AddDept(A, "A2" + Run, biz: Biz.Id.ToString());
+            Dept pb = AddDept(B, "PB" + Run, DeptNodeType.Position, post: Pt.Id.ToString());
             Assert.Contains(a2.DeptId, CachedDepts(biz.RoleId));
             Assert.Contains(pb.DeptId, CachedDepts(post.RoleId));
-            Dept c = Child(Root, "C", DeptNodeType.Common);
+            Dept c = AddDept(Root, "C" + Run);
             Assert.DoesNotContain(c.DeptId, CachedDepts(biz.RoleId));
 
             // u3 joins A1 part-time; the IsMainRel condition stores the UI value inverted ("1" keeps IsMainRel=0 relations),

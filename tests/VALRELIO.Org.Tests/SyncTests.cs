@@ -34,8 +34,6 @@ namespace VALRELIO.Org.Tests
 
     public class SyncTests : OrgTestBase
     {
-        private readonly IDeptService depts = ServiceFactory.GetService<IDeptService>();
-        private readonly IUserRelService rels = ServiceFactory.GetService<IUserRelService>();
         private readonly IOrgSyncDisposerInfoService sync = ServiceFactory.GetService<IOrgSyncDisposerInfoService>();
         private readonly Dept root;
 
@@ -44,31 +42,19 @@ namespace VALRELIO.Org.Tests
             GSqlDataAccess.ExecuteNonQuery("default", "delete from T_ORG_SYNC_DISPOSER_INFO");
             SyncRecordingDisposer.Seen.Clear();
             SyncRecordingDisposer.Answer = true;
-            string code = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            root = depts.CreateDeptRoot(new Dept { Name = code, Code = code, DeptGroup = new DeptGroup() });
+            root = AddRoot("R" + Run);
         }
 
-        private Dept Child(string code)
-        {
-            return depts.AddChildDept(new Dept { Name = code, Code = code, ParentNodeId = root.DeptId, ParentDeptId = root.DeptId });
-        }
-
-        private QueryUser AddUser(string code, Dept dept)
-        {
-            return rels.AddUserRel(new UserRel { User = new User { Name = code, Code = code, Dept = dept } }, 0);
-        }
+        private Dept Child(string code) => AddDept(root, code);
 
         private void AddDisposer(long id, int status, string notifyType)
         {
             sync.InsertEntity(new OrgSyncDisposerInfo { DisposerId = id, SyncStatus = status, LastSyncChangeId = 0, NotifyType = notifyType, AssamblyName = typeof(SyncRecordingDisposer).FullName, SysName = "recorder" });
         }
 
-        private static long MaxChangeId()
-        {
-            return GSqlDataAccess.SelectScalar("default", "select max(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG").ToLong();
-        }
+        private static long MaxChangeId() => Scalar("select max(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG");
 
-        [Fact]
+        [Fact] // J86
         public void SyncChangeLogRecordsDeptAndUserChanges()
         {
             Dept child = Child("SL1");
@@ -86,7 +72,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(new object[] { "SL1", "OLD", 1, root.DeptId }, new object[] { tex.Code, tex.OldCode, tex.OperationType, tex.ParentId });
         }
 
-        [Fact]
+        [Fact] // J69
         public void SyncManualPushIsFullFirstThenOnlyTheChangesAfterTheLastChangeId()
         {
             Dept child = Child("SM1");
@@ -115,19 +101,19 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(SyncRecordingDisposer.Seen);
         }
 
-        [Fact]
+        [Fact] // J69 + J86
         public void SyncActiveConsumerIsHandedEachChangeAndItsLastChangeIdMovesOn()
         {
             Dept child = Child("SR1");
             AddUser("sr_ann", child);
             AddDisposer(8, (int)OrgSyncStatus.Successful, "Dept");
-            depts.UpdateDept(child); // logs and hands on the change
+            Depts.UpdateDept(child); // logs and hands on the change
             Assert.Equal(new[] { "Update:SR1" }, SyncRecordingDisposer.Seen);
             AddDisposer(11, (int)OrgSyncStatus.Successful, "User");
             AddUser("sr_bob", child); // a user change goes to the "User" consumer only
             Assert.Equal(new[] { "Update:SR1", "AddUserToDepartment:sr_bob" }, SyncRecordingDisposer.Seen);
             Assert.Equal(MaxChangeId(), sync.GetEntity(11L).LastSyncChangeId);
-            long handed = GSqlDataAccess.SelectScalar("default", "select max(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG where F_CODE='SR1'").ToLong();
+            long handed = Scalar("select max(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG where F_CODE='SR1'");
             Assert.Equal(handed, sync.GetEntity(8L).LastSyncChangeId);
 
             // so the next push hands nothing twice
@@ -140,7 +126,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(handed, sync.GetEntity(8L).LastSyncChangeId);
         }
 
-        [Fact]
+        [Fact] // J69
         public void SyncFailingConsumerKeepsItsStateAndIsPushedInFullAgain()
         {
             AddDisposer(9, (int)OrgSyncStatus.Init, "Dept");
@@ -155,7 +141,7 @@ namespace VALRELIO.Org.Tests
             Assert.Contains("batch:" + root.Code, SyncRecordingDisposer.Seen);
         }
 
-        [Fact]
+        [Fact] // J69
         public void SyncTrustCentreIsSentItsChangesByMessage()
         {
             // the deployment's row for the trust centre, disposer 0

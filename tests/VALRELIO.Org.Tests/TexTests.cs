@@ -20,9 +20,6 @@ namespace VALRELIO.Org.Tests
     {
         static int n;
         protected readonly long A, B, C;
-        protected readonly string Run;
-        protected IDeptService Depts => ServiceFactory.GetService<IDeptService>();
-        protected IUserRelService Rels => ServiceFactory.GetService<IUserRelService>();
         protected ITrustOrgService Trust => ServiceFactory.GetService<ITrustOrgService>();
         protected ITrustDataStatusService Status => ServiceFactory.GetService<ITrustDataStatusService>();
         protected TexDeptService TexDepts => ServiceFactory.GetService<TexDeptService>();
@@ -32,20 +29,13 @@ namespace VALRELIO.Org.Tests
         {
             n++;
             A = 7000 + 10 * n; B = A + 1; C = A + 2;
-            Run = "x" + n + DateTime.Now.ToString("HHmmssfff");
             TexDataExchangeReceivers.Register();
             PlatformFactory.TrustCenterPlatformID = 900;
             As(A, B, C);
-            Hq = Depts.CreateDeptRoot(new Dept { Name = "HQ" + Run, Code = "HQ" + Run, DeptGroup = new DeptGroup { ViewType = new ViewType { Id = 1 } } });
-            Sales = Child(Hq, "SA");
-            Team = Child(Sales, "TM");
+            Hq = AddRoot("HQ" + Run, new DeptGroup { ViewType = new ViewType { Id = 1 } });
+            Sales = AddDept(Hq, "SA" + Run);
+            Team = AddDept(Sales, "TM" + Run);
         }
-
-        protected Dept Child(Dept parent, string code) =>
-            Depts.AddChildDept(new Dept { Name = code + Run, Code = code + Run, ParentNodeId = parent.DeptId, ParentDeptId = parent.DeptId });
-
-        protected QueryUser NewUser(string code, Dept dept) =>
-            Rels.AddUserRel(new UserRel { User = new User { Name = "N" + code, Code = code + Run, Dept = dept } }, 0);
 
         /// <summary>The host: this process now acts as platform me, related to the others.</summary>
         protected static void As(long me, params long[] related) =>
@@ -81,7 +71,7 @@ namespace VALRELIO.Org.Tests
     {
         public TexTrustOrgTests(OrgDatabase db) : base(db) { }
 
-        [Fact]
+        [Fact] // J70
         public void TrustOrg_AddListSetStateAndDelete()
         {
             TrustOrgQuery t = Trust.AddTrustOrg(Sales.DeptId, B);
@@ -98,7 +88,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(Trust.GetTrustOrgListByPlatformId(B));
         }
 
-        [Fact]
+        [Fact] // J70 rule
         public void TrustOrg_RefusesAncestorOrDescendantOfADeptTrustedToTheSamePlatform()
         {
             Trust.AddTrustOrg(Sales.DeptId, B);
@@ -115,7 +105,7 @@ namespace VALRELIO.Org.Tests
 
         VALRELIO.Org.Tex.Services.IDataTargetService Targets => ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IDataTargetService>();
 
-        [Fact]
+        [Fact] // J71
         public void PublishTrustData_RecordsWhatEachPlatformMaySee()
         {
             TrustOrgQuery toB = Trust.AddTrustOrg(Sales.DeptId, B);
@@ -133,10 +123,10 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Trust.GetTrustOrgListByPlatformId(B).Single().SyncState);
         }
 
-        [Fact]
+        [Fact] // J72
         public void TrustedOrg_AppearsChangesAndStopsOnB()
         {
-            QueryUser ann = NewUser("ann", Sales);
+            QueryUser ann = AddUser("ann" + Run, Sales);
             TrustSalesToBAndSync();
             Assert.Equal("TM" + Run + "@" + A, Depts.GetOrgMapDept(Team.DeptId, A).Code);
             Assert.NotNull(Rels.GetMapQueryUser(ann.UserId, Sales.DeptId, A));
@@ -148,7 +138,7 @@ namespace VALRELIO.Org.Tests
             Dept sales = Depts.GetEntity(Sales.DeptId);
             sales.Name = "Sales2" + Run;
             Depts.UpdateChildDept(sales);
-            QueryUser bob = NewUser("bob", Team);
+            QueryUser bob = AddUser("bob" + Run, Team);
             Depts.RemoveChildDept(Team.DeptId, true);
             Upload(false);
             As(B, A);
@@ -159,7 +149,7 @@ namespace VALRELIO.Org.Tests
             Assert.NotNull(Rels.GetMapQueryUser(ann.UserId, Sales.DeptId, A));
         }
 
-        [Fact]
+        [Fact] // J72
         public void B_LosesMappedDepts_WhenTrustEndsOrThePlatformIsNoLongerRelated()
         {
             TrustSalesToBAndSync();
@@ -183,42 +173,37 @@ namespace VALRELIO.Org.Tests
     {
         public TexMirrorTests(OrgDatabase db) : base(db) { }
 
-        [Fact]
-        public void Upload_AddsThenUpdatesTheMirror()
+        [Fact] // J74 + J73
+        public void Upload_AddsThenUpdatesTheMirror_AndTheMirrorIsRead()
         {
-            NewUser("ann", Sales);
+            AddUser("ann" + Run, Sales);
             Upload(true);
             Assert.Equal("SA" + Run, TexDepts.GetTexDeptByCode("SA" + Run, A).DeptName);
-            Dept team = Depts.GetEntity(Team.DeptId);
-            team.Name = "Team2" + Run;
-            Depts.UpdateChildDept(team);
-            NewUser("bob", Team);
-            Upload(false);
-            Assert.Equal("Team2" + Run, TexDepts.GetTexDeptByCode("TM" + Run, A).DeptName);
-            Assert.NotNull(ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IUserService>().GetTexUserByUserCode("bob" + Run, A));
-            var log = ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IOrgUnitChangeLogService>().GetEntityList(new VALRELIO.Runtime.Biz.Query.Criteria());
-            Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 1 && x.PlatformId == A);
-            Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 2 && x.PlatformId == A);
-        }
-
-        [Fact]
-        public void TexMirror_ReadsDeptsUsersAndRelationsOfAPlatform()
-        {
-            NewUser("ann", Sales);
-            Upload(true);
             Assert.Equal(Sales.DeptId, TexDepts.GetTexDeptByCode("SA" + Run, A).DeptId);
             Assert.Null(TexDepts.GetTexDeptByCode("SA" + Run, B));
             var sales = TexDepts.GetTexDeptListByDeptId(new[] { Sales.DeptId }, A);
             Assert.Equal("OTHER", sales.Single().ViewTypeCode);
             Assert.Equal(new[] { Team.DeptId, Sales.DeptId }, TexDepts.GetTexDeptListByFullDeptId(sales, A).Select(x => x.DeptId));
-            Assert.Equal("SA" + Run, ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IUserService>().GetTexUserByUserCode("ann" + Run, A).DeptCode);
+            var texUsers = ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IUserService>();
+            Assert.Equal("SA" + Run, texUsers.GetTexUserByUserCode("ann" + Run, A).DeptCode);
             Assert.NotNull(ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IUserRelService>().GetTexUserRelByUserCodeAndDeptCode("ann" + Run, "SA" + Run, A));
+
+            Dept team = Depts.GetEntity(Team.DeptId);
+            team.Name = "Team2" + Run;
+            Depts.UpdateChildDept(team);
+            AddUser("bob" + Run, Team);
+            Upload(false);
+            Assert.Equal("Team2" + Run, TexDepts.GetTexDeptByCode("TM" + Run, A).DeptName);
+            Assert.NotNull(texUsers.GetTexUserByUserCode("bob" + Run, A));
+            var log = ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IOrgUnitChangeLogService>().GetEntityList(new VALRELIO.Runtime.Biz.Query.Criteria());
+            Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 1 && x.PlatformId == A);
+            Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 2 && x.PlatformId == A);
         }
 
-        [Fact]
+        [Fact] // J91
         public void TexOrgInfo_IsFullFirstThenOnlyTheChanges()
         {
-            NewUser("ann", Sales);
+            AddUser("ann" + Run, Sales);
             Trust.AddTrustOrg(Sales.DeptId, B);
             Trust.PublishTrustData();
             Upload(true);
@@ -240,7 +225,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(A, none.PlantformId);
         }
 
-        [Fact]
+        [Fact] // J92
         public void TexOrgUtils_DropsTrustRelationAndMirroredData()
         {
             Trust.AddTrustOrg(Sales.DeptId, B);

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using VALRELIO.Org.Entities;
 using VALRELIO.Org.Services;
@@ -6,32 +5,24 @@ using VALRELIO.Runtime.Biz.Service;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>A small dept tree made through IDeptService (Root / A with posts PA, PA2 / B / B1), users placed in it through IUserRelService.</summary>
+    /// <summary>A small dept tree (Root / A with posts PA, PA2 / B / B1), users placed in it through IUserRelService.</summary>
     public abstract class UserTestBase : OrgTestBase
     {
-        static int _n;
-        protected readonly string Run = "u" + (++_n) + DateTime.Now.ToString("HHmmssfff");
-        protected IDeptService Depts => ServiceFactory.GetService<IDeptService>();
-        protected IUserRelService Rels => ServiceFactory.GetService<IUserRelService>();
         protected IUserService Users => ServiceFactory.GetService<IUserService>();
         protected Dept Root, DeptA, PostA, PostA2, DeptB, DeptB1;
 
         protected UserTestBase(OrgDatabase db) : base(db)
         {
-            Root = Depts.CreateDeptRoot(new Dept { Name = "Root" + Run, Code = "R" + Run, DeptGroup = new DeptGroup() });
-            DeptA = Child(Root, "A", DeptNodeType.Common);
-            PostA = Child(DeptA, "PA", DeptNodeType.Position);
-            PostA2 = Child(DeptA, "PA2", DeptNodeType.Position);
-            DeptB = Child(Root, "B", DeptNodeType.Common);
-            DeptB1 = Child(DeptB, "B1", DeptNodeType.Common);
+            Root = AddRoot("Root" + Run, code: "R" + Run);
+            DeptA = AddDept(Root, "A" + Run);
+            PostA = AddDept(DeptA, "PA" + Run, DeptNodeType.Position);
+            PostA2 = AddDept(DeptA, "PA2" + Run, DeptNodeType.Position);
+            DeptB = AddDept(Root, "B" + Run);
+            DeptB1 = AddDept(DeptB, "B1" + Run);
         }
 
-        Dept Child(Dept parent, string name, DeptNodeType type) =>
-            Depts.AddChildDept(new Dept { Name = name + Run, Code = name + Run, ParentNodeId = parent.DeptId, ParentDeptId = parent.DeptId, NodeType = type });
-
-        /// <summary>A new user (createType 0) with a main relation to dept, and to the posts in postIds.</summary>
-        protected QueryUser NewUser(string code, Dept dept, string postIds = null, bool leader = false) =>
-            Rels.AddUserRel(new UserRel { User = new User { Name = "N" + code, Code = code + Run, Dept = dept }, Dept = dept, PostId = postIds, IsLeader = leader }, 0);
+        /// <summary>A new user "N"+code, code+Run, in dept and the posts in postIds.</summary>
+        protected QueryUser NewUser(string code, Dept dept, string postIds = null, bool leader = false) => AddUser(code + Run, dept, "N" + code, postIds, leader);
 
         /// <summary>The user's live relations as "deptId:main:relType".</summary>
         protected string[] RelsOf(long userId) =>

@@ -41,15 +41,19 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J37_AddUserRel_rules_name_code_and_duplicate_code()
+        public void J37_J38_user_rules_name_code_and_duplicate_code()
         {
             NewUser("dup", DeptA);
             var e = Assert.Throws<OrgOptException>(() => NewUser("DUP", DeptB));   // codes compare case-insensitively
             Assert.Contains("EXIST_SAME_USER_CODE", e.Message);
-            e = Assert.Throws<OrgOptException>(() => Rels.AddUserRel(new UserRel { User = new User { Name = "", Code = "x" + Run, Dept = DeptA } }, 0));
+            e = Assert.Throws<OrgOptException>(() => AddUser("x" + Run, DeptA, ""));
             Assert.Contains("NOT_NULL_NAME", e.Message);
-            e = Assert.Throws<OrgOptException>(() => Rels.AddUserRel(new UserRel { User = new User { Name = "x", Code = "", Dept = DeptA } }, 0));
+            e = Assert.Throws<OrgOptException>(() => AddUser("", DeptA, "x"));
             Assert.Contains("NOT_NULL_CODE", e.Message);
+            // J38: an update to a taken code is refused too
+            UserRel r = Rels.GetUserRelInCludePost(NewUser("tb", DeptA).UserId, DeptA.DeptId);
+            r.User.Code = "dup" + Run;
+            Assert.Contains("EXIST_SAME_USER_CODE", Assert.Throws<OrgOptException>(() => Rels.UpdateUserRel(r)).Message);
         }
 
         [Fact]
@@ -117,41 +121,23 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J38_UpdateUserRel_rejects_taken_code()
+        public void J39_move_main_relation_or_swap_main_and_parttime()
         {
-            NewUser("ta", DeptA);
-            QueryUser q = NewUser("tb", DeptA);
-            UserRel r = Rels.GetUserRelInCludePost(q.UserId, DeptA.DeptId);
-            r.User.Code = "ta" + Run;
-            Assert.Contains("EXIST_SAME_USER_CODE", Assert.Throws<OrgOptException>(() => Rels.UpdateUserRel(r)).Message);
-        }
-
-        [Fact]
-        public void J39_ChangeUsersMainDept_moves_main_relation_and_its_posts()
-        {
-            QueryUser q = NewUser("mv", DeptA, PostA.DeptId.ToString());
+            QueryUser q = NewUser("mv", DeptA, PostA.DeptId.ToString());   // the main relation moves with its posts
             Assert.Equal(1, Rels.ChangeUsersMainDept(new[] { q.UserId }, DeptB1.DeptId));
             Assert.Equal(new[] { R(DeptB1, 1, 0) }, RelsOf(q.UserId));
             Assert.Equal(DeptB1.DeptId, Users.GetUserByUserId(q.UserId).Dept.DeptId);
-        }
 
-        [Fact]
-        public void J39_ChangeDeptByDeptIdAndUserId_moves_the_given_relation()
-        {
-            QueryUser q = NewUser("cd", DeptA);
-            Assert.Equal(1, Rels.ChangeDeptByDeptIdAndUserId(new[] { q }, DeptB.DeptId));
-            Assert.Equal(new[] { R(DeptB, 1, 0) }, RelsOf(q.UserId));
-        }
+            QueryUser c = NewUser("cd", DeptA);
+            Assert.Equal(1, Rels.ChangeDeptByDeptIdAndUserId(new[] { c }, DeptB.DeptId));
+            Assert.Equal(new[] { R(DeptB, 1, 0) }, RelsOf(c.UserId));
 
-        [Fact]
-        public void J39_SetUserRelMainDept_swaps_main_and_parttime()
-        {
-            QueryUser q = NewUser("sm", DeptA);
-            Rels.AddUserRelsToDepts(new[] { q.UserId }, new[] { DeptB.DeptId });
-            Assert.Equal(1, Rels.SetUserRelMainDept(new[] { Rels.GetUserRelByUserIdAndDeptId(q.UserId, DeptB.DeptId).UserRelId }));
-            Assert.Equal(Set(R(DeptA, 0, 0), R(DeptB, 1, 0)), RelsOf(q.UserId));
-            Assert.Equal(DeptB.DeptId, Users.GetUserByUserId(q.UserId).Dept.DeptId);
-            Assert.Equal(DeptB.DeptId, Rels.GetUserRelByUserId(q.UserId).Dept.DeptId);
+            QueryUser m = NewUser("sm", DeptA);
+            Rels.AddUserRelsToDepts(new[] { m.UserId }, new[] { DeptB.DeptId });
+            Assert.Equal(1, Rels.SetUserRelMainDept(new[] { Rels.GetUserRelByUserIdAndDeptId(m.UserId, DeptB.DeptId).UserRelId }));
+            Assert.Equal(Set(R(DeptA, 0, 0), R(DeptB, 1, 0)), RelsOf(m.UserId));
+            Assert.Equal(DeptB.DeptId, Users.GetUserByUserId(m.UserId).Dept.DeptId);
+            Assert.Equal(DeptB.DeptId, Rels.GetUserRelByUserId(m.UserId).Dept.DeptId);
         }
 
         [Fact]
@@ -218,13 +204,6 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(3, page.PageCount);
             Assert.Equal(new[] { p.UserId }, Rels.GetQueryUserByDeptIdPage(DeptA.DeptId, 10, 0, true, 2, false).Entities.Cast<QueryUser>().Select(u => u.UserId).ToArray());
             Assert.Equal(new[] { p.UserId }, Rels.GetQueryUserByDeptIdPage(DeptA.DeptId, 10, 0, true, 3, false).Entities.Cast<QueryUser>().Select(u => u.UserId).ToArray());
-        }
-
-        [Fact]
-        public void J42_GetQuerUserListBydeptId_with_criteria_and_flags()
-        {
-            QueryUser a = NewUser("g1", DeptA, PostA.DeptId.ToString()), p = NewUser("g2", DeptB);
-            Rels.AddUserRelsToDepts(new[] { p.UserId }, new[] { DeptA.DeptId });
             QueryUser[] List(bool parttime, bool postUsers) => Rels.GetQuerUserListBydeptId(
                 new VALRELIO.Runtime.Biz.Query.Criteria().SetFilter(VALRELIO.Runtime.Biz.Query.Filter.Equal("DeptId", DeptA.DeptId)), parttime, false, postUsers, null);
             Assert.Equal(new[] { a.UserId }, List(false, true).Select(u => u.UserId).ToArray());

@@ -34,7 +34,7 @@ namespace VALRELIO.Org.Tests
         {
             var biz = new DeptBizType { Code = "BT" + Run, Value = "Sales" + Run };
             ServiceFactory.GetService<IDeptBizTypeService>().InsertEntity(biz);
-            Dept typed = Depts.AddChildDept(new Dept { Name = "T" + Run, Code = "T" + Run, ParentNodeId = Root.DeptId, NodeType = DeptNodeType.Common, UnitBizTypeId = biz.Id.ToString() });
+            Dept typed = AddDept(Root, "T" + Run, biz: biz.Id.ToString());
             QueryUser a = NewUser("ty", typed);
             NewUser("tn", DeptA);
             Assert.Equal(new[] { a.UserId }, Users.GetUsersByDeptType("Sales" + Run).Select(u => u.UserId).ToArray());
