@@ -124,7 +124,7 @@ namespace VALRELIO.Org.Tests
         public void J39_move_main_relation_or_swap_main_and_parttime()
         {
             QueryUser q = NewUser("mv", DeptA, PostA.DeptId.ToString());   // the main relation moves with its posts
-            Assert.Equal(1, Rels.ChangeUsersMainDept(new[] { q.UserId }, DeptB1.DeptId));
+            Assert.Equal(1, Rels.ChangeUsersMainDept(new[] { q.UserRelId }, DeptB1.DeptId));
             Assert.Equal(new[] { R(DeptB1, 1, 0) }, RelsOf(q.UserId));
             Assert.Equal(DeptB1.DeptId, Users.GetUserByUserId(q.UserId).Dept.DeptId);
 
@@ -138,6 +138,17 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(Set(R(DeptA, 0, 0), R(DeptB, 1, 0)), RelsOf(m.UserId));
             Assert.Equal(DeptB.DeptId, Users.GetUserByUserId(m.UserId).Dept.DeptId);
             Assert.Equal(DeptB.DeptId, Rels.GetUserRelByUserId(m.UserId).Dept.DeptId);
+        }
+
+        [Fact]
+        public void J37_J39_batch_into_post_and_move_parttime_by_relation_id()
+        {
+            QueryUser q = NewUser("bp", DeptA);
+            Assert.Equal("OK", Rels.AddUserBatch(new[] { new UserRel { User = new User { Name = "bp", Code = q.UserCode, Dept = PostA }, Dept = PostA, IsMainRel = 1 } }, 3, true));
+            Assert.Equal(Set(R(DeptA, 1, 0), R(PostA, 0, 1)), RelsOf(q.UserId));   // no second relation to the post's dept
+            Rels.AddUserRelsToDepts(new[] { q.UserId }, new[] { DeptB.DeptId });
+            Assert.Equal(1, Rels.ChangeUsersMainDept(new[] { Rels.GetUserRelByUserIdAndDeptId(q.UserId, DeptB.DeptId).UserRelId }, DeptB1.DeptId));
+            Assert.Equal(Set(R(DeptA, 1, 0), R(PostA, 0, 1), R(DeptB1, 0, 0)), RelsOf(q.UserId));
         }
 
         [Fact]
@@ -163,6 +174,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(UserState.Stop, Users.GetEntity(a.UserId).State);
             Assert.Empty(RelsOf(a.UserId));
             Assert.Null(Updater.GetUser(a.UserCode));
+            Assert.Contains("ENTITYISDELETE", Assert.Throws<OrgOptException>(() => Rels.UpdateUserRel(new UserRel { User = new User { UserId = a.UserId }, Dept = DeptA })).Message);
             Rels.RemoveUsers(new[] { b.UserId });
             Assert.Null(Users.GetUserByCode(b.UserCode));
             Assert.Throws<OrgOptException>(() => Rels.RemoveUser(1));           // system data

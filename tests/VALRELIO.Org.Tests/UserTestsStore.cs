@@ -23,7 +23,7 @@ namespace VALRELIO.Org.Tests
             Thread.Sleep(1100);
             string before = Now();
             Thread.Sleep(1100);
-            Rels.ChangeUsersMainDept(new[] { b.UserId }, DeptB.DeptId);
+            Rels.ChangeUsersMainDept(new[] { b.UserRelId }, DeptB.DeptId);
             Thread.Sleep(1100);
             var h = ServiceFactory.GetService<IUserRelHistoryService>();
             Assert.Equal(new[] { a.UserId, b.UserId }, h.GetUserByDeptId(DeptA.DeptId, before).Select(x => x.UserId).OrderBy(x => x).ToArray());

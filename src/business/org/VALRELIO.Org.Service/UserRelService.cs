@@ -58,7 +58,7 @@ namespace VALRELIO.Org.Services
         protected override UserRel GetUserRelInCludePost(long userId, long deptId)
         {
             UserRel userRel = GetUserRelByUserId(userId);
-            QueryUser[] queryUsers = GetPostQueryUsersByDeptId(userRel.Dept.DeptId, userRel.User.UserId);
+            QueryUser[] queryUsers = userRel == null ? null : GetPostQueryUsersByDeptId(userRel.Dept.DeptId, userRel.User.UserId);
             if (queryUsers != null)
             {
                 userRel.PostName = string.Join(",", queryUsers.Select(query => query.DeptName));
@@ -362,7 +362,7 @@ namespace VALRELIO.Org.Services
                             else if (currDept.NodeType.Equals(DeptNodeType.Position))
                             {//如果存在编码相同的用户 则当成维护保留主岗用户处理
                                 Dept parentDept = _deptService.GetEntity(currDept.ParentNodeId);
-                                if (!UserHelper.IsExitsUserRel(parentDept.DeptId, userRel.User.UserId, DataSourceName))
+                                if (!UserHelper.IsExitsUserRel(parentDept.DeptId, temUser.UserId, DataSourceName))
                                 {//主岗的主部门没有该用户则插入 主岗的主部门
                                     AddUserToUserRel(temUser, parentDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, userRel.IsLeader, true, true);
                                 }
@@ -1489,7 +1489,7 @@ namespace VALRELIO.Org.Services
             Dept dept = _deptService.GetEntity(deptId);
             foreach (long userId in userIds)
             {
-                userRel = GetUserRelByUserId(userId);
+                userRel = GetUserRelById(userId);
                 changeUserDept(userRel, dept);
             }
             return 1;
