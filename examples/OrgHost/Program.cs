@@ -15,6 +15,7 @@ namespace OrgHost
             if (GSqlDataAccessFactory.CreateSchema("default"))
                 Console.WriteLine("schema created");
             DataContextManager.SessionContext = new SessionContext { UserID = "1" };
+            VALRELIO.Org.Biz.Tex.Services.TexDataExchangeReceivers.Register();
 
             IDeptService deptService = ServiceFactory.GetService<IDeptService>();
             IUserRelService userRelService = ServiceFactory.GetService<IUserRelService>();

@@ -39,7 +39,7 @@ namespace VALRELIO.Org.Tests
 
         public SyncTests(OrgDatabase db) : base(db)
         {
-            GSqlDataAccess.ExecuteNonQuery("default", "delete from T_ORG_SYNC_DISPOSER_INFO");
+            GSqlDataAccess.ExecuteNonQuery("default", "delete from T_ORG_SYNC_DISPOSER_INFO where F_DISPOSER_ID>0");
             SyncRecordingDisposer.Seen.Clear();
             SyncRecordingDisposer.Answer = true;
             root = AddRoot("R" + Run);
@@ -144,8 +144,6 @@ namespace VALRELIO.Org.Tests
         [Fact] // J69
         public void SyncTrustCentreIsSentItsChangesByMessage()
         {
-            // the deployment's row for the trust centre, disposer 0
-            GSqlDataAccess.ExecuteNonQuery("default", "insert into T_ORG_SYNC_DISPOSER_INFO(F_DISPOSER_ID,F_LAST_SYNC_CHANGE_ID,F_SYNC_STATUS,F_NOTIFY_TYPE) values(0,0,1,'Dept,User')");
             sync.InsertEntity(new OrgSyncDisposerInfo { DisposerId = 10, SyncStatus = 1, NotifyType = "Dept", AssamblyName = typeof(SyncRecordingDisposer).FullName });
             TrustPlatform saved = PlatformFactory.Current;
             long savedCentre = PlatformFactory.TrustCenterPlatformID;

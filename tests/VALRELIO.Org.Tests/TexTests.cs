@@ -45,7 +45,7 @@ namespace VALRELIO.Org.Tests
         protected void Upload(bool full)
         {
             if (full)
-                GSqlDataAccess.ExecuteNonQuery("default", "INSERT OR REPLACE INTO T_ORG_SYNC_DISPOSER_INFO(F_DISPOSER_ID,F_LAST_SYNC_CHANGE_ID,F_SYNC_STATUS,F_NOTIFY_TYPE,F_SYS_NAME,F_PLATFORM_ID) VALUES (0,0,1,'Dept,User','centre',900)");
+                GSqlDataAccess.ExecuteNonQuery("default", "UPDATE T_ORG_SYNC_DISPOSER_INFO SET F_LAST_SYNC_CHANGE_ID=0,F_SYNC_STATUS=1 WHERE F_DISPOSER_ID=0");
             ServiceFactory.GetService<IOrgSyncDisposerInfoService>().ManualBatchOrgSyncDisposerInfo(0);
         }
 
@@ -166,6 +166,37 @@ namespace VALRELIO.Org.Tests
             As(B);
             Status.SysTrustPlantformInfo();
             Assert.Null(Depts.GetOrgMapDept(Sales.DeptId, A));
+        }
+
+        [Fact] // J72
+        public void B_GetsTheFullTreeAgain_WhenAnEndedTrustIsGrantedAgain()
+        {
+            TrustSalesToBAndSync();
+            foreach (bool grant in new[] { false, true })
+            {
+                As(A, B);
+                if (grant) Trust.AddTrustOrg(Sales.DeptId, B);
+                else Trust.DelTrustOrg(Trust.GetTrustOrgListByPlatformId(B).Single().Id);
+                Trust.PublishTrustData();
+                As(B, A);
+                Status.AutoSysTrustOrgData();
+            }
+            Assert.NotNull(Depts.GetOrgMapDept(Team.DeptId, A));
+        }
+
+        [Fact] // J72
+        public void FullPull_AfterADeptWithUsersWasRemoved_MapsTheOtherUsers()
+        {
+            AddUser("carol" + Run, Team);
+            Trust.AddTrustOrg(Sales.DeptId, B);
+            Trust.PublishTrustData();
+            Upload(true);
+            Depts.RemoveChildDept(Team.DeptId, true);
+            QueryUser kate = AddUser("kate" + Run, Sales);
+            Upload(false);
+            As(B, A);
+            Status.AutoSysTrustOrgData();
+            Assert.NotNull(Rels.GetMapQueryUser(kate.UserId, Sales.DeptId, A));
         }
     }
 

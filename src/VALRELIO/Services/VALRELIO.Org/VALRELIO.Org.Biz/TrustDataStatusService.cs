@@ -278,6 +278,7 @@ namespace VALRELIO.Org.Services
                         {
                             deptService.RemoveChildDept(deptItem.Value, true);
                         }
+                        TrustDataStatusService.updateTrustDataLastChangeId(texInfo.PlantformId);
                         continue;
                     }
 
