@@ -32,7 +32,7 @@ namespace VALRELIO.Org.Tests
             TexDataExchangeReceivers.Register();
             PlatformFactory.TrustCenterPlatformID = 900;
             As(A, B, C);
-            Hq = AddRoot("HQ" + Run, new DeptGroup { ViewType = new ViewType { Id = 1 } });
+            Hq = AddRoot("HQ" + Run);
             Sales = AddDept(Hq, "SA" + Run);
             Team = AddDept(Sales, "TM" + Run);
         }
