@@ -175,6 +175,18 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Scalar("select count(0) from T_ORG_ROLE_CACHE_DEPT where F_IS_BELONGS=1 and F_DEPT_ID=" + A.DeptId + " and F_ROLE_ID=" + bizPost.RoleId));
         }
 
+        [Fact] // J25: the periodic job rebuilds a role whose only condition is a post type
+        public void PeriodicJobRebuildsAPostOnlyRole()
+        {
+            Roles.UpdateRoleCacheState();                      // no other stale role comes first
+            Role post = NewRole("ponly", new[] { DeptMember(Root, true) }, "Post:PostType=" + Pt.Id);
+            Roles.UpdateRoleDirectCacheMemberByRole(post);
+            Roles.UpdateRoleCahceMemberByState(1);
+            Assert.Equal(Sorted(PA.DeptId), CachedDepts(post.RoleId));
+            Assert.Equal(Sorted(U4Post), CachedRels(post.RoleId));
+            Assert.Equal(1, State(post));
+        }
+
         [Fact] // J26
         public void ReadRoles()
         {
@@ -254,9 +266,30 @@ namespace VALRELIO.Org.Tests
             Assert.Contains(biz.RoleId, CacheDepts.GetRolesByDeptId(B.DeptId).Select(r => r.RoleId));
             Role onlyA = NewRole("onlyA", new[] { DeptMember(A, false) });
             Func<Dept, long[]> byDept = d => CacheUsers.GetRolesByDeptIdPage(d.DeptId, 0, 10, true).Entities.Cast<RoleCacheDeptQuery>().Select(r => r.RoleId).ToArray();
-            Assert.Equal(new[] { inA.RoleId }, byDept(A1));    // onlyA covers A without its children
+            Assert.Equal(Sorted(inA.RoleId, biz.RoleId), byDept(A1).OrderBy(x => x));    // onlyA covers A without its children
             Assert.Equal(Sorted(inA.RoleId, biz.RoleId, onlyA.RoleId), byDept(A).OrderBy(x => x));
             Assert.Equal(3, CacheUsers.GetRolesByDeptIdPage(A.DeptId, 0, 10, true).PageCount); // the total row count
+        }
+
+        [Fact] // J34: a dept's roles have a cache row on it or on an include-child ancestor; a user's roles show their group's path
+        public void RolesOfADeptAndTheGroupPathOfAUsersRoles()
+        {
+            Role biz = NewRole("dbiz", new[] { DeptMember(Root, true) }, "Dept:BizType=" + Biz.Id);
+            Role bizPost = NewRole("dbp", new[] { DeptMember(Root, true) }, "Dept:BizType=" + Biz.Id, "Post:PostType=" + Pt.Id);
+            foreach (Dept d in new[] { B, A1 })
+            {
+                var page = CacheUsers.GetRolesByDeptIdPage(d.DeptId, 0, 10, true);
+                Assert.Equal(Sorted(biz.RoleId, bizPost.RoleId), page.Entities.Cast<RoleCacheDeptQuery>().Select(r => r.RoleId).OrderBy(x => x));
+                Assert.Equal(2, page.PageCount);
+            }
+            var groups = ServiceFactory.GetService<IRoleGroupService>();
+            RoleGroup zeta = groups.AddRoleGroup(new RoleGroup { Name = "Zeta" + Run, Code = "Z" + Run, ParentRoleGroupId = Group.RoleGroupId });
+            RoleGroup alpha = groups.AddRoleGroup(new RoleGroup { Name = "Alpha" + Run, Code = "Al" + Run, ParentRoleGroupId = zeta.RoleGroupId });
+            var night = new Role { Name = "night" + Run, Code = "night" + Run, RoleGroup = alpha, RoleDefine = new RoleEditConditions() };
+            Define(night, new[] { DeptMember(B, false) }, new string[0]);
+            long id = Roles.CreateRole(night).RoleId;
+            var role = CacheUsers.GetRolesByUserIdPage(U3.UserId, 0, 10, true).Entities.Cast<RoleCacheQuery>().Single(r => r.RoleId == id);
+            Assert.Equal(Group.Name + "/" + zeta.Name + "/" + alpha.Name, role.RoleGroupName);
         }
 
         [Fact] // J35
@@ -323,6 +356,23 @@ namespace VALRELIO.Org.Tests
             Rels.RemoveUserRel(new[] { u5.UserRelId }, false);
             Assert.DoesNotContain(u5.UserRelId, CachedRels(direct.RoleId));
             Assert.DoesNotContain(u5.UserRelId, CachedRels(female.RoleId));
+        }
+
+        [Fact] // J85: adding a dept, a post and users on it gives the cache rows a rebuild of each role gives
+        public void IncrementalAddsMatchARebuild()
+        {
+            var scope = new[] { DeptMember(Root, true) };
+            Role[] roles = { NewRole("wom", scope, "User:Gender=1"), NewRole("ldr", scope, "User:IsLeader=1"),
+                NewRole("fpost", scope, "Post:PostType=" + Pt.Id, "User:Gender=1"), NewRole("bpost", scope, "Dept:BizType=" + Biz.Id, "Post:PostType=" + Pt.Id) };
+            AddDept(B, "B1" + Run, biz: Biz.Id.ToString());
+            Dept post = AddDept(A1, "P1" + Run, DeptNodeType.Position, post: Pt.Id.ToString());
+            NewUser("gus", A1, Gender.Male, post: post);
+            NewUser("gina", A1, Gender.Female, leader: true, post: post);
+            Func<Role, string> rows = r => string.Join(",", Column("select F_DEPT_ID*16+F_IS_DIRECT*4+F_IS_BELONGS*2+F_IN_CLUDE_CHILD from T_ORG_ROLE_CACHE_DEPT where F_ROLE_ID=" + r.RoleId))
+                + ";" + string.Join(",", CachedRels(r.RoleId));
+            string[] added = roles.Select(rows).ToArray();
+            Roles.UpdateRoleCacheMemberByRoleIds(roles.Select(r => r.RoleId).ToArray());
+            Assert.Equal(roles.Select(rows), added);
         }
 
         [Fact] // J84

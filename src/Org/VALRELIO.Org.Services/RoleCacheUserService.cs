@@ -214,12 +214,8 @@ namespace VALRELIO.Org.Services
             //第一步 计算角色id
             string whereCause =
                 " and RoleCacheDept.F_IS_DIRECT !=" + "2"
-                + " and RoleCacheDept.F_IS_BELONGS=" + "0"
-                 + " and Dept.F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_DEPT_ID="
-                 + deptId + " and F_IN_CLUDE_CHILD=" + "0" + " and F_IS_DIRECT!=" + "2"
-                  + " "
-                  + " union"
-                  + "  select distinct F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT  where F_IS_DIRECT =1 and F_IN_CLUDE_CHILD=1 and F_ROLE_ID=RoleCacheDept.F_ROLE_ID) and F_DEPT_ID in(select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID="
+                 + " and (Dept.F_DEPT_ID=" + deptId
+                  + " or RoleCacheDept.F_IN_CLUDE_CHILD=1 and Dept.F_DEPT_ID in(select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID="
                   + deptId + "))";
 
             int startrow = pageSize * pageIndex + 1;
@@ -273,7 +269,7 @@ namespace VALRELIO.Org.Services
             RoleGroupQuery[] parents;
             foreach (RoleCacheQuery role in roles)
             {
-                parents = ServiceFactory.GetService<IRoleGroupService>().GetParentGroups(role.RoleGroupId);
+                parents = ServiceFactory.GetService<IRoleGroupService>().GetParentGroupsByGroupId(role.RoleGroupId);
                 if (parents != null)
                 {
                     role.RoleGroupName = String.Join("/", parents.Select(rolegroup => rolegroup.Name));

@@ -1110,15 +1110,15 @@ namespace VALRELIO.Org.Services
         public static void GetDynamicDeptSql(Dept dept, string dsName = "valrelio_org")
         {
             //	1.新增节点类型为部门的部门
-            //	a.查询出不包含岗位属性的角色集合					
-            string sql = " select distinct a.F_ROLE_ID from T_ORG_ROLE_CACHE_DEPT a " +
+            //	a.查询出包含部门属性的角色集合（含岗位属性的角色记为所属 F_IS_BELONGS=1）					
+            string sql = " select distinct a.F_ROLE_ID,e.F_INCLUDE_CHILD,e.F_INCLUDE_POST_ATTR from T_ORG_ROLE_CACHE_DEPT a " +
                           " inner join  T_ORG_ROLE e " +
                           "on a.F_ROLE_ID=e.F_ROLE_ID " +
                           "  full join T_ORG_ROLE_ATTR_BIZ_TYPE b " +
                           "on a.F_ROLE_ID=b.F_ROLE_ID " +
                           "  full join T_ORG_ROLE_ATTR_LEVEL_TYPE c " +
                           "on a.F_ROLE_ID=c.F_ROLE_ID " +
-                          "where e.F_INCLUDE_POST_ATTR=0 and a.F_DEPT_ID in (select F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in" +
+                          "where e.F_INCLUDE_DEPT_ATTR=1 and a.F_DEPT_ID in (select F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in" +
                           "(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT " +
                           " where  F_IS_DIRECT =2 and F_IN_CLUDE_CHILD=1 )" +
                           "and a.F_DEPT_ID in(select F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID=" + dept.DeptId + ")) "+
@@ -1146,7 +1146,7 @@ namespace VALRELIO.Org.Services
             if (count > 0)
             {
                 long maxId = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
-                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0,0,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
+                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,a.F_INCLUDE_POST_ATTR,a.F_INCLUDE_CHILD,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
                 sql = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_DEPT_ID,F_ROLE_ID) " + sql;    
                 GSqlDataAccess.ExecuteNonQuery(dsName,sql);
             }
@@ -1180,7 +1180,7 @@ namespace VALRELIO.Org.Services
             sql = sql + " select distinct a.F_ROLE_ID from T_ORG_ROLE_CACHE_DEPT  a " +
                         " inner join  T_ORG_ROLE e on a.F_ROLE_ID=e.F_ROLE_ID " +
                         "  full  join T_ORG_ROLE_ATTR_POST_TYPE d on a.F_ROLE_ID=d.F_ROLE_ID " +
-                        "where " +
+                        "where e.F_INCLUDE_POST_ATTR=1 and " +
                         "F_DEPT_ID in (select F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in" +
                         "(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT " +
                         " where e.F_INCLUDE_DEPT_ATTR=0 and a.F_IS_DIRECT =2 and a.F_IN_CLUDE_CHILD=1 )" +
@@ -1234,19 +1234,13 @@ namespace VALRELIO.Org.Services
         /// </summary>
         public static void GetDynamicUserSql(UserRel userRel, string dsName = "valrelio_org")
         {
-            if (userRel.RelType == 1)
-            {
-                GetDynamicPostUserSql(userRel, dsName);
-                return;
-            }
-
             string sql = "select distinct a.F_ROLE_ID from T_ORG_ROLE_CACHE_DEPT a " +
                          "  inner  join T_ORG_ROLE g on a.F_ROLE_ID=g.F_ROLE_ID " +
                          "  full  join T_ORG_ROLE_ATTR_FUNCTION_TYPE c on a.F_ROLE_ID=c.F_ROLE_ID " +
                          "  full  join T_ORG_ROLE_ATTR_IS_LEADER d on a.F_ROLE_ID=d.F_ROLE_ID " +
                          "  full  join T_ORG_ROLE_ATTR_IS_MAINREL e on a.F_ROLE_ID=e.F_ROLE_ID " +
                          "  full  join T_ORG_ROLE_ATTR_USER_SEX f on a.F_ROLE_ID=f.F_ROLE_ID " +
-                         "  where g.F_INCLUDE_POST_ATTR=0 and a.F_ROLE_ID in(select t0.F_Role_ID from T_ORG_ROLE_CACHE_DEPT t0 " +
+                         "  where " + (userRel.RelType == 1 ? "(g.F_INCLUDE_DEPT_ATTR=0 or g.F_INCLUDE_POST_ATTR=1 and a.F_DEPT_ID=" + userRel.Dept.DeptId + ")" : "g.F_INCLUDE_POST_ATTR=0" + (userRel.IsBelongsPost ? " and g.F_INCLUDE_DEPT_ATTR=1" : "")) + " and a.F_ROLE_ID in(select t0.F_Role_ID from T_ORG_ROLE_CACHE_DEPT t0 " +
                          " inner join T_ORG_ROLE t1 on t1.F_ROLE_ID=t0.F_Role_Id and t1.F_STATE=0 " +
                          " where F_DEPT_ID = " + userRel.Dept.DeptId + " AND F_IS_DIRECT <> 2 " +
                          " union " +

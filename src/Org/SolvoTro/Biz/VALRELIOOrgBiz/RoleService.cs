@@ -923,11 +923,11 @@ namespace VALRELIO.Org.Services
 			{
 				count=0;
 				
-				if(orgFlag == 1 && !string.IsNullOrEmpty(role.DeptSqlSegment))
+				if(orgFlag == 1 && (!string.IsNullOrEmpty(role.DeptSqlSegment) || !string.IsNullOrEmpty(role.PostSqlSegment)))
 				{
 					RoleSqlUtils.DeleteRoleCacheDept(role.RoleId,DataSourceName);
 
-					count = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + role.DeptSqlSegment + ")b", new DataParameter[0]).ToInteger(0);
+					count = string.IsNullOrEmpty(role.DeptSqlSegment) ? 0 : GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + role.DeptSqlSegment + ")b", new DataParameter[0]).ToInteger(0);
 					
 					if(count>0)
 					{

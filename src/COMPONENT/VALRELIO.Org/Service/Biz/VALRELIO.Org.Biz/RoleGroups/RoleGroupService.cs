@@ -343,7 +343,7 @@ namespace VALRELIO.Org.Services
             cnd &= Condition.Equal("State", RoleGroupState.Normal);
             IPlainQuery query = QueryFactory.Create("VALRELIO.Org.RoleGroupQuery", "default") as IPlainQuery;
             query.Condition = cnd;
-            Sort groupSort = Sort.Asc("Name");
+            Sort groupSort = Sort.Asc("FullRoleGroupId");
             query.AddSort(groupSort);
             return EntityServiceUtils.SelectEntityList<RoleGroupQuery>(this.DataSourceName, query, null).ToArray();
         }
