@@ -333,6 +333,33 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
+        public void DeptJ10_DeptWithTwoTypesListedOnceAndSearchPathsInTreeOrder()
+        {
+            long b2 = ServiceFactory.GetService<IDeptBizTypeService>().CreateDeptBizType(new DeptBizType { Value = "k10b", Code = "k10b" });
+            var r = AddRoot("k10", View1);
+            var s = AddDept(r, "k10S", biz: "1," + b2);
+            var c = AddDept(s, "k10C");
+            var w = AddDept(s, "k10W");
+            var n = AddDept(r, "k10N");
+            Assert.Equal(0, Svc.ChangeParentDept(w.DeptId, n.DeptId));   // W's ancestor N is newer than W
+            AddUser("k10u", n);
+            Svc.CreateDeptMaping(s.DeptId, c.DeptId, 0);
+            var groups = ServiceFactory.GetService<IRoleGroupService>();
+            long g = groups.AddRoleGroup(new RoleGroup { Name = "k10G", Code = "k10G" }).RoleGroupId;
+            groups.AddRoleGroup(new RoleGroup { Name = "k10G1", Code = "k10G1", ParentRoleGroupId = g });
+            groups.AddRoleGroup(new RoleGroup { Name = "k10G2", Code = "k10G2", ParentRoleGroupId = g });
+
+            Assert.Equal("k10N,k10S", Names(Svc.GetOrgUnitChildNodes(r.DeptId.ToString(), 0, false, true, true, false).Select(x => x.name)));
+            Assert.Equal("k10S", Names(Svc.GetUnitDeptsByDeptId(c.DeptId).Select(d => d.Name)));
+            Assert.Equal(s.DeptId, Svc.GetDeptByDeptName("k10S").Single().DeptId);
+            string[] names = { "k10C", "k10W", "k10u", "k10G2" }, paths = { "k10/k10S/k10C", "k10/k10N/k10W", "k10/k10N", "k10G/k10G2" };
+            var objs = Svc.QueryOrgObjectPage("k10", "1,1,1", 0, 20, false, true, true).Entities.Cast<CommonOrgObject>().ToList();
+            Assert.Equal(paths, names.Select(x => objs.Single(o => o.name == x).fullname));
+            var units = Svc.GetQueryOrgUnitPage("k10", "Dept,User,Role", 0, 20, false, true, true, false, true, "").Entities.Cast<OrgUnit>().ToList();
+            Assert.Equal(paths, names.Select(x => units.Single(o => o.Name == x).FullName));
+        }
+
+        [Fact]
         public void DeptJ11_LevelTypeConstants()
         {
             var types = Svc.GetValidDeptLevelTypes();
@@ -380,6 +407,28 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(mapped.DeptId, Svc.GetOrgMapDept(55, 77).DeptId);
             Assert.Equal(mapped.DeptId, Svc.GetTexRootDepts("1", null, 77).Single().DeptId);
             Assert.DoesNotContain(Svc.GetRootDeptList(-1, "j12", false), d => d.DeptId == mapped.DeptId);
+        }
+
+        [Fact]
+        public void DeptJ12_CopyWithoutMapMoveUnderDummyAndUnchangedUpdate()
+        {
+            var t = Build("k12");
+            Svc.CreateDeptMaping(t.A.DeptId, t.B.DeptId, 0);
+            Svc.CreateDeptMaping(t.A1.DeptId, t.B.DeptId, 0);
+            Svc.CopyDepts(t.A.DeptId, t.B.DeptId, null, true, false, false);
+            Assert.Equal("k12A,k12A1", Names(Svc.GetUnitDeptsByDeptId(t.B.DeptId).Select(d => d.Name)));   // not the copies
+
+            var dm = AddDept(t.R, "k12D", DeptNodeType.Dummy);
+            Assert.Equal(0, Svc.ChangeParentDept(t.B.DeptId, dm.DeptId));
+            string his = $"from T_ORG_DEPT_HISTORY where F_DEPT_ID={t.B.DeptId}";
+            Assert.Equal(t.R.DeptId, Scalar($"select F_PARENT_DEPT_ID {his} and F_STATE=0"));
+            Assert.Equal(dm.DeptId, Scalar($"select F_PARENT_NODE_ID {his} and F_STATE=0"));
+
+            string log = $"select count(*) from T_ORG_UNIT_CHANGE_LOG where F_ORG_UNIT_ID={t.B.DeptId}";
+            long hisRows = Scalar($"select count(*) {his}"), logRows = Scalar(log);
+            Svc.UpdateDept(G(t.B.DeptId));   // nothing changed: no new history or change-log row
+            Assert.Equal(hisRows, Scalar($"select count(*) {his}"));
+            Assert.Equal(logRows, Scalar(log));
         }
 
         [Fact]

@@ -107,7 +107,8 @@ namespace VALRELIO.Org.Tests
             Dept child = Child("SR1");
             AddUser("sr_ann", child);
             AddDisposer(8, (int)OrgSyncStatus.Successful, "Dept");
-            Depts.UpdateDept(child); // logs and hands on the change
+            child.Name += "x";
+            Depts.UpdateDept(child); // a rename: logs and hands on the change
             Assert.Equal(new[] { "Update:SR1" }, SyncRecordingDisposer.Seen);
             AddDisposer(11, (int)OrgSyncStatus.Successful, "User");
             AddUser("sr_bob", child); // a user change goes to the "User" consumer only

@@ -225,6 +225,7 @@ namespace VALRELIO.Runtime.DataObject
                 foreach (var p in x.Elements("property"))
                     info.Add((string)p.Attribute("name"), (string)p.Attribute("column"));
                 info.Key = (string)x.Attribute("key");
+                info.GroupBy = info.Expression(info.Key);
                 if (info.Key == null)
                 {
                     foreach (var candidate in new[] { shortName.Replace("Query", "") + "Id", "Id" })

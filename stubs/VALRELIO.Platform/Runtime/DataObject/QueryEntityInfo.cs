@@ -11,6 +11,8 @@ namespace VALRELIO.Runtime.DataObject
         internal string Name;
         internal string From;
         internal string Key;
+        /// <summary>The key's expression when the metadata names the key: reads give one row per key.</summary>
+        internal string GroupBy;
         internal Type EntityType;
         internal readonly List<KeyValuePair<string, string>> Columns = new List<KeyValuePair<string, string>>();
         private readonly Dictionary<string, string> byName = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);

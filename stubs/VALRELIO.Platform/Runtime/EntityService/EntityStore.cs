@@ -49,6 +49,7 @@ namespace VALRELIO.Runtime.EntityService
             if (type == null) throw new InvalidOperationException("No entity class for " + (info != null ? info.Name : scope.QueryRoot.Name));
             sql.Append(" FROM ").Append(scope.From);
             if (!string.IsNullOrEmpty(whereSql)) sql.Append(" WHERE ").Append(whereSql);
+            if (info == null && scope.QueryRoot.GroupBy != null) sql.Append(" GROUP BY ").Append(scope.QueryRoot.GroupBy);
             sql.Append(orderSql);
             if (limit >= 0) sql.Append(" LIMIT ").Append(limit).Append(" OFFSET ").Append(offset);
             string[] columns;
@@ -66,7 +67,7 @@ namespace VALRELIO.Runtime.EntityService
             if (scope.Root != null && scope.Distinct)
                 sql.Append("SELECT COUNT(*) FROM (SELECT DISTINCT ").Append(scope.RootAlias).Append('.').Append(scope.Root.Key.Column).Append(" FROM ").Append(scope.From);
             else
-                sql.Append("SELECT COUNT(*) FROM ").Append(scope.From);
+                sql.Append("SELECT COUNT(").Append(scope.QueryRoot != null && scope.QueryRoot.GroupBy != null ? "DISTINCT " + scope.QueryRoot.GroupBy : "*").Append(") FROM ").Append(scope.From);
             if (!string.IsNullOrEmpty(whereSql)) sql.Append(" WHERE ").Append(whereSql);
             if (scope.Root != null && scope.Distinct) sql.Append(")");
             return Convert.ToInt32(Db.Scalar(ds, sql.ToString(), scope.Parameters));

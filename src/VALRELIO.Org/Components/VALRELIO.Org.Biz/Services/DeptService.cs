@@ -466,7 +466,8 @@ namespace VALRELIO.Org.Services
                     this.SaveChanges(pdept);
                 }
             }            
-            if (currentDept.GetChangeSummary().ChangedProperties.Length == 0)
+            if (currentDept.GetChangeSummary().ChangedProperties.Length == 0 && dept.UnitBizTypeId == currentDept.UnitBizTypeId && dept.UnitLevelTypeId == currentDept.UnitLevelTypeId
+                && dept.PostTypeId == currentDept.PostTypeId && (dept.DeptGroup == null || pdept != null || currentDept.DeptGroup.ViewType.Id == dept.DeptGroup.ViewType.Id))
             {
                 return currentDept; 
             }
@@ -1038,10 +1039,10 @@ namespace VALRELIO.Org.Services
             deptHis.DeptGroupId = deptHis_.DeptGroupId;
             deptHis.UnitId = currentDept.UnitId;
             deptHis.DeptUnitId = deptHis_.DeptUnitId;
-            if (deptHis_ != null && deptHis_.Equals(DeptNodeType.Dummy))
+            if (pdept != null && pdept.NodeType.Equals(DeptNodeType.Dummy))
             {
-                deptHis.ParentDeptId = deptHis_.ParentDeptId;
-                deptHis.ParentNodeId = deptHis_.ParentNodeId;
+                deptHis.ParentDeptId = currentDept.ParentDeptId;
+                deptHis.ParentNodeId = currentDept.ParentNodeId;
             }
             else if(deptHis_ != null && !deptHis_.NodeType.Equals(DeptNodeType.Dummy))
             {
@@ -1773,6 +1774,7 @@ namespace VALRELIO.Org.Services
             Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + fullId + "/'"), Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"), false);
             IPlainQuery nameQuery = QueryFactory.Create("VALRELIO.Org.DeptQuery", "default") as IPlainQuery;
             nameQuery.Condition = condition;
+            nameQuery.AddSort(Runtime.EntityService.Query.Sort.Asc("NodeLevel"));
             VALRELIO.Org.Entities.DeptQuery[] depts = EntityServiceUtils.SelectEntityList<VALRELIO.Org.Entities.DeptQuery>(base.DataSourceName, nameQuery).ToArray();
             return depts;
         }
@@ -2027,13 +2029,15 @@ namespace VALRELIO.Org.Services
             //拼接树路径
             string path = string.Empty;
             long hid = 0;
+            int objtype = -1;
             foreach (VALRELIO.Org.Entities.CommonOrgObject org in list)
             {
                 if (org.hid != 0)
                 {
-                    if (hid != org.hid || org.objtype == 0)
+                    if (hid != org.hid || org.objtype == 0 || org.objtype == 3 || objtype != org.objtype)
                     {
                         hid = org.hid;
+                        objtype = org.objtype;
                         if (org.objtype == 0 || org.objtype == 1)
                         {
                             VALRELIO.Org.Entities.DeptQuery[] depts = null;
@@ -2293,13 +2297,15 @@ namespace VALRELIO.Org.Services
             //拼接树路径
             string path = string.Empty;
             long hid = 0;
+            int objtype = -1;
             foreach (VALRELIO.Org.Entities.OrgUnit org in list)
             {
                 if (org.HId != 0)
                 {
-                    if (hid != org.HId || org.ObjType == 0)
+                    if (hid != org.HId || org.ObjType == 0 || org.ObjType == 3 || objtype != org.ObjType)
                     {
                         hid = org.HId;
+                        objtype = org.ObjType;
                         if (org.ObjType == 0 || org.ObjType == 1)
                         {
                             VALRELIO.Org.Entities.DeptQuery[] depts = null;
@@ -2626,6 +2632,7 @@ namespace VALRELIO.Org.Services
                 sourcedept.SetNull("FullDeptName");
                 sourcedept.SetNull("FullDeptId");                
                 sourcedept.SetNull("NodeLevel");
+                sourcedept.SetNull("UnitId");
                 if (newParnetNodeId >= 0)
                 {
                     newDepts = AddChildDept(sourcedept);
@@ -2692,6 +2699,7 @@ namespace VALRELIO.Org.Services
                 _sourceCDept.SetNull("IndexCode");
                 _sourceCDept.SetNull("FullDeptName");
                 _sourceCDept.SetNull("NodeLevel");
+                _sourceCDept.SetNull("UnitId");
                 _sourceCDept.Code = ObjectExtension.CreateDeptCode(_sourceCDept.Code, this.DataSourceName);
                 if (null != pdept && pdept.ParentNodeId != 0)
                 {

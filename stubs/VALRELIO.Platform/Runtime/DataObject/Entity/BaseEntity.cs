@@ -31,7 +31,20 @@ namespace VALRELIO.Runtime.DataObject.Entity
 
         public string GetTypeName() { return typeName; }
 
-        public ChangeSummary GetChangeSummary() { return new ChangeSummary(changed.ToArray()); }
+        /// <summary>The changed properties that the metadata stores, of the entity and of the loaded entities it refers to ("User.Email").</summary>
+        public ChangeSummary GetChangeSummary()
+        {
+            var names = StoredChanges("");
+            foreach (var v in values) if (v.Value is BaseEntity) names.AddRange(((BaseEntity)v.Value).StoredChanges(v.Key + "."));
+            return new ChangeSummary(names.ToArray());
+        }
+
+        private List<string> StoredChanges(string prefix)
+        {
+            var info = MetadataHelper.Instance.Entity(typeName, false);
+            var stored = info != null ? info.Stored(DataService.Db.DefaultDataSource) : null;
+            return changed.FindAll(p => stored == null || stored.Contains(info.Prop(p))).ConvertAll(p => prefix + p);
+        }
 
         public void AcceptChanges() { changed.Clear(); }
 
