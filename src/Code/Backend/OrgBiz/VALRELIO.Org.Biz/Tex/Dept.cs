@@ -69,6 +69,9 @@ namespace VALRELIO.Org.Tex.Services
                 if (dDic.ContainsKey(orD.OrgUnitId))
                 {
                     dept = dDic[orD.OrgUnitId];
+                    string oldDeptCode = dept.DeptCode;
+                    string oldDeptParentCode = dept.DeptParentCode;
+                    long oldDeptParentId = dept.DeptParentId;
                     dept.DeptCode = orD.OrgUnitCode;
                     dept.DeptName = orD.OrgUnitName;
                     dept.FullDeptId = ((Dictionary<string, string>)orD.OrgDetails)["F_FULL_DEPT_ID"];
@@ -93,7 +96,7 @@ namespace VALRELIO.Org.Tex.Services
                     dept.DeptParentCode = orD.ParentCode;
                     dept.State = ((Dictionary<string, string>)orD.OrgDetails)["F_STATE"];
                     this.SaveChanges(dept);
-                    AddTexOrgUnitChangeLog(dept.DeptId, dept.DeptCode, System.DateTime.Now, dept.DeptParentId, dept.DeptParentCode, dDic[orD.OrgUnitId].DeptCode, dDic[orD.OrgUnitId].DeptParentCode, dDic[orD.OrgUnitId].DeptParentId, 0, 2, platformId);
+                    AddTexOrgUnitChangeLog(dept.DeptId, dept.DeptCode, System.DateTime.Now, dept.DeptParentId, dept.DeptParentCode, oldDeptCode, oldDeptParentCode, oldDeptParentId, 0, 2, platformId);
                 }
                 else
                 {
@@ -127,6 +130,9 @@ namespace VALRELIO.Org.Tex.Services
                 if (uurDic.ContainsKey(((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] +"@" +orU.ParentId))
                 {
                     ur = uurDic[((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] + "@" + orU.ParentId];
+                    string oldRelUserCode = ur.UserCode;
+                    string oldRelDeptCode = ur.DeptCode;
+                    long oldRelDeptId = ur.DeptId;
                     ur = getUserRelByOrgUnitUpdateInfo(orU, ur);
                     urs.SaveChanges(ur);
                     if (((Dictionary<string, string>)orU.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)orU.OrgDetails)["F_REL_TYPE"].Equals("0"))
@@ -137,7 +143,7 @@ namespace VALRELIO.Org.Tex.Services
                         u.State = ((Dictionary<string, string>)orU.OrgDetails)["F_STATE"];
                         us.SaveChanges(u);
                     }
-                    AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, uurDic[((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] + "@" + orU.ParentId].UserCode, uurDic[((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] + "@" + orU.ParentId].DeptCode, uurDic[((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] + "@" + orU.ParentId].DeptId, 1, 2, platformId);
+                    AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, oldRelUserCode, oldRelDeptCode, oldRelDeptId, 1, 2, platformId);
                 }
                 else
                 {
@@ -146,10 +152,18 @@ namespace VALRELIO.Org.Tex.Services
                     urs.InsertEntity(ur);
                     if (((Dictionary<string, string>)orU.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)orU.OrgDetails)["F_REL_TYPE"].Equals("0"))
                     {
-                        u = getUserByOrgUnitUpdateInfo(orU);
+                        long relUserId = long.Parse(((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"]);
+                        u = getUserByOrgUnitUpdateInfo(orU, uDic.ContainsKey(relUserId) ? uDic[relUserId] : null);
                         u.PlatformId = platformId;
                         u.State = ((Dictionary<string, string>)orU.OrgDetails)["F_STATE"];
-                        us.InsertEntity(u);
+                        if (uDic.ContainsKey(relUserId))
+                        {
+                            us.SaveChanges(u);
+                        }
+                        else
+                        {
+                            us.InsertEntity(u);
+                        }
                     }
                     AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, string.Empty, string.Empty, -1, 1, 1, platformId);
                 }
