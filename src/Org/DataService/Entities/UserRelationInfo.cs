@@ -74,11 +74,11 @@ namespace VALRELIO.Org.DataService.Entities
         public RelationItem[] GetPostByDept(string deptId)
         {
             DeptInfo dept;
-            if (!info.UserRelDeptIdList.TryGetValue(deptId, out dept))
+            if (info.UserRelDeptIdList == null || !info.UserRelDeptIdList.TryGetValue(deptId, out dept))
             {
                 dept = info.PrimaryDept;
             }
-            if (dept.DeptPost == null)
+            if (dept == null || dept.DeptPost == null)
             {
                 return new RelationItem[0];
             }
