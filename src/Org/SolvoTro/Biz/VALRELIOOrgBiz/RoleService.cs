@@ -952,6 +952,7 @@ namespace VALRELIO.Org.Services
 				}
 				
 				//人员
+				count=0;
 				if(!string.IsNullOrEmpty(role.UserSqlSegment))
 				{
 					count = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + role.UserSqlSegment.Trim() + ")b", new DataParameter[0]).ToInteger(0);
