@@ -552,6 +552,10 @@ namespace VALRELIO.Org.Services
         {
             string sql = string.Empty;
             CommonAuthUintItem item = GetAuthItemsByAuthCode(AuthItemCode);
+            if (item == null)
+            {
+                return sql;
+            }
             if (item.IsLimited == false)
             {
                 if (deptId > 0)
@@ -617,7 +621,7 @@ namespace VALRELIO.Org.Services
                     }
                 }
                 if (sql.Length > 0) sql = sql.Replace("F_STATE=0 and ", "F_STATE=0 and (") + ")";   // the or-ed ranges together, under F_STATE and the dept subtree
-                if (deptId > 0)
+                if (deptId > 0 && sql.Length > 0)
                 {
                     sql = sql + " and F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID=" + deptId + ")";
                 }
