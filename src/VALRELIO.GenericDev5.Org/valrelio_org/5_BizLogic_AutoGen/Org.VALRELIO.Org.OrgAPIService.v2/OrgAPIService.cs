@@ -717,7 +717,7 @@ namespace VALRELIO.Org.Services
 			{
 				foreach (Entities.UserBelonesDepgQuery temp in list)
 				{
-					dict.Add(temp.DeptId, temp);
+					dict[temp.DeptId] = temp;
 					Entities.DeptQuery[] deptQueries = ServiceFactory.GetService<IDeptService>().GetAllParentDepts(temp.DeptId);
 					if (deptQueries != null)
 					{
@@ -1445,6 +1445,14 @@ namespace VALRELIO.Org.Services
 			{
 				filter &= (Filter.Like("Name", strKey, MatchMode.Anywhere) | Filter.Like("Code", strKey, MatchMode.Start) | Filter.Like("JianPin", strKey, MatchMode.Start) | Filter.Like("PinYin", strKey, MatchMode.Start));
 			}
+			if (!includeDummyDept)
+			{
+				filter &= Filter.NotEqual("NodeType", Entities.DeptNodeType.Dummy);
+			}
+			if (!inCludePost)
+			{
+				filter &= Filter.NotEqual("NodeType", Entities.DeptNodeType.Position);
+			}
 			Criteria criteria = new Criteria().SetFilter(filter).AddSort("DeptId", true);
 			IQueryEntityService deptQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.DeptQuery");
 			IList<Entities.DeptQuery> list = deptQueryService.GetEntityList(criteria);
@@ -1492,6 +1500,14 @@ namespace VALRELIO.Org.Services
 			if (!string.IsNullOrEmpty(strKey))
 			{
                     filter &= (Filter.Like("UserName", strKey, MatchMode.Anywhere) | Filter.Like("UserCode", strKey, MatchMode.Start) | Filter.Like("JianPin", strKey, MatchMode.Start) | Filter.Like("PinYin", strKey, MatchMode.Start));
+			}
+			if (!includePartTimeUser)
+			{
+				filter &= Filter.Equal("IsMainRel", 1);
+			}
+			if (!inCludePost)
+			{
+				filter &= Filter.Equal("IsBelongsPost", false)&Filter.Equal("RelType",0);
 			}
 			Criteria criteria = new Criteria().SetFilter(filter).AddSort("DeptId", true);
 			IQueryEntityService userQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.QueryUser");
