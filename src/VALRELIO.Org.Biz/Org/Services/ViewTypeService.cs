@@ -148,7 +148,11 @@ namespace VALRELIO.Org.Services
             string str = string.Empty;
             foreach (var v in viewTypeId)
             {
-                str = DelViewType(v,true);
+                string result = DelViewType(v,true);
+                if (str == string.Empty || str == "1")
+                {
+                    str = result;
+                }
             }
             return str;
         }
