@@ -127,7 +127,7 @@ namespace VALRELIO.Org.Services
 				this.SaveChanges(orgSyncInfo);
 			}
 
-			if (orgSyncInfo.SyncStatus == (int)OrgSyncStatus.Init && orgSyncInfo.LastSyncChangeId < 1) //说明没有同步过直接触发一次全量增加
+			if (orgSyncInfo.LastSyncChangeId < 1) //说明没有同步过直接触发一次全量增加
 			{
 				//处理部门
 				if (orgSyncInfo.NotifyType.IndexOf("Dept") > -1)

@@ -5,8 +5,8 @@ namespace VALRELIO.Org.Services
     /// The values fit the codes the rest of the code writes into the same column:
     /// 0 is the state in which a consumer is handed each change as it happens (ObjectExtension reads
     /// F_SYNC_STATUS=0), so a consumer whose last push succeeded is 0; Reset writes 1, i.e. back to
-    /// Init (it keeps LastSyncChangeId, so the next push catches up from there; only Init with
-    /// LastSyncChangeId 0 makes a full push); Stop writes 2, which no other state uses.
+    /// Init (it keeps LastSyncChangeId, so the next push catches up from there; a consumer in any state with
+    /// LastSyncChangeId 0 gets a full push); Stop writes 2, which no other state uses.
     /// A new consumer row starts at Init (1) with LastSyncChangeId 0: its first push is a full one.
     /// </summary>
     public enum OrgSyncStatus
