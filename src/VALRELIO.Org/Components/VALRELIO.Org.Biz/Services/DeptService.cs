@@ -486,9 +486,9 @@ namespace VALRELIO.Org.Services
 
                     //2013-12-24 增加更新组织信息
                     // 迁移场景，此部门是一级部门
-                    string sql1 = "update T_ORG_DEPT set F_DEPT_GROUP_ID=" + dept.DeptGroup.DeptGroupId + " where F_STATE='0' and concat(F_FULL_DEPT_ID,'/') like '" + dept.FullDeptId + "/%'";
+                    string sql1 = "update T_ORG_DEPT set F_DEPT_GROUP_ID=" + dept.DeptGroup.DeptGroupId + " where F_STATE='0' and concat(F_FULL_DEPT_ID,'/') like '" + currentDept.FullDeptId + "/%'";
                     GSqlDataAccess.ExecuteNonQuery(this.DataSourceName, sql1);
-                    string sql2 = "update T_ORG_DEPT_HISTORY set F_DEPT_GROUP_ID=" + dept.DeptGroup.DeptGroupId + " where F_STATE='0' and concat(F_FULL_DEPT_ID,'/') like '" + dept.FullDeptId + "/%'";
+                    string sql2 = "update T_ORG_DEPT_HISTORY set F_DEPT_GROUP_ID=" + dept.DeptGroup.DeptGroupId + " where F_STATE='0' and concat(F_FULL_DEPT_ID,'/') like '" + currentDept.FullDeptId + "/%'";
                     GSqlDataAccess.ExecuteNonQuery(this.DataSourceName, sql2);                   
                 }
             }
@@ -556,7 +556,7 @@ namespace VALRELIO.Org.Services
             //上级节点编码
             string pCode = pdept == null ? string.Empty : pdept.Code;
             //是否更新组织
-            if(!dept.DeptGroup.IsMapOrg)
+            if(!currentDept.DeptGroup.IsMapOrg)
             {
                 OrgUnitChangeLog changelog = ObjectExtension.GetOrgUnitChangeLog(dept.DeptId, dept.Code, dept.LastUpdateTime, dept.ParentNodeId, pCode, oldcode);
                 VALRELIO.Org.ObjectUpdateInterface.OrgUnitUpdateInfo updateinfo = ObjectExtension.GetOrgUintUpdateDeptInfo(dept, changelog);
@@ -722,7 +722,7 @@ namespace VALRELIO.Org.Services
             Filter stateFt = Filter.Equal("State", DeptState.Normal);
             if (!includeDummyDept)
             {
-                Criteria criteria = new Criteria().SetFilter(stateFt & Filter.Equal("ParentDeptId", pdept.DeptId) & Filter.NotEqual("NodeType", DeptNodeType.Dummy)).AddSortsAsc("OrderNum");
+                Criteria criteria = new Criteria().SetFilter(stateFt & (includeAllChildDepts ? filter : Filter.Equal("ParentDeptId", pdept.DeptId)) & Filter.NotEqual("NodeType", DeptNodeType.Dummy)).AddSortsAsc("OrderNum");
                 depts = GetEntityList(criteria);
             }
             else
@@ -889,7 +889,7 @@ namespace VALRELIO.Org.Services
                                 if (newrel.IsMainRel == 1)
                                 {
                                     //设置调岗人在调岗部门下的关系为"属岗关系"
-                                    if (!oldrel.IsBelongsPost)
+                                    if (oldrel != null && !oldrel.IsBelongsPost)
                                     {
                                         oldrel.IsBelongsPost = true;
                                         userrelService.SaveChanges(oldrel);
@@ -1242,6 +1242,10 @@ namespace VALRELIO.Org.Services
                 throw new OrgOptException(OrgOptException.SYSTEM_INIT_DATA, objectname);
             }
             VALRELIO.Org.Entities.Dept dept = GetEntity(childDeptId);
+            if (dept.LockOn)
+            {
+                return 1; //返回1，节点锁定不能删除
+            }
             //如果为一级部门，则同时将横向组织标志为不可用    
             if (dept.ParentNodeId == 0)
             {
@@ -1249,10 +1253,6 @@ namespace VALRELIO.Org.Services
                 VALRELIO.Org.Entities.DeptGroup _org = dept.DeptGroup;
                 _org.State = OrgState.Stop;
                 iorgService.SaveChanges(_org);
-            }
-            if (dept.LockOn)
-            {
-                return 1; //返回1，节点锁定不能删除
             }
             //清除T_ORG_DEPT_REL中相关节点
             DeptSqlUtils.DeleteDeptRels(dept.FullDeptId + "%", DateTime.Now, this.DataSourceName);
@@ -2610,7 +2610,7 @@ namespace VALRELIO.Org.Services
                 {
                     newDepts.Code = ObjectExtension.CreateDeptCode(newDepts.Code, this.DataSourceName);
                 }
-                if (newDept.ParentNodeId >= 0)
+                if (newDept.ParentNodeId > 0)
                 {
                     newDepts = this.AddChildDept(newDepts);
                 }
@@ -2633,7 +2633,7 @@ namespace VALRELIO.Org.Services
                 sourcedept.SetNull("FullDeptId");                
                 sourcedept.SetNull("NodeLevel");
                 sourcedept.SetNull("UnitId");
-                if (newParnetNodeId >= 0)
+                if (newParnetNodeId > 0)
                 {
                     newDepts = AddChildDept(sourcedept);
                 }
