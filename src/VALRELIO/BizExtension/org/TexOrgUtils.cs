@@ -47,7 +47,7 @@ namespace VALRELIO.Org.Biz.Tex.Services
                             if (deptIdList1.Count > 0)
                             {
                                 isDataTarget = true;
-                                deptList = deptService.GetTexDeptListByDeptId(deptIdList1.ToArray(), texOrgModel.PlatformId);
+                                deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), texOrgModel.PlatformId);
                             }
                             else
                             {
