@@ -319,14 +319,17 @@ namespace VALRELIO.Org.Services
             if (userRelIdList.Count > 0 || userIdList.Count > 0)
             {
                 Filter userfilter = Filter.Equal("State", UserState.Normal) & Filter.Equal("UserState", UserState.Normal);
+                Filter idfilter = null;
                 if (userRelIdList.Count>0)
                 {
-                    userfilter = userfilter & Filter.In("UserRelId", userRelIdList);
+                    idfilter = Filter.In("UserRelId", userRelIdList);
                 }
-                else if (userIdList.Count > 0)
+                if (userIdList.Count > 0)
                 {
-                    userfilter = userfilter & Filter.In("UserId", userIdList) & Filter.Equal("IsMainRel", 1) & Filter.Equal("RelType", (int)UserRelType.Position);
+                    Filter userIdFilter = Filter.In("UserId", userIdList) & Filter.Equal("IsMainRel", 1) & Filter.Equal("RelType", (int)UserRelType.Position);
+                    idfilter = idfilter == null ? userIdFilter : idfilter | userIdFilter;
                 }
+                userfilter = userfilter & idfilter;
                 
                 var criteria = new Criteria().SetFilter(userfilter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
                 var service = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.QueryUser");
@@ -520,15 +523,18 @@ namespace VALRELIO.Org.Services
             if (userRelIdList.Count > 0||userIdList.Count>0)
             {
                 Filter userfilter = Filter.Equal("State", UserState.Normal) & Filter.Equal("UserState", UserState.Normal);
+                Filter idfilter = null;
                 if (userRelIdList.Count>0)
                 {
-                    userfilter &= Filter.In("UserRelId", userRelIdList);
+                    idfilter = Filter.In("UserRelId", userRelIdList);
                 }
-                else if (userIdList.Count>0)
+                if (userIdList.Count>0)
                 {
-                    userfilter = userfilter & Filter.In("UserId", userIdList) &  Filter.Equal("RelType", (int)UserRelType.Position)
+                    Filter userIdFilter = Filter.In("UserId", userIdList) &  Filter.Equal("RelType", (int)UserRelType.Position)
                         & Filter.Equal("IsMainRel", 1);
+                    idfilter = idfilter == null ? userIdFilter : idfilter | userIdFilter;
                 }
+                userfilter &= idfilter;
                 
                 var criteria = new Criteria().SetFilter(userfilter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
                 var service = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.QueryUser");
