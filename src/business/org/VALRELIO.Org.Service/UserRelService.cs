@@ -989,8 +989,10 @@ namespace VALRELIO.Org.Services
             {
                 UserRel mainUserRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, userRel.Dept.ParentNodeId);
                 if(mainUserRel != null)
-                mainUserRel.IsBelongsPost = false;
-                SaveChanges(mainUserRel);
+                {
+                    mainUserRel.IsBelongsPost = false;
+                    SaveChanges(mainUserRel);
+                }
             }
 
             if (!userRel.User.IsMapUser)
