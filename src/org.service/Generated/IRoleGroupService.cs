@@ -75,7 +75,7 @@ namespace VALRELIO.Org.Services {
 		/// <summary>
 		/// 根据角色组ID删除角色组,返回角色组删除的状态
 		/// </summary>
-		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.ReadOnly)]
+		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Required)]
 		[Generated()]
 		System.Int32 DeleteRoleGroup(System.Int64 groupId, System.Boolean flag);
 		
