@@ -48,7 +48,7 @@ namespace VALRELIO.Org.Services {
 		/// 根据角色Id删除对应的角色对象，返回操作状态
 		/// </summary>
 		[Generated()]
-		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.ReadOnly)]
+		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Required)]
 		System.Int32 RemoveRole(System.Int64 roleId, System.Boolean flag);
 		
 		/// <summary>
