@@ -200,7 +200,11 @@ namespace VALRELIO.Org.Services
 
             foreach (long id in bizTypeId)
             {
-                result = DelDeptBizType(id, true);
+                string code = DelDeptBizType(id, true);
+                if (result == string.Empty || result == "1")
+                {
+                    result = code;
+                }
             }
             return result;
         }

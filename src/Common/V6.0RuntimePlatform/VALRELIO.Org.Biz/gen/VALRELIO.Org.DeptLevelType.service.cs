@@ -232,7 +232,11 @@ namespace VALRELIO.Org.Services
 
             foreach (long id in levelTypeId)
             {
-                result = DelDelLevelType(id, true);
+                string code = DelDelLevelType(id, true);
+                if (result == string.Empty || result == "1")
+                {
+                    result = code;
+                }
             }
             return result;
         }

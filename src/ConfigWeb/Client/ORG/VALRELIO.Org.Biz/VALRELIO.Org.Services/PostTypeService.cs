@@ -193,7 +193,11 @@ namespace VALRELIO.Org.Services {
             string flag = string.Empty;
             foreach (long id in postTypeId)
             {
-                flag = DelDeptPostType(id, true);
+                string code = DelDeptPostType(id, true);
+                if (flag == string.Empty || flag == "1")
+                {
+                    flag = code;
+                }
             }
             return flag;
         }
