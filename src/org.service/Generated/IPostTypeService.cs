@@ -12,7 +12,7 @@ namespace VALRELIO.Org.Services {
 		/// <summary>
 		///  删除职能类型
 		/// </summary>
-		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.ReadOnly)]
+		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Required)]
 		[Generated()]
 		System.String DelDeptPostType(System.Int64 postTypeId, System.Boolean flag);
 		
@@ -34,7 +34,7 @@ namespace VALRELIO.Org.Services {
 		/// 批量删除职能类型 删除顶层节点
 		/// </summary>
 		[Generated()]
-		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.ReadOnly)]
+		[VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Required)]
 		System.String DelDeptPostTypes(System.Int64[] postTypeId);
 		
 		/// <summary>
