@@ -197,6 +197,10 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Scalar($"select F_STATE from T_ORG_USER where F_USER_ID={u.UserId}"));
 
             var r2 = Build("r03z");
+            Svc.LockOn(r2.R.DeptId, 1);
+            Assert.Equal(1, Svc.RemoveChildDept(r2.R.DeptId, false));   // a locked org stays in use
+            Assert.Equal(OrgState.Normal, ServiceFactory.GetService<IDeptGroupService>().GetEntity(r2.R.DeptGroup.DeptGroupId).State);
+            Svc.Unlock(r2.R.DeptId, 1);
             Svc.RemoveChildDept(r2.R.DeptId, false);
             Assert.Equal(OrgState.Stop, ServiceFactory.GetService<IDeptGroupService>().GetEntity(r2.R.DeptGroup.DeptGroupId).State);
         }
@@ -250,6 +254,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("j06A1", Names(Svc.GetChildDepts(t.A.DeptId, false, false, false).Select(d => d.Name)));
             Assert.Equal(7, Svc.GetChildDepts(t.R.DeptId, true, true, true).Length);
             Assert.Equal("j06A,j06A1,j06P", Names(Svc.GetChildDeptsByCode("j06A", true, true).Select(d => d.Name)));
+            Assert.Equal("j06,j06A,j06A1,j06B,j06D1,j06P", Names(Svc.GetChildDeptsByCode("j06", false, true).Select(d => d.Name)));
             Assert.Equal(7, Svc.GetAllDepts().Count(d => d.Code.StartsWith("j06")));
             Assert.Equal("j06A1,j06D1,j06P", Names(Svc.GetDeptsByNodeLevel(2, true, "j06").Select(d => d.Name)));
             Assert.Equal("j06A", Names(Svc.GetAllChildDepts(t.R.DeptId, "无", "无").Select(d => d.Name)));
@@ -429,6 +434,11 @@ namespace VALRELIO.Org.Tests
             Svc.UpdateDept(G(t.B.DeptId));   // nothing changed: no new history or change-log row
             Assert.Equal(hisRows, Scalar($"select count(*) {his}"));
             Assert.Equal(logRows, Scalar(log));
+
+            Svc.UpdateDept(new Dept { DeptId = t.B.DeptId, ParentNodeId = dm.DeptId, Name = "k12B2", Code = "k12B", NodeType = DeptNodeType.Common, State = DeptState.Normal });   // no dept group given
+            Assert.Equal(logRows + 1, Scalar(log));
+            long root = Svc.CopyDepts(t.A1.DeptId, 0, new Dept { Name = "k12R", Code = "k12R", DeptGroup = View1 }, false, false, false);   // copied as a new root
+            Assert.Equal(0, G(root).ParentNodeId);
         }
 
         [Fact]
