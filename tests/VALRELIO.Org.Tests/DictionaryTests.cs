@@ -155,6 +155,9 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("3", svc.DelViewType(id, false));
             Assert.Equal("1", svc.DelViewTypes(new[] { id }));
             Assert.Null(svc.GetViewTypeById(id));
+            long other = svc.CreateViewType(new ViewType { Value = "View B", Code = "VB" });
+            Assert.Equal("2", svc.DelViewTypes(new[] { 1, other }));   // the reserved one is refused, though the last is deleted
+            Assert.Null(svc.GetViewTypeById(other));
             Assert.Equal(1, groups.GetEntity(groupId).ViewType.Id);
         }
 
