@@ -82,6 +82,11 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(new[] { o.Post.DeptId }, Ids(api.GetPostUserListByUserId(o.U3.UserId, true), u => u.DeptId));
             Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetUserBelonesDeptList(o.U2.UserId, false, false, false, false), d => d.DeptId));
             Assert.Equal(new[] { o.Root.DeptId, o.A.DeptId, o.A1.DeptId }, Ids(api.GetUserBelonesDeptList(o.U2.UserId, true, true, true, true), d => d.DeptId));
+            // main relation in a child dept, part-time in its parent: each dept once
+            Dept p = AddDept(o.Mapped, "Branch", code: "BR" + Run), p1 = AddDept(p, "Branch desk", code: "BD" + Run);
+            QueryUser both = AddUser("both" + Run, p1);
+            Rels.AddUserRelsToDepts(new[] { both.UserId }, new[] { p.DeptId });
+            Assert.Equal(new[] { o.Mapped.DeptId, p.DeptId, p1.DeptId }, Ids(api.GetUserBelonesDeptList(both.UserId, true, true, true, true), d => d.DeptId));
             Assert.Equal(new[] { o.A1.DeptId }, Ids(api.GetQueryUserListByLevelTypeId(o.U2.UserId, -1), d => d.DeptId));
             Assert.Empty(api.GetQueryUserListByLevelTypeId(o.U2.UserId, o.Level.Id));   // East has no level type
             Assert.True(api.CheckLeaderMemberRelation(o.U1.UserId, o.U3.UserId, false));
@@ -132,6 +137,13 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(new[] { o.A1.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.FullDeptId }, null, "East", true, true)));
             Assert.Empty(api.GetDeptQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, "Sales", true, true));
             Assert.Equal(new[] { o.U2.UserId }, Users(api.GetUserQueryListByStr(new[] { o.A1.DeptId.ToString() }, null, true, true)));
+            Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.DeptId.ToString() }, null, null, true, false)));   // no posts
+            Assert.Equal(new[] { o.U1.UserId, o.U2.UserId }, Users(api.GetUserQueryListByStr(new[] { o.A.DeptId.ToString() }, null, true, false)));   // no post holders
+            Dept p = AddDept(o.Mapped, "Outlet", code: "OU" + Run), q = AddDept(o.Mapped, "Kiosk", code: "KI" + Run);
+            QueryUser part = AddUser("part" + Run, q);
+            Rels.AddUserRelsToDepts(new[] { part.UserId }, new[] { p.DeptId });
+            Assert.Equal(new[] { part.UserId }, Users(api.GetUserQueryListByStr(new[] { p.DeptId.ToString() }, null, true, true)));
+            Assert.Empty(api.GetUserQueryListByStr(new[] { p.DeptId.ToString() }, null, false, true));   // no part-time users
             Assert.Equal(new[] { o.Group.RoleGroupId, o.Group2.RoleGroupId }, Ids(api.GetRoleGroupQueryListByStr(new[] { o.Group.RoleGroupId.ToString() }, null), g => g.RoleGroupId));
             Assert.Equal(new[] { o.Group2.RoleGroupId }, Ids(api.GetRoleGroupQueryListByStr(new[] { o.Group2.FullRoleGroupId }, null), g => g.RoleGroupId));
             Assert.Equal(new[] { o.Role.RoleId }, Ids(api.GetRoleQueryListByStr(new[] { o.Group.RoleGroupId.ToString() }, "Sal"), r => r.RoleId));
