@@ -160,6 +160,9 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(o.U2.UserRelId, picked.Single(p => p.objtype == 1).rid);   // a user picked by id: the main relation
             var unit = obj.GetOrgUnitListByOrgUnit(new[] { new OrgUnit { RId = o.U3.UserRelId, ObjType = 1 } }).Single();
             Assert.Equal(o.A.FullDeptId, unit.FullId);
+            // one user by relation id, one by user id only: both come back
+            Assert.Equal(new[] { o.U1.UserId, o.U3.UserId }, Ids(obj.GetOrgUnitListByOrgUnit(new[] { new OrgUnit { RId = o.U3.UserRelId, ObjType = 1 }, new OrgUnit { Id = o.U1.UserId, ObjType = 1 } }), u => u.Id));
+            Assert.Equal(new[] { o.U1.UserId, o.U3.UserId }, Ids(obj.GetCommonOrgObjByComArr(new[] { new CommonOrgObject { rid = o.U3.UserRelId, objtype = 1 }, new CommonOrgObject { id = o.U1.UserId, objtype = 1 } }), u => u.id));
             Assert.Equal(new[] { o.U1.UserId, o.A1.DeptId, o.Post.DeptId }, obj.GetOrgUnitChildNodes(o.A.DeptId.ToString(), 0, true, true, true, false).Select(n => n.Id).ToArray());
             Assert.Equal(new[] { o.Group2.RoleGroupId }, obj.GetChildOrgUnitNodes(o.Group.RoleGroupId.ToString(), 3, false, true, true, false, true).Select(n => n.Id).ToArray());
             Assert.Equal(new[] { o.Role.RoleId }, obj.GetOrgUnitChildList(o.Group2.RoleGroupId.ToString(), 3, "", true, true, false, false, true, null).Select(n => n.Id).ToArray());
