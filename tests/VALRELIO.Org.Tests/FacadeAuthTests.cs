@@ -70,6 +70,8 @@ namespace VALRELIO.Org.Tests
             Assert.False(api.CheckDeptInRangeByAuthCode(o.A.DeptId, "none"));
             Assert.True(api.GetCommonAuthItem("not-granted").IsLimited);
             Assert.False(api.CheckDeptInRangeByAuthCode(o.A.DeptId, "not-granted"));
+            Assert.Equal("", OrgUtils.GetSelSegmentByAuthItemCode("not-granted", o.A.DeptId));   // no info for the code
+            Assert.Equal("", OrgUtils.GetSelSegmentByAuthItemCode("none", o.A.DeptId));          // limited, no ranges: no dangling " and ..."
         }
 
         [Fact]
