@@ -207,7 +207,7 @@ namespace VALRELIO.Org.Tests
         [Fact] // J74 + J73
         public void Upload_AddsThenUpdatesTheMirror_AndTheMirrorIsRead()
         {
-            AddUser("ann" + Run, Sales);
+            QueryUser ann = AddUser("ann" + Run, Sales);
             Upload(true);
             Assert.Equal("SA" + Run, TexDepts.GetTexDeptByCode("SA" + Run, A).DeptName);
             Assert.Equal(Sales.DeptId, TexDepts.GetTexDeptByCode("SA" + Run, A).DeptId);
@@ -229,6 +229,16 @@ namespace VALRELIO.Org.Tests
             var log = ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IOrgUnitChangeLogService>().GetEntityList(new VALRELIO.Runtime.Biz.Query.Criteria());
             Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 1 && x.PlatformId == A);
             Assert.Contains(log, x => x.OrgUnitId == Team.DeptId && x.OperationType == 2 && x.PlatformId == A);
+
+            // ann's main relation moves to Team, Team is recoded: the mirror updates ann (once) and logs Team's old code
+            Rels.ChangeUsersMainDept(new[] { ann.UserRelId }, Team.DeptId);
+            team = Depts.GetEntity(Team.DeptId);
+            team.Code = "TM2" + Run;
+            Depts.UpdateChildDept(team);
+            Upload(false);
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM T_ORG_TEX_USER WHERE F_USER_CODE='ann" + Run + "' AND F_PLATFORM_ID=" + A));
+            Assert.Equal("TM2" + Run, texUsers.GetTexUserByUserCode("ann" + Run, A).DeptCode);
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM T_ORG_TEX_UNIT_CHANGE_LOG WHERE F_ORG_UNIT_ID=" + Team.DeptId + " AND F_CODE='TM2" + Run + "' AND F_OLD_CODE='TM" + Run + "'"));
         }
 
         [Fact] // J91
