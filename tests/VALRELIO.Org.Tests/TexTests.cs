@@ -147,6 +147,20 @@ namespace VALRELIO.Org.Tests
             Assert.Null(Depts.GetOrgMapDept(Team.DeptId, A));
             Assert.Null(Rels.GetMapQueryUser(bob.UserId, Team.DeptId, A));
             Assert.NotNull(Rels.GetMapQueryUser(ann.UserId, Sales.DeptId, A));
+
+            // a new trusted root while Sales changed too: B gets both
+            As(A, B);
+            sales = Depts.GetEntity(Sales.DeptId);
+            sales.Name = "Sales3" + Run;
+            Depts.UpdateChildDept(sales);
+            Dept other = AddRoot("OT" + Run), otherTeam = AddDept(other, "OD" + Run);
+            Trust.AddTrustOrg(other.DeptId, B);
+            Trust.PublishTrustData();
+            Upload(false);
+            As(B, A);
+            Status.AutoSysTrustOrgData();
+            Assert.NotNull(Depts.GetOrgMapDept(otherTeam.DeptId, A));
+            Assert.Equal("Sales3" + Run, Depts.GetOrgMapDept(Sales.DeptId, A).Name);
         }
 
         [Fact] // J72
