@@ -1,4 +1,4 @@
--- VALRELIO.Org schema (SQLite). Tables of every persistent entity (gaps/jobs-and-data.md §2),
+-- VALRELIO.Org schema (SQLite). Tables of every persistent entity,
 -- plus T_ORG_TRUST_ORG_DETAIL (no entity). FK constraints are left out; the columns are there.
 -- Types: ids/numbers/enum values/booleans INTEGER, strings and dates TEXT ("yyyy-MM-dd HH:mm:ss"), binary BLOB.
 -- The platform sequence table (T_SYS_SEQUENCE) is created by the platform stand-in, not here.

@@ -1,6 +1,6 @@
 // Stand-in for the VALRELIO platform (namespaces the product only names in `using` lines), written from the product's calls.
 // Nothing is bound from these namespaces; each holds one internal placeholder so its `using` compiles.
-// VALRELIO.Org.Services.Utils is left out on purpose: creating it breaks the product's Utils.DeptSqlUtils lookups (platform-api.md H).
+// VALRELIO.Org.Services.Utils is left out on purpose: creating it breaks the product's Utils.DeptSqlUtils lookups.
 
 namespace VALRELIO.Runtime.DataObject.Extensions { internal static class NamespacePlaceholder { } }
 

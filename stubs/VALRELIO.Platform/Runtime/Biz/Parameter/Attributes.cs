@@ -1,6 +1,6 @@
 // Stand-in for the VALRELIO platform (VALRELIO.Runtime.Biz.Parameter), written from the product's calls.
-// Second copy of the marker attributes: the generated files under Common/V6.0RuntimePlatform use them
-// without importing VALRELIO.Runtime.Core.Loaders (see platform-api.md G.1).
+// Second copy of the marker attributes: the generated service files use them
+// without importing VALRELIO.Runtime.Core.Loaders.
 using System;
 using VALRELIO.Runtime.Core.Loaders;
 
