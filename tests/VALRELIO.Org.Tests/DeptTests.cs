@@ -8,7 +8,7 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>The dept tree jobs J01–J16 and J79, through IDeptService and its support services.</summary>
+    /// <summary>The dept tree, through IDeptService and its support services.</summary>
     public class DeptTests : OrgTestBase
     {
         public DeptTests(OrgDatabase db) : base(db) { }
@@ -32,7 +32,7 @@ namespace VALRELIO.Org.Tests
         static void Throws(string code, Action a) => Assert.Contains(code, Assert.Throws<OrgOptException>(a).Message);
 
         [Fact]
-        public void DeptJ01_CreateRootAddChildAndPostUpdateAndImport()
+        public void CreateRootAddChildAndPostUpdateAndImport()
         {
             var t = Build("j01");
             var a1 = G(t.A1.DeptId);
@@ -75,7 +75,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ01_RulesUniqueNameAndCodePostsAndDummies()
+        public void RulesUniqueNameAndCodePostsAndDummies()
         {
             var t = Build("r01");
             Throws("EXIST_SAME_DEPT_NAME", () => AddDept(t.A, "r01A1"));
@@ -99,7 +99,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ02_MoveUnderNewParentAndReorder()
+        public void MoveUnderNewParentAndReorder()
         {
             var t = Build("j02");
             var c = AddDept(t.R, "j02C");
@@ -138,7 +138,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ02_MoveRefusedWhenLockedStoppedOrNameTaken()
+        public void MoveRefusedWhenLockedStoppedOrNameTaken()
         {
             var t = Build("r02");
             Svc.LockOn(t.A1.DeptId, 1);
@@ -155,7 +155,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ03_StopSubtreeWithOrWithoutUsers()
+        public void StopSubtreeWithOrWithoutUsers()
         {
             var t = Build("j03");
             var u1 = AddUser("j03u1", t.A1);
@@ -179,7 +179,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ03_RemoveRulesPostsRootsAndDelDeptsAndUser()
+        public void RemoveRulesPostsRootsAndDelDeptsAndUser()
         {
             var t = Build("r03");
             Throws("SYSTEM_INIT_DATA", () => Svc.RemoveChildDept(999, false));
@@ -206,7 +206,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ04_LockAndUnlock()
+        public void LockAndUnlock()
         {
             var t = Build("j04");
             Assert.Equal(0, Svc.LockOn(t.A.DeptId, 7));
@@ -221,7 +221,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ05_ReadOneDept()
+        public void ReadOneDept()
         {
             AddRoot("j05z", View1);
             var t = Build("j05");
@@ -240,7 +240,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ06_BrowseTree()
+        public void BrowseTree()
         {
             var t = Build("j06");
             var dm = AddDept(t.R, "j06D", DeptNodeType.Dummy);
@@ -264,7 +264,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ07_SearchByKeyword()
+        public void SearchByKeyword()
         {
             var t = Build("j07");
             Assert.Equal("j07A,j07A1", Names(Svc.GetDeptsByStr("j07A", false, "1").Select(d => d.Name)));
@@ -281,7 +281,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ08_Ancestors()
+        public void Ancestors()
         {
             var t = Build("j08");
             var a2 = AddDept(t.A1, "j08A2");
@@ -302,7 +302,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ09_OrgTreeNodes()
+        public void OrgTreeNodes()
         {
             var t = Build("j09");
             var u = AddUser("j09u", t.A1);
@@ -317,7 +317,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ10_SearchAllObjectTypes()
+        public void SearchAllObjectTypes()
         {
             var t = Build("j10");
             AddUser("j10u", t.A1);
@@ -338,7 +338,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ10_DeptWithTwoTypesListedOnceAndSearchPathsInTreeOrder()
+        public void DeptWithTwoTypesListedOnceAndSearchPathsInTreeOrder()
         {
             long b2 = ServiceFactory.GetService<IDeptBizTypeService>().CreateDeptBizType(new DeptBizType { Value = "k10b", Code = "k10b" });
             var r = AddRoot("k10", View1);
@@ -365,7 +365,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ11_LevelTypeConstants()
+        public void LevelTypeConstants()
         {
             var types = Svc.GetValidDeptLevelTypes();
             Assert.Equal("expr:GetCurrentUserLevelXDept:-1", types[0].OrId);
@@ -374,7 +374,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ12_MapCopyMergeSplit()
+        public void MapCopyMergeSplit()
         {
             var t = Build("j12");
             Assert.Equal(0, Svc.CreateDeptMaping(t.A1.DeptId, t.B.DeptId, 0));
@@ -415,7 +415,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ12_CopyWithoutMapMoveUnderDummyAndUnchangedUpdate()
+        public void CopyWithoutMapMoveUnderDummyAndUnchangedUpdate()
         {
             var t = Build("k12");
             Svc.CreateDeptMaping(t.A.DeptId, t.B.DeptId, 0);
@@ -442,7 +442,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ13_DeptWithinPermittedDepts()
+        public void DeptWithinPermittedDepts()
         {
             var t = Build("j13");
             Assert.True(Svc.IsHavePremission(t.B.DeptId, new[] { t.B.DeptId }, null));
@@ -452,7 +452,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ14_ChangeDeptGroupClassification()
+        public void ChangeDeptGroupClassification()
         {
             var t = Build("j14", new DeptGroup { ViewType = new ViewType { Id = 1 }, TexClassify = new TexClassify { Id = 1 } });
             long g = t.R.DeptGroup.DeptGroupId;
@@ -465,7 +465,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ15_AncestorClosureTable()
+        public void AncestorClosureTable()
         {
             var rel = ServiceFactory.GetService<IDeptRelService>();
             rel.CreateDeptRels("5/6/7");
@@ -477,7 +477,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ16_HistoricalTree()
+        public void HistoricalTree()
         {
             var t = Build("j16");
             string before = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
@@ -501,7 +501,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DeptJ79_SatelliteStores()
+        public void SatelliteStores()
         {
             var groups = ServiceFactory.GetService<IDeptGroupService>();
             long g = groups.InsertEntity(new DeptGroup { ViewType = new ViewType { Id = 1 }, State = OrgState.Normal, OrderNum = 9 });

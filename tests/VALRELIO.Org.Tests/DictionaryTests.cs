@@ -7,7 +7,7 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>J17-J23, J57: the dictionaries (level, biz, post, function, in-charge, view types, classifications) and their pickers.</summary>
+    /// <summary>The dictionaries (level, biz, post, function, in-charge, view types, classifications) and their pickers.</summary>
     public class DictionaryTests : OrgTestBase
     {
         public DictionaryTests(OrgDatabase db) : base(db) { }

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>Authorization items resolved into org units (J65, J87, J90), the current user's depts and roles (J88, J89).</summary>
+    /// <summary>Authorization items resolved into org units, the current user's depts and roles.</summary>
     public class FacadeAuthTests : OrgTestBase
     {
         private readonly FacadeOrg o;
@@ -32,7 +32,7 @@ namespace VALRELIO.Org.Tests
         private static string[] S(params long[] ids) { return ids.Select(x => x.ToString()).OrderBy(x => x).ToArray(); }
 
         [Fact]
-        public void J65_CustomRangeResolvedAndChecked()
+        public void CustomRangeResolvedAndChecked()
         {
             o.Grant("dept", AuthorizeDataState.Custom, On("VALRELIO.Org.Dept.DeptId", o.A.DeptId, includeChild: true));
             var item = api.GetCommonAuthItem("dept");
@@ -45,7 +45,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J65_UsersRolesRoleGroupsAndOnlyChild()
+        public void UsersRolesRoleGroupsAndOnlyChild()
         {
             o.Grant("mixed", AuthorizeDataState.Custom, On("DeptId", o.A.DeptId, onlyChild: true), On("VALRELIO.Org.QueryUser.UserId", o.U3.UserId),
                 On("VALRELIO.Org.RoleGroup.RoleGroupId", o.Group2.RoleGroupId), On("VALRELIO.Org.Role.RoleId", o.Role.RoleId));
@@ -60,7 +60,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J65_DataStatesSelfNoneAndMissing()
+        public void DataStatesSelfNoneAndMissing()
         {
             o.Grant("self", AuthorizeDataState.Self);
             Assert.False(api.GetCommonAuthItem("self").IsLimited);
@@ -75,7 +75,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J87_VariablesAndTheIncludeChildCheck()
+        public void VariablesAndTheIncludeChildCheck()
         {
             o.Grant("me", AuthorizeDataState.Custom, Variable("GetCurrentUser", o.Root.DeptId, AuthorizationObjectType.User));
             Assert.Equal(S(o.U2.UserId), Sorted(api.GetCommonAuthItem("me").UserIds));
@@ -89,7 +89,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J88_CurrentUsersDeptsAndRoles()
+        public void CurrentUsersDeptsAndRoles()
         {
             Assert.Equal(new[] { o.A1.DeptId }, OrgUtils.GetCurrentUserPrimaryDept().Select(u => u.Id).ToArray());
             Assert.Equal(new[] { o.A1.DeptId }, OrgUtils.GetCurrentUserBelonesDept().Select(u => u.Id).ToArray());
@@ -105,7 +105,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J89_CurrentUsersDeptAtLevelX()
+        public void CurrentUsersDeptAtLevelX()
         {
             string[] Keys(long user, long objId, int type, long level) { return Sorted(OrgUtils.GetCurrentUserLevelXDeptForIM(user, objId, type, level).Keys); }
             Assert.Equal(S(o.A1.DeptId), Keys(o.U2.UserId, o.Root.DeptId, 0, -1));      // the user's depts inside a dept
@@ -119,7 +119,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J90_AuthItemIntoOrgUnitsAndUserSubSelect()
+        public void AuthItemIntoOrgUnitsAndUserSubSelect()
         {
             o.Grant("units", AuthorizeDataState.All, On("VALRELIO.Org.Dept.DeptId", o.A.DeptId, includeChild: true), On("VALRELIO.Org.QueryUser.UserId", o.U2.UserId),
                 On("VALRELIO.Org.RoleGroup.RoleGroupId", o.Group.RoleGroupId), On("VALRELIO.Org.Role.RoleId", o.Role.RoleId));
@@ -138,7 +138,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J67_PickerUsersUnderTheAuthItemsReadPermission()
+        public void PickerUsersUnderTheAuthItemsReadPermission()
         {
             WithReadFilter(m => m == "VALRELIO.Org.QueryUser" ? Filter.Equal("UserId", o.U1.UserId) : null, () =>
             {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>IOrgAPIService and IOrgObjectService (J58–J64, J66, J67) over the org of <see cref="FacadeOrg"/>.</summary>
+    /// <summary>IOrgAPIService and IOrgObjectService over the org of <see cref="FacadeOrg"/>.</summary>
     public class FacadeTests : OrgTestBase
     {
         private readonly FacadeOrg o;
@@ -24,7 +24,7 @@ namespace VALRELIO.Org.Tests
         private static long[] Users(IEnumerable<QueryUser> u) { return Ids(u, x => x.UserId); }
 
         [Fact]
-        public void J58_NavigatesTheDeptTree()
+        public void NavigatesTheDeptTree()
         {
             Assert.Equal(new[] { o.Root.DeptId, o.Mapped.DeptId }, DeptIds(api.GetRootDepts(-1, null, true)));
             Assert.Equal(new[] { o.Root.DeptId }, DeptIds(api.GetRootDepts(-1, null, false)));
@@ -41,7 +41,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J59_PostsOfADeptAndTheirHolders()
+        public void PostsOfADeptAndTheirHolders()
         {
             Assert.Equal(new[] { o.Post.DeptId }, DeptIds(api.GetPostsByDeptId(o.A.DeptId, -1)));
             Assert.Equal(new[] { o.Post.DeptId }, DeptIds(api.GetPostsByDeptCode("S", "MGR")));
@@ -53,7 +53,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J60_UsersOfADeptWithTheirFlags()
+        public void UsersOfADeptWithTheirFlags()
         {
             Assert.Equal(o.U1.UserId, api.GetUserByUserCode("zhangwei").UserId);
             Assert.Equal(new[] { o.U1.UserId }, Users(api.GetQueryUserListLeaderByDeptId(o.A.DeptId)));
@@ -67,7 +67,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J61_PersonsInCharge()
+        public void PersonsInCharge()
         {
             Assert.Equal(new[] { o.InCharge.Id }, Ids(api.GetInChargeTypesByDeptCode("S"), t => t.Id));
             Assert.Empty(api.GetInChargeTypesByDeptId(o.A1.DeptId));
@@ -76,7 +76,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J62_DeptsOfAUserAndLeaderChecks()
+        public void DeptsOfAUserAndLeaderChecks()
         {
             Assert.Equal(new[] { o.A.DeptId }, Ids(api.GetUserDeptListByUserId(o.U3.UserId, true), u => u.DeptId));
             Assert.Equal(new[] { o.Post.DeptId }, Ids(api.GetPostUserListByUserId(o.U3.UserId, true), u => u.DeptId));
@@ -100,7 +100,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J63_RolesAndRoleGroups()
+        public void RolesAndRoleGroups()
         {
             Assert.Equal(new[] { o.Role.RoleId }, Ids(api.GetUserRoleList(o.U2.UserId), r => r.RoleId));
             Assert.Equal(new[] { o.Group2.RoleGroupId }, Ids(api.GetUserRoleGroupList(o.U2.UserId), g => g.RoleGroupId));
@@ -117,7 +117,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J64_ChangeFeedSinceATimestamp()
+        public void ChangeFeedSinceATimestamp()
         {
             DateTime old = DateTime.Now.AddMinutes(-10);
             var d = Depts.GetEntity(o.A1.DeptId); d.LastUpdateTime = old; Depts.SaveChanges(d);
@@ -131,7 +131,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J66_KeywordSearchWithinRanges()
+        public void KeywordSearchWithinRanges()
         {
             Assert.Equal(new[] { o.A.DeptId, o.A1.DeptId, o.Post.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.DeptId.ToString() }, null, null, true, true)));
             Assert.Equal(new[] { o.A1.DeptId }, DeptIds(api.GetDeptQueryListByStr(new[] { o.A.FullDeptId }, null, "East", true, true)));
@@ -151,7 +151,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J67_ExpandsPickedObjectsAndBuildsTreeNodes()
+        public void ExpandsPickedObjectsAndBuildsTreeNodes()
         {
             var picked = obj.GetCommonOrgObjByComArr(new[] {
                 new CommonOrgObject { id = o.A.DeptId, objtype = 0 }, new CommonOrgObject { id = o.U2.UserId, objtype = 1 },

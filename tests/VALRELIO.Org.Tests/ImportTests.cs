@@ -50,7 +50,7 @@ namespace VALRELIO.Org.Tests
             new[] { new[] { Run + "HQ", "总部" + Run }, new[] { Run + "RD", "总部" + Run + "/研发" }, new[] { Run + "QA", "总部" + Run + "/研发/测试" } },
             new[] { new[] { Run + "u1", "张三", "总部" + Run + "/研发", "13800000001", "是" }, new[] { Run + "u2", "李四", "总部" + Run + "/研发/测试", "13800000002", "否" } });
 
-        [Fact] // J75
+        [Fact]
         public void StageReadsSheetIntoTempDeptsAndUsers()
         {
             Assert.Equal(5, Import.AddImportTast(GoodFile(), "xls", 7));
@@ -70,7 +70,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(3, Import.GetImportUserData(8).Length);
         }
 
-        [Fact] // J75 rules
+        [Fact]
         public void CheckMarksBadRowsAndSaveRefusesThem()
         {
             AddRoot("现有" + Run, code: Run + "OLD");
@@ -92,7 +92,7 @@ namespace VALRELIO.Org.Tests
             Assert.Null(Depts.GetDeptByDeptCode(Run + "D"));
         }
 
-        [Fact] // J76
+        [Fact]
         public void BrowseStagedTreeAndUsers()
         {
             Import.AddImportTast(GoodFile(), null, 0);
@@ -107,7 +107,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(Run + "u1", ((ImportUserQuery)Import.GetImportUserByDeptFullNamePage("总部" + Run + "/研发", 10, 0, false).Entities.Cast<object>().Single()).UserCode);
         }
 
-        [Fact] // J77
+        [Fact]
         public void DiscardStagedRows()
         {
             var dept = new ImportDept { DeptCode = Run + "T", FullDeptName = "临时" + Run };
@@ -128,7 +128,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(Import.GetImportUserData(0));
         }
 
-        [Fact] // J78 + J93
+        [Fact]
         public void SaveCommitsIntoLiveTreeThenExportWritesIt()
         {
             Import.AddImportTast(GoodFile(), "xls", 0);
@@ -157,7 +157,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("", Import.CheckUserImportData());
         }
 
-        [Fact] // J75
+        [Fact]
         public void ExtraDataUpdatesLiveUsersByCode()
         {
             Import.CreateTempOrgData(new ImportDept { DeptCode = Run + "X", FullDeptName = "扩展" + Run }, new ImportUser { UserCode = Run + "x1", UserName = "孙八" });

@@ -23,7 +23,7 @@ namespace VALRELIO.Org.Tests
         long[] Parents(long groupId) => ServiceFactory.GetService<IRoleGroupRelService>().GetEntityList(new Criteria().SetFilter(Filter.Equal("RoleGroupId", groupId)))
             .Select(r => r.ParentId).OrderBy(x => x).ToArray();
 
-        [Fact] // J29 + J31
+        [Fact]
         public void AddAndUpdateRoleGroups()
         {
             RoleGroup root = Add("root"), child = Add("child", root), leaf = Add("leaf", child);
@@ -48,7 +48,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(3, Parents(leaf.RoleGroupId).Length);
         }
 
-        [Fact] // J29: delete asks before taking roles or subgroups along
+        [Fact] // delete asks before taking roles or subgroups along
         public void DeleteRoleGroups()
         {
             RoleGroup root = Add("droot"), mid = Add("dmid", root), leaf = Add("dleaf", mid), empty = Add("dempty", root);
@@ -73,7 +73,7 @@ namespace VALRELIO.Org.Tests
             Assert.Throws<OrgOptException>(() => Groups.DeleteRoleGroup(1, true));
         }
 
-        [Fact] // J30
+        [Fact]
         public void BrowseAndSearchRoleGroups()
         {
             RoleGroup root = Add("Broot"), a = Add("Ba", root), b = Add("Bb", root), a1 = Add("Ba1", a);
@@ -90,7 +90,7 @@ namespace VALRELIO.Org.Tests
             Assert.Null(Groups.GetParentGroups(root.RoleGroupId));
         }
 
-        [Fact] // J32
+        [Fact]
         public void AttachRolesToModules()
         {
             var rels = ServiceFactory.GetService<IRoleModuleRelService>();

@@ -78,7 +78,7 @@ namespace VALRELIO.Org.Tests
         protected static int State(Role r) => (int)Scalar("select F_CACHE_STATE from T_ORG_ROLE where F_ROLE_ID=" + r.RoleId);
         protected static long[] Sorted(params long[] ids) => ids.OrderBy(x => x).ToArray();
 
-        [Fact] // J24
+        [Fact]
         public void CreateRole_DirectMembersFillTheCache()
         {
             Role role = NewRole("direct", new[] { DeptMember(A, true), UserMember(U3.UserRelId) });
@@ -87,7 +87,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Roles.GetRoleById(role.RoleId).CacheState);
         }
 
-        [Fact] // J24 rules: attribute conditions select exactly the matching users and depts
+        [Fact] // attribute conditions select exactly the matching users and depts
         public void CreateRole_AttributeConditionsSelectMembers()
         {
             var scope = new[] { DeptMember(Root, true) };
@@ -104,7 +104,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(Sorted(U1.UserRelId), CachedRels(NewRole("inA", new[] { DeptMember(A, false) }, "User:Gender=0").RoleId));
         }
 
-        [Fact] // J24 rules: required and unique name (per group) and code (case-insensitive)
+        [Fact] // required and unique name (per group) and code (case-insensitive)
         public void CreateRole_RejectsMissingOrDuplicateNameAndCode()
         {
             NewRole("dup", null);
@@ -116,7 +116,7 @@ namespace VALRELIO.Org.Tests
             Assert.True(Roles.CreateRole(new Role { Name = "dup" + Run, Code = "dup2" + Run, RoleGroup = other }).RoleId >= 1000);
         }
 
-        [Fact] // J24: update redefines the membership; remove refuses while used unless forced
+        [Fact] // update redefines the membership; remove refuses while used unless forced
         public void UpdateAndRemoveRole()
         {
             Role role = NewRole("upd", new[] { DeptMember(A1, false) });
@@ -137,7 +137,7 @@ namespace VALRELIO.Org.Tests
             Assert.Throws<OrgOptException>(() => Roles.RemoveRole(1, true));
         }
 
-        [Fact] // J25
+        [Fact]
         public void RoleCacheIsRebuiltFromTheStoredDefinition()
         {
             Role role = NewRole("cache", new[] { DeptMember(Root, true) }, "User:Gender=1");
@@ -175,7 +175,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Scalar("select count(0) from T_ORG_ROLE_CACHE_DEPT where F_IS_BELONGS=1 and F_DEPT_ID=" + A.DeptId + " and F_ROLE_ID=" + bizPost.RoleId));
         }
 
-        [Fact] // J25: the periodic job rebuilds a role whose only condition is a post type
+        [Fact] // the periodic job rebuilds a role whose only condition is a post type
         public void PeriodicJobRebuildsAPostOnlyRole()
         {
             Roles.UpdateRoleCacheState();                      // no other stale role comes first
@@ -187,7 +187,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, State(post));
         }
 
-        [Fact] // J26
+        [Fact]
         public void ReadRoles()
         {
             Role role = NewRole("Reader", new[] { DeptMember(A, true) });
@@ -211,7 +211,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(A.DeptId, read.RoleInstances[0].id);
         }
 
-        [Fact] // J27
+        [Fact]
         public void RoleEditorConditionsAndDirectMembers()
         {
             RoleConditions c = Roles.GetRoleConditions();
@@ -226,7 +226,7 @@ namespace VALRELIO.Org.Tests
             Assert.Contains(m, x => x.objtype == 1 && x.id == U3.UserId && x.rid == U3.UserRelId && x.subtype == "1");
         }
 
-        [Fact] // J28
+        [Fact]
         public void RoleGroupsOfAUser()
         {
             NewRole("g1", new[] { DeptMember(A, false) });
@@ -234,7 +234,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(Roles.GetRoleGropusByUserId(U3.UserId));
         }
 
-        [Fact] // J33
+        [Fact]
         public void MembersOfARoleOrRoleGroup()
         {
             Role role = NewRole("mem", new[] { DeptMember(A1, false), UserMember(U3.UserRelId) });
@@ -253,7 +253,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(CacheDepts.GetRoleDirectDepts(role.RoleId, 0));
         }
 
-        [Fact] // J34
+        [Fact]
         public void RolesOfAUserOrDept()
         {
             Role inA = NewRole("ofA", new[] { DeptMember(A, true) });
@@ -271,7 +271,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(3, CacheUsers.GetRolesByDeptIdPage(A.DeptId, 0, 10, true).PageCount); // the total row count
         }
 
-        [Fact] // J34: a dept's roles have a cache row on it or on an include-child ancestor; a user's roles show their group's path
+        [Fact] // a dept's roles have a cache row on it or on an include-child ancestor; a user's roles show their group's path
         public void RolesOfADeptAndTheGroupPathOfAUsersRoles()
         {
             Role biz = NewRole("dbiz", new[] { DeptMember(Root, true) }, "Dept:BizType=" + Biz.Id);
@@ -292,7 +292,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(Group.Name + "/" + zeta.Name + "/" + alpha.Name, role.RoleGroupName);
         }
 
-        [Fact] // J35
+        [Fact]
         public void MembershipInADeptSubtreeOrOfAUser()
         {
             Role role = NewRole("sub", new[] { DeptMember(Root, true) }, "User:Gender=1");
@@ -306,7 +306,7 @@ namespace VALRELIO.Org.Tests
             Assert.Single(CacheUsers.GetCacherUserByRoleGroupIdAndUserId(Group.RoleGroupId, U3.UserId));
         }
 
-        [Fact] // J36
+        [Fact]
         public void RoleAttributeRowsAreStored()
         {
             Role role = NewRole("attrs", new[] { DeptMember(Root, true) }, "Dept:BizType=" + Biz.Id, "User:FunctionType=" + Ft.Id, "User:Gender=1", "User:IsLeader=0", "User:IsMainRel=0");
@@ -320,7 +320,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(ServiceFactory.GetService<IRoleAttrPostTypeService>().GetEntityList(byRole));
         }
 
-        [Fact] // J85 + J83: the caches follow a user joining or leaving, and a new dept or post in a role's scope
+        [Fact] // the caches follow a user joining or leaving, and a new dept or post in a role's scope
         public void CachesFollowNewUsersDeptsAndPosts()
         {
             Role direct = NewRole("inA", new[] { DeptMember(A, true) });
@@ -358,7 +358,7 @@ namespace VALRELIO.Org.Tests
             Assert.DoesNotContain(u5.UserRelId, CachedRels(female.RoleId));
         }
 
-        [Fact] // J85: adding a dept, a post and users on it gives the cache rows a rebuild of each role gives
+        [Fact] // adding a dept, a post and users on it gives the cache rows a rebuild of each role gives
         public void IncrementalAddsMatchARebuild()
         {
             var scope = new[] { DeptMember(Root, true) };
@@ -375,7 +375,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(roles.Select(rows), added);
         }
 
-        [Fact] // J84
+        [Fact]
         public void OrgChangesMarkRoleCachesStale()
         {
             Role inA = NewRole("stA", new[] { DeptMember(A, true) });

@@ -54,7 +54,7 @@ namespace VALRELIO.Org.Tests
 
         private static long MaxChangeId() => Scalar("select max(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG");
 
-        [Fact] // J86
+        [Fact]
         public void SyncChangeLogRecordsDeptAndUserChanges()
         {
             Dept child = Child("SL1");
@@ -72,7 +72,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(new object[] { "SL1", "OLD", 1, root.DeptId }, new object[] { tex.Code, tex.OldCode, tex.OperationType, tex.ParentId });
         }
 
-        [Fact] // J69
+        [Fact]
         public void SyncManualPushIsFullFirstThenOnlyTheChangesAfterTheLastChangeId()
         {
             Dept child = Child("SM1");
@@ -101,7 +101,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(SyncRecordingDisposer.Seen);
         }
 
-        [Fact] // J69 + J86
+        [Fact]
         public void SyncActiveConsumerIsHandedEachChangeAndItsLastChangeIdMovesOn()
         {
             Dept child = Child("SR1");
@@ -127,7 +127,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(handed, sync.GetEntity(8L).LastSyncChangeId);
         }
 
-        [Fact] // J69
+        [Fact]
         public void SyncFailingConsumerKeepsItsStateAndIsPushedInFullAgain()
         {
             AddDisposer(9, (int)OrgSyncStatus.Init, "Dept");
@@ -142,7 +142,7 @@ namespace VALRELIO.Org.Tests
             Assert.Contains("batch:" + root.Code, SyncRecordingDisposer.Seen);
         }
 
-        [Fact] // J69
+        [Fact]
         public void SyncTrustCentreIsSentItsChangesByMessage()
         {
             sync.InsertEntity(new OrgSyncDisposerInfo { DisposerId = 10, SyncStatus = 1, NotifyType = "Dept", AssamblyName = typeof(SyncRecordingDisposer).FullName });

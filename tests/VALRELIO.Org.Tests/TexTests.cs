@@ -71,7 +71,7 @@ namespace VALRELIO.Org.Tests
     {
         public TexTrustOrgTests(OrgDatabase db) : base(db) { }
 
-        [Fact] // J70
+        [Fact]
         public void TrustOrg_AddListSetStateAndDelete()
         {
             TrustOrgQuery t = Trust.AddTrustOrg(Sales.DeptId, B);
@@ -88,7 +88,7 @@ namespace VALRELIO.Org.Tests
             Assert.Empty(Trust.GetTrustOrgListByPlatformId(B));
         }
 
-        [Fact] // J70 rule
+        [Fact]
         public void TrustOrg_RefusesAncestorOrDescendantOfADeptTrustedToTheSamePlatform()
         {
             Trust.AddTrustOrg(Sales.DeptId, B);
@@ -105,7 +105,7 @@ namespace VALRELIO.Org.Tests
 
         VALRELIO.Org.Tex.Services.IDataTargetService Targets => ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IDataTargetService>();
 
-        [Fact] // J71
+        [Fact]
         public void PublishTrustData_RecordsWhatEachPlatformMaySee()
         {
             TrustOrgQuery toB = Trust.AddTrustOrg(Sales.DeptId, B);
@@ -123,7 +123,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Trust.GetTrustOrgListByPlatformId(B).Single().SyncState);
         }
 
-        [Fact] // J72
+        [Fact]
         public void TrustedOrg_AppearsChangesAndStopsOnB()
         {
             QueryUser ann = AddUser("ann" + Run, Sales);
@@ -163,7 +163,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal("Sales3" + Run, Depts.GetOrgMapDept(Sales.DeptId, A).Name);
         }
 
-        [Fact] // J72
+        [Fact]
         public void B_LosesMappedDepts_WhenTrustEndsOrThePlatformIsNoLongerRelated()
         {
             TrustSalesToBAndSync();
@@ -182,7 +182,7 @@ namespace VALRELIO.Org.Tests
             Assert.Null(Depts.GetOrgMapDept(Sales.DeptId, A));
         }
 
-        [Fact] // J72
+        [Fact]
         public void B_GetsTheFullTreeAgain_WhenAnEndedTrustIsGrantedAgain()
         {
             TrustSalesToBAndSync();
@@ -198,7 +198,7 @@ namespace VALRELIO.Org.Tests
             Assert.NotNull(Depts.GetOrgMapDept(Team.DeptId, A));
         }
 
-        [Fact] // J72
+        [Fact]
         public void FullPull_AfterADeptWithUsersWasRemoved_MapsTheOtherUsers()
         {
             AddUser("carol" + Run, Team);
@@ -218,7 +218,7 @@ namespace VALRELIO.Org.Tests
     {
         public TexMirrorTests(OrgDatabase db) : base(db) { }
 
-        [Fact] // J74 + J73
+        [Fact]
         public void Upload_AddsThenUpdatesTheMirror_AndTheMirrorIsRead()
         {
             QueryUser ann = AddUser("ann" + Run, Sales);
@@ -255,7 +255,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM T_ORG_TEX_UNIT_CHANGE_LOG WHERE F_ORG_UNIT_ID=" + Team.DeptId + " AND F_CODE='TM2" + Run + "' AND F_OLD_CODE='TM" + Run + "'"));
         }
 
-        [Fact] // J91
+        [Fact]
         public void TexOrgInfo_IsFullFirstThenOnlyTheChanges()
         {
             AddUser("ann" + Run, Sales);
@@ -280,7 +280,7 @@ namespace VALRELIO.Org.Tests
             Assert.Equal(A, none.PlantformId);
         }
 
-        [Fact] // J92
+        [Fact]
         public void TexOrgUtils_DropsTrustRelationAndMirroredData()
         {
             Trust.AddTrustOrg(Sales.DeptId, B);

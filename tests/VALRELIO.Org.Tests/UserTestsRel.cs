@@ -10,13 +10,13 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>J37–J48: users and their relations to depts and posts (IUserRelService).</summary>
+    /// <summary>Users and their relations to depts and posts (IUserRelService).</summary>
     public class UserRelTests : UserTestBase
     {
         public UserRelTests(OrgDatabase db) : base(db) { }
 
         [Fact]
-        public void J37_AddUserRel_creates_user_with_main_dept_and_post_relations()
+        public void AddUserRel_creates_user_with_main_dept_and_post_relations()
         {
             PreferenceFactory.SetValue("VALRELIO.Org", "DefaultPassword", "init-pw");
             QueryUser q = NewUser("a1", DeptA, PostA.DeptId + "," + PostA2.DeptId);
@@ -31,7 +31,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J37_AddUserRel_into_post_adds_parent_dept_relation_main_or_parttime()
+        public void AddUserRel_into_post_adds_parent_dept_relation_main_or_parttime()
         {
             QueryUser main = Rels.AddUserRel(new UserRel { User = new User { Name = "p", Code = "p" + Run, Dept = PostA }, Dept = PostA }, 1);
             Assert.Equal(Set(R(DeptA, 1, 0), R(PostA, 1, 1)), RelsOf(main.UserId));
@@ -41,7 +41,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J37_J38_user_rules_name_code_and_duplicate_code()
+        public void user_rules_name_code_and_duplicate_code()
         {
             NewUser("dup", DeptA);
             var e = Assert.Throws<OrgOptException>(() => NewUser("DUP", DeptB));   // codes compare case-insensitively
@@ -50,14 +50,14 @@ namespace VALRELIO.Org.Tests
             Assert.Contains("NOT_NULL_NAME", e.Message);
             e = Assert.Throws<OrgOptException>(() => AddUser("", DeptA, "x"));
             Assert.Contains("NOT_NULL_CODE", e.Message);
-            // J38: an update to a taken code is refused too
+            // an update to a taken code is refused too
             UserRel r = Rels.GetUserRelInCludePost(NewUser("tb", DeptA).UserId, DeptA.DeptId);
             r.User.Code = "dup" + Run;
             Assert.Contains("EXIST_SAME_USER_CODE", Assert.Throws<OrgOptException>(() => Rels.UpdateUserRel(r)).Message);
         }
 
         [Fact]
-        public void J37_AddUserBatch_by_flag_renames_reports_or_adds_parttime()
+        public void AddUserBatch_by_flag_renames_reports_or_adds_parttime()
         {
             QueryUser old = NewUser("bt", DeptA);
             UserRel Batch(Dept d) => new UserRel { User = new User { Name = "bt", Code = "bt" + Run, Dept = d }, Dept = d, IsMainRel = 1 };
@@ -73,7 +73,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J37_AddUserToUserRel_and_AddUserRelsToDepts_copy_users_as_parttime()
+        public void AddUserToUserRel_and_AddUserRelsToDepts_copy_users_as_parttime()
         {
             QueryUser a = NewUser("cp", DeptA);
             UserRel rel = Rels.AddUserToUserRel(Users.GetUserByUserId(a.UserId), DeptB, 0, 0, false, false, true);
@@ -84,7 +84,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J38_UpdateUserRel_changes_profile_posts_and_leader()
+        public void UpdateUserRel_changes_profile_posts_and_leader()
         {
             QueryUser q = NewUser("up", DeptA, PostA.DeptId.ToString());
             UserRel r = Rels.GetUserRelInCludePost(q.UserId, DeptA.DeptId);
@@ -108,7 +108,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J38_SetUserRelIsLeader_and_J45_leader_lookups()
+        public void SetUserRelIsLeader_and_leader_lookups()
         {
             QueryUser q = NewUser("ld", DeptB), o = NewUser("nl", DeptB);
             Assert.Equal(1, Rels.SetUserRelIsLeader(new[] { q.UserRelId }, true));
@@ -121,7 +121,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J39_move_main_relation_or_swap_main_and_parttime()
+        public void move_main_relation_or_swap_main_and_parttime()
         {
             QueryUser q = NewUser("mv", DeptA, PostA.DeptId.ToString());   // the main relation moves with its posts
             Assert.Equal(1, Rels.ChangeUsersMainDept(new[] { q.UserRelId }, DeptB1.DeptId));
@@ -141,7 +141,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J37_J39_batch_into_post_and_move_parttime_by_relation_id()
+        public void batch_into_post_and_move_parttime_by_relation_id()
         {
             QueryUser q = NewUser("bp", DeptA);
             Assert.Equal("OK", Rels.AddUserBatch(new[] { new UserRel { User = new User { Name = "bp", Code = q.UserCode, Dept = PostA }, Dept = PostA, IsMainRel = 1 } }, 3, true));
@@ -152,7 +152,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J40_RemoveUserRel_and_RemoveUsersFromPost_stop_relations()
+        public void RemoveUserRel_and_RemoveUsersFromPost_stop_relations()
         {
             QueryUser q = NewUser("rr", DeptA, PostA.DeptId + "," + PostA2.DeptId);
             Rels.AddUserRelsToDepts(new[] { q.UserId }, new[] { DeptB.DeptId });
@@ -167,7 +167,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J40_RemoveUser_RemoveUsers_and_DeleteUsersByDeptId()
+        public void RemoveUser_RemoveUsers_and_DeleteUsersByDeptId()
         {
             QueryUser a = NewUser("r1", DeptA, PostA.DeptId.ToString()), b = NewUser("r2", DeptA), c = NewUser("r3", DeptB1);
             Rels.RemoveUser(a.UserId);
@@ -183,7 +183,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J41_read_relation_entities()
+        public void read_relation_entities()
         {
             QueryUser q = NewUser("rd", DeptA, PostA.DeptId.ToString());
             Assert.Equal(q.UserId, Rels.GetUserRelById(q.UserRelId).User.UserId);
@@ -196,7 +196,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J42_list_users_of_dept_or_post()
+        public void list_users_of_dept_or_post()
         {
             QueryUser a = NewUser("l1", DeptA, PostA.DeptId.ToString()), b = NewUser("l2", DeptB1);
             QueryUser p = NewUser("l3", DeptB);
@@ -224,7 +224,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J43_keyword_search()
+        public void keyword_search()
         {
             QueryUser a = NewUser("kw", DeptA, PostA.DeptId.ToString());
             Assert.Equal(new[] { a.UserId }, Rels.GetUsers("kw" + Run).Select(u => u.UserId).ToArray());
@@ -236,7 +236,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J44_lookup_one_query_user()
+        public void lookup_one_query_user()
         {
             QueryUser a = NewUser("one", DeptA, PostA.DeptId.ToString());
             Assert.Equal(2, Rels.GetQueryUserByUserId(a.UserId).Length);
@@ -247,11 +247,11 @@ namespace VALRELIO.Org.Tests
             Dept mapped = Depts.AddChildDept(new Dept { Name = "M" + Run, Code = "M" + Run, ParentNodeId = Root.DeptId, NodeType = DeptNodeType.Common, SourceDeptId = 88 });
             QueryUser m = Rels.AddUserRel(new UserRel { User = new User { Name = "m", Code = "m" + Run, Dept = mapped, IsMapUser = true, SourceUserId = 77, SourcePlatformId = 99 } }, 0);
             Assert.Equal(m.UserRelId, Rels.GetMapQueryUser(77, 88, 99).UserRelId);
-            Assert.Equal(m.UserId, Users.ExistOrgMapUser(99, 77).UserId);   // J49
+            Assert.Equal(m.UserId, Users.ExistOrgMapUser(99, 77).UserId);
         }
 
         [Fact]
-        public void J46_GetUserRelatedDepts()
+        public void GetUserRelatedDepts()
         {
             QueryUser a = NewUser("rel", DeptB1);
             Rels.AddUserRelsToDepts(new[] { a.UserId }, new[] { DeptA.DeptId });
@@ -266,7 +266,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J47_current_user_context()
+        public void current_user_context()
         {
             QueryUser a = NewUser("me", DeptA, PostA.DeptId.ToString());
             DataContextManager.SessionContext = new SessionContext { UserID = a.UserId.ToString() };
@@ -280,7 +280,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J48_code_uniqueness_and_order()
+        public void code_uniqueness_and_order()
         {
             QueryUser a = NewUser("o1", DeptA), b = NewUser("o2", DeptA);
             Assert.Equal(1, Rels.IsContainsUserCode(b.UserId, a.UserCode.ToUpper()));

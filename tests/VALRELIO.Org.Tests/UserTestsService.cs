@@ -8,13 +8,13 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>J49–J52: reading users, passwords, self-service update, bulk delete (IUserService).</summary>
+    /// <summary>Reading users, passwords, self-service update, bulk delete (IUserService).</summary>
     public class UserServiceTests : UserTestBase
     {
         public UserServiceTests(OrgDatabase db) : base(db) { }
 
         [Fact]
-        public void J49_read_and_search_users()
+        public void read_and_search_users()
         {
             QueryUser a = NewUser("rs", DeptA, PostA.DeptId.ToString()), b = NewUser("rt", DeptB);
             Assert.Equal(a.UserCode, Users.GetUserByUserId(a.UserId).Code);
@@ -30,7 +30,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J49_GetUsersByDeptType_follows_the_dept_biz_types()
+        public void GetUsersByDeptType_follows_the_dept_biz_types()
         {
             var biz = new DeptBizType { Code = "BT" + Run, Value = "Sales" + Run };
             ServiceFactory.GetService<IDeptBizTypeService>().InsertEntity(biz);
@@ -41,7 +41,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J50_reset_and_change_password()
+        public void reset_and_change_password()
         {
             QueryUser a = NewUser("pw", DeptA);
             Assert.Equal(0, Users.ChangeUserPassWord(VALRELIO.Org.Services.ObjectExtension.GetPlatDefaultUserPassword(), "s3cret", a.UserCode));
@@ -56,7 +56,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J51_UpdateUserInfo_through_a_temporary_credential()
+        public void UpdateUserInfo_through_a_temporary_credential()
         {
             QueryUser a = NewUser("si", DeptA);
             Authentication.Instance.RegisterTempCredential("tok" + Run, a.UserId);
@@ -69,7 +69,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J52_DeleteUserByUserIds_stops_users_and_relations()
+        public void DeleteUserByUserIds_stops_users_and_relations()
         {
             QueryUser a = NewUser("dl", DeptA, PostA.DeptId.ToString()), b = NewUser("dm", DeptA);
             Assert.Equal(0, Users.DeleteUserByUserIds(new[] { a.UserId }));

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace VALRELIO.Org.Tests
 {
-    /// <summary>J53–J56 (history, identity, persons in charge, satellite stores) and the ObjectExtension user helpers J81–J83.</summary>
+    /// <summary>History, identity, persons in charge, satellite stores, and the ObjectExtension user helpers.</summary>
     public class UserStoreTests : UserTestBase
     {
         public UserStoreTests(OrgDatabase db) : base(db) { }
@@ -17,7 +17,7 @@ namespace VALRELIO.Org.Tests
         static string Now() => DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
         [Fact]
-        public void J53_membership_as_of_a_date()
+        public void membership_as_of_a_date()
         {
             QueryUser a = NewUser("h1", DeptA), b = NewUser("h2", DeptA);
             Thread.Sleep(1100);
@@ -32,7 +32,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J54_login_identity_with_history()
+        public void login_identity_with_history()
         {
             QueryUser a = NewUser("id", DeptA);
             var ids = ServiceFactory.GetService<IUserIdentityService>();
@@ -49,7 +49,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J54_user_identity_saved_with_AddUserRel_and_UpdateUserRel()
+        public void user_identity_saved_with_AddUserRel_and_UpdateUserRel()
         {
             var rel = new UserRel { User = new User { Name = "c", Code = "ci" + Run, Dept = DeptA, UserIdentity = new UserIdentity { SignCertId = "c1" } } };
             QueryUser a = Rels.AddUserRel(rel, 0);
@@ -63,7 +63,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J55_persons_in_charge()
+        public void persons_in_charge()
         {
             QueryUser a = NewUser("ic", DeptA), b = NewUser("id", DeptA);
             var type = new InChargeType { Code = "IC" + Run, Value = "Safety" };
@@ -81,7 +81,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J56_certificate_contact_and_hr_stores()
+        public void certificate_contact_and_hr_stores()
         {
             QueryUser a = NewUser("st", DeptA);
             var certs = ServiceFactory.GetService<IUserCertService>();
@@ -100,7 +100,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J81_user_code_and_relation_checks()
+        public void user_code_and_relation_checks()
         {
             QueryUser a = NewUser("ck", DeptA);
             Assert.True(ObjectExtension.IsExitsUserCode(a.UserCode.ToUpper()));
@@ -116,7 +116,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J82_password_hash_default_password_and_salt_field()
+        public void password_hash_default_password_and_salt_field()
         {
             VALRELIO.Services.Preference.PreferenceFactory.SetValue("VALRELIO.Org", "DefaultPassword", "init-pw");
             Assert.Equal("init-pw", ObjectExtension.GetPlatDefaultUserPassword());
@@ -139,7 +139,7 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void J83_stopUserRel_closes_relation_and_history()
+        public void stopUserRel_closes_relation_and_history()
         {
             QueryUser a = NewUser("so", DeptA);
             Rels.AddUserRelsToDepts(new[] { a.UserId }, new[] { DeptB.DeptId });
