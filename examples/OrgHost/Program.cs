@@ -26,7 +26,7 @@ namespace OrgHost
             Dept post = deptService.AddChildDept(new Dept { Name = "Sales manager", Code = "SM" + run, ParentNodeId = dept.DeptId, ParentDeptId = dept.DeptId, NodeType = DeptNodeType.Position });
 
             User user = new User { Name = "Li Lei", Code = "lilei" + run, Dept = dept };
-            QueryUser placed = userRelService.AddUserRel(new UserRel { User = user, Dept = dept, PostId = post.DeptId.ToString() }, 0);
+            QueryUser placed = userRelService.AddUserRel(new UserRel { User = user, Dept = dept, PostId = post.DeptId.ToString() }, (int)CreateType.CreateNewUser);
 
             RoleGroup group = ServiceFactory.GetService<IRoleGroupService>().AddRoleGroup(new RoleGroup { Name = "Roles " + run, Code = "RG" + run });
             Role role = ServiceFactory.GetService<IRoleService>().CreateRole(new Role { Name = "Sales staff " + run, Code = "R" + run, RoleGroup = group });
