@@ -40,9 +40,9 @@ namespace VALRELIO.Org.Tex.Services
         {
             Condition condition = Condition.Equal("DeptCode", code)
                & Condition.Equal("DeptGroup.PlatformId", platformId);
-            var cmd = QueryFactory.Create(EntityRepo, EntitySpaceId);
-            cmd.AddCondition(condition);
-            return EntityServiceUtils.SelectEntity<Dept>(DataSourceName, cmd);
+            var query = QueryFactory.Create(EntityRepo, EntitySpaceId);
+            query.AddCondition(condition);
+            return EntityServiceUtils.SelectEntity<Dept>(DataSourceName, query);
         }
 
         
@@ -56,116 +56,116 @@ namespace VALRELIO.Org.Tex.Services
         [Generated]
         protected override bool BatchUpdateOrgUnits(OrgUnitUpdateInfo[] deptArr, OrgUnitUpdateInfo[] userArr, long platformId)
         {
-            IUserService us = ServiceFactory.GetService<IUserService>();
-            IUserRelService urs = ServiceFactory.GetService<IUserRelService>();
-            IDeptGroupService dgs = ServiceFactory.GetService<IDeptGroupService>();
-            Dictionary<long, Dept> dDic = getDeptDic(platformId);
-            Dictionary<long, User> uDic = getUserDic(platformId);
-            Dictionary<string, UserRel> uurDic = getUserRelDic(platformId);
-            Dictionary<string, DeptGroup> dgDic = GetDicDeptGroup(platformId);
+            IUserService userService = ServiceFactory.GetService<IUserService>();
+            IUserRelService userRelService = ServiceFactory.GetService<IUserRelService>();
+            IDeptGroupService deptGroupService = ServiceFactory.GetService<IDeptGroupService>();
+            Dictionary<long, Dept> deptsById = getDeptDic(platformId);
+            Dictionary<long, User> usersById = getUserDic(platformId);
+            Dictionary<string, UserRel> userRelsByKey = getUserRelDic(platformId);
+            Dictionary<string, DeptGroup> deptGroupsByKey = GetDicDeptGroup(platformId);
             Dept dept = null;
-            foreach (OrgUnitUpdateInfo orD in deptArr)
+            foreach (OrgUnitUpdateInfo deptUnit in deptArr)
             {
-                if (dDic.ContainsKey(orD.OrgUnitId))
+                if (deptsById.ContainsKey(deptUnit.OrgUnitId))
                 {
-                    dept = dDic[orD.OrgUnitId];
+                    dept = deptsById[deptUnit.OrgUnitId];
                     string oldDeptCode = dept.DeptCode;
                     string oldDeptParentCode = dept.DeptParentCode;
                     long oldDeptParentId = dept.DeptParentId;
-                    dept.DeptCode = orD.OrgUnitCode;
-                    dept.DeptName = orD.OrgUnitName;
-                    dept.FullDeptId = ((Dictionary<string, string>)orD.OrgDetails)["F_FULL_DEPT_ID"];
-                    dept.PinYin = ((Dictionary<string, string>)orD.OrgDetails)["F_PINYIN"];
-                    dept.JianPin = ((Dictionary<string, string>)orD.OrgDetails)["F_JIANPIN"];
-                    if (orD.ParentId != 0)
+                    dept.DeptCode = deptUnit.OrgUnitCode;
+                    dept.DeptName = deptUnit.OrgUnitName;
+                    dept.FullDeptId = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_FULL_DEPT_ID"];
+                    dept.PinYin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_PINYIN"];
+                    dept.JianPin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_JIANPIN"];
+                    if (deptUnit.ParentId != 0)
                     {
-                        dept.DeptParentId = orD.ParentId;
+                        dept.DeptParentId = deptUnit.ParentId;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]) && !dgDic.ContainsKey(platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]))
+                        if (!string.IsNullOrEmpty(((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]) && !deptGroupsByKey.ContainsKey(platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]))
                         {
-                            DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"] };
-                            dgs.InsertEntity(dg);
-                            dgDic.Add(platformId + "@" + dg.ViewTypeCode, dg);
+                            DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"] };
+                            deptGroupService.InsertEntity(dg);
+                            deptGroupsByKey.Add(platformId + "@" + dg.ViewTypeCode, dg);
                         }
                         dept.SetNull("DeptParentId");
                     }
-                    dept.DeptGroup = dgDic[platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]];
-                    dept.NodeLevel = int.Parse(((Dictionary<string, string>)orD.OrgDetails)["F_NODE_LEVEL"]);
-                    dept.DeptParentCode = orD.ParentCode;
-                    dept.State = ((Dictionary<string, string>)orD.OrgDetails)["F_STATE"];
+                    dept.DeptGroup = deptGroupsByKey[platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]];
+                    dept.NodeLevel = int.Parse(((Dictionary<string, string>)deptUnit.OrgDetails)["F_NODE_LEVEL"]);
+                    dept.DeptParentCode = deptUnit.ParentCode;
+                    dept.State = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_STATE"];
                     this.SaveChanges(dept);
                     AddTexOrgUnitChangeLog(dept.DeptId, dept.DeptCode, System.DateTime.Now, dept.DeptParentId, dept.DeptParentCode, oldDeptCode, oldDeptParentCode, oldDeptParentId, 0, 2, platformId);
                 }
                 else
                 {
-                    dept = new Dept() { DeptId = orD.OrgUnitId, DeptCode = orD.OrgUnitCode, DeptName = orD.OrgUnitName, NodeType = ((Dictionary<string, string>)orD.OrgDetails)["F_NODE_TYPE"], PinYin = ((Dictionary<string, string>)orD.OrgDetails)["F_PINYIN"], JianPin = ((Dictionary<string, string>)orD.OrgDetails)["F_JIANPIN"], DeptParentCode = orD.ParentCode };
-                    if (orD.ParentId != 0)
+                    dept = new Dept() { DeptId = deptUnit.OrgUnitId, DeptCode = deptUnit.OrgUnitCode, DeptName = deptUnit.OrgUnitName, NodeType = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_NODE_TYPE"], PinYin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_PINYIN"], JianPin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_JIANPIN"], DeptParentCode = deptUnit.ParentCode };
+                    if (deptUnit.ParentId != 0)
                     {
-                        dept.DeptParentId = orD.ParentId;
+                        dept.DeptParentId = deptUnit.ParentId;
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]) && !dgDic.ContainsKey(platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]))
+                        if (!string.IsNullOrEmpty(((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]) && !deptGroupsByKey.ContainsKey(platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]))
                         {
-                            DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"] };
-                            dgs.InsertEntity(dg);
-                            dgDic.Add(platformId + "@" + dg.ViewTypeCode, dg);
+                            DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"] };
+                            deptGroupService.InsertEntity(dg);
+                            deptGroupsByKey.Add(platformId + "@" + dg.ViewTypeCode, dg);
                         }
                         dept.SetNull("DeptParentId");
                     }
-                    dept.DeptGroup = dgDic[platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]];
-                    dept.FullDeptId = ((Dictionary<string, string>)orD.OrgDetails)["F_FULL_DEPT_ID"];
-                    dept.NodeLevel = int.Parse(((Dictionary<string, string>)orD.OrgDetails)["F_NODE_LEVEL"]);
-                    dept.State = ((Dictionary<string, string>)orD.OrgDetails)["F_STATE"];
+                    dept.DeptGroup = deptGroupsByKey[platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]];
+                    dept.FullDeptId = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_FULL_DEPT_ID"];
+                    dept.NodeLevel = int.Parse(((Dictionary<string, string>)deptUnit.OrgDetails)["F_NODE_LEVEL"]);
+                    dept.State = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_STATE"];
                     this.InsertEntity(dept);
                     AddTexOrgUnitChangeLog(dept.DeptId, dept.DeptCode, System.DateTime.Now, dept.DeptParentId, dept.DeptParentCode, string.Empty, string.Empty, -1, 0, 1, platformId);
                 }
             }
-            UserRel ur =null;
-            User u = null;
-            foreach (OrgUnitUpdateInfo orU in userArr)
+            UserRel userRel =null;
+            User user = null;
+            foreach (OrgUnitUpdateInfo userUnit in userArr)
             {
-                if (uurDic.ContainsKey(((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] +"@" +orU.ParentId))
+                if (userRelsByKey.ContainsKey(((Dictionary<string, string>)userUnit.OrgDetails)["F_USER_ID"] +"@" +userUnit.ParentId))
                 {
-                    ur = uurDic[((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"] + "@" + orU.ParentId];
-                    string oldRelUserCode = ur.UserCode;
-                    string oldRelDeptCode = ur.DeptCode;
-                    long oldRelDeptId = ur.DeptId;
-                    ur = getUserRelByOrgUnitUpdateInfo(orU, ur);
-                    urs.SaveChanges(ur);
-                    if (((Dictionary<string, string>)orU.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)orU.OrgDetails)["F_REL_TYPE"].Equals("0"))
+                    userRel = userRelsByKey[((Dictionary<string, string>)userUnit.OrgDetails)["F_USER_ID"] + "@" + userUnit.ParentId];
+                    string oldRelUserCode = userRel.UserCode;
+                    string oldRelDeptCode = userRel.DeptCode;
+                    long oldRelDeptId = userRel.DeptId;
+                    userRel = getUserRelByOrgUnitUpdateInfo(userUnit, userRel);
+                    userRelService.SaveChanges(userRel);
+                    if (((Dictionary<string, string>)userUnit.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)userUnit.OrgDetails)["F_REL_TYPE"].Equals("0"))
                     {
-                        u = uDic[long.Parse(((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"])];
-                        u = getUserByOrgUnitUpdateInfo(orU, u);
-                        u.PlatformId = platformId;
-                        u.State = ((Dictionary<string, string>)orU.OrgDetails)["F_STATE"];
-                        us.SaveChanges(u);
+                        user = usersById[long.Parse(((Dictionary<string, string>)userUnit.OrgDetails)["F_USER_ID"])];
+                        user = getUserByOrgUnitUpdateInfo(userUnit, user);
+                        user.PlatformId = platformId;
+                        user.State = ((Dictionary<string, string>)userUnit.OrgDetails)["F_STATE"];
+                        userService.SaveChanges(user);
                     }
-                    AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, oldRelUserCode, oldRelDeptCode, oldRelDeptId, 1, 2, platformId);
+                    AddTexOrgUnitChangeLog(userRel.UserRelId, userRel.UserCode, System.DateTime.Now, userRel.DeptId, userRel.DeptCode, oldRelUserCode, oldRelDeptCode, oldRelDeptId, 1, 2, platformId);
                 }
                 else
                 {
-                    ur = getUserRelByOrgUnitUpdateInfo(orU);
-                    ur.PlatformId = platformId;
-                    urs.InsertEntity(ur);
-                    if (((Dictionary<string, string>)orU.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)orU.OrgDetails)["F_REL_TYPE"].Equals("0"))
+                    userRel = getUserRelByOrgUnitUpdateInfo(userUnit);
+                    userRel.PlatformId = platformId;
+                    userRelService.InsertEntity(userRel);
+                    if (((Dictionary<string, string>)userUnit.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)userUnit.OrgDetails)["F_REL_TYPE"].Equals("0"))
                     {
-                        long relUserId = long.Parse(((Dictionary<string, string>)orU.OrgDetails)["F_USER_ID"]);
-                        u = getUserByOrgUnitUpdateInfo(orU, uDic.ContainsKey(relUserId) ? uDic[relUserId] : null);
-                        u.PlatformId = platformId;
-                        u.State = ((Dictionary<string, string>)orU.OrgDetails)["F_STATE"];
-                        if (uDic.ContainsKey(relUserId))
+                        long relUserId = long.Parse(((Dictionary<string, string>)userUnit.OrgDetails)["F_USER_ID"]);
+                        user = getUserByOrgUnitUpdateInfo(userUnit, usersById.ContainsKey(relUserId) ? usersById[relUserId] : null);
+                        user.PlatformId = platformId;
+                        user.State = ((Dictionary<string, string>)userUnit.OrgDetails)["F_STATE"];
+                        if (usersById.ContainsKey(relUserId))
                         {
-                            us.SaveChanges(u);
+                            userService.SaveChanges(user);
                         }
                         else
                         {
-                            us.InsertEntity(u);
+                            userService.InsertEntity(user);
                         }
                     }
-                    AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, string.Empty, string.Empty, -1, 1, 1, platformId);
+                    AddTexOrgUnitChangeLog(userRel.UserRelId, userRel.UserCode, System.DateTime.Now, userRel.DeptId, userRel.DeptCode, string.Empty, string.Empty, -1, 1, 1, platformId);
                 }
             }
             return true;
@@ -177,15 +177,15 @@ namespace VALRELIO.Org.Tex.Services
         /// <returns></returns>
         private Dictionary<long, Dept> getDeptDic(long platformId)
         {
-            Dictionary<long, Dept> dDic = new Dictionary<long, Dept>();
+            Dictionary<long, Dept> deptsById = new Dictionary<long, Dept>();
             Filter condition = Filter.Equal("DeptGroup.PlatformId", platformId);
             var criteria = new Criteria().SetFilter(condition); 
             var entities = this.GetEntityList(criteria);
             foreach (Dept dept in entities)
             {
-                dDic.Add(dept.DeptId, dept);
+                deptsById.Add(dept.DeptId, dept);
             }
-            return dDic;
+            return deptsById;
         }
         /// <summary>
         /// 获取平台下用户字典UserId@User
@@ -194,16 +194,16 @@ namespace VALRELIO.Org.Tex.Services
         /// <returns></returns>
         private Dictionary<long, User> getUserDic(long platformId)
         {
-            Dictionary<long, User> uDic = new Dictionary<long, User>();
+            Dictionary<long, User> usersById = new Dictionary<long, User>();
             Filter condition = Filter.Equal("PlatformId", platformId);
             var criteria = new Criteria().SetFilter(condition);
             var serviceUser = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService<IUserService>();
             var entities = serviceUser.GetEntityList(criteria);
             foreach (User user in entities)
             {
-                uDic.Add(user.UserId, user);
+                usersById.Add(user.UserId, user);
             }
-            return uDic;
+            return usersById;
         }
         /// <summary>
         /// 获取平台下人员部门关系实体字典UserId@DeptId@UserRel
@@ -212,16 +212,16 @@ namespace VALRELIO.Org.Tex.Services
         /// <returns></returns>
         private Dictionary<string, UserRel> getUserRelDic(long platformId)
         {
-            Dictionary<string, UserRel> uurDic = new Dictionary<string, UserRel>();
+            Dictionary<string, UserRel> userRelsByKey = new Dictionary<string, UserRel>();
             Filter condition = Filter.Equal("PlatformId", platformId);
             var criteria = new Criteria().SetFilter(condition);
             var serviceUserRel = ServiceFactory.GetService<IUserRelService>();
             var entities = serviceUserRel.GetEntityList(criteria);
-            foreach (UserRel userr in entities)
+            foreach (UserRel userRel in entities)
             {
-                uurDic.Add(userr.UserId + "@" + userr.DeptId, userr);
+                userRelsByKey.Add(userRel.UserId + "@" + userRel.DeptId, userRel);
             }
-            return uurDic;
+            return userRelsByKey;
         }
 
         /// <summary>
@@ -234,51 +234,51 @@ namespace VALRELIO.Org.Tex.Services
         [Generated]
         protected override bool BatchAddOrgUnits(OrgUnitUpdateInfo[] deptArr, OrgUnitUpdateInfo[] userArr, long platformId)
         {
-            IUserService us = ServiceFactory.GetService<IUserService>();
-            IUserRelService urs = ServiceFactory.GetService<IUserRelService>();
-            IDeptGroupService dgs = ServiceFactory.GetService<IDeptGroupService>();
+            IUserService userService = ServiceFactory.GetService<IUserService>();
+            IUserRelService userRelService = ServiceFactory.GetService<IUserRelService>();
+            IDeptGroupService deptGroupService = ServiceFactory.GetService<IDeptGroupService>();
             Dept dept = null;
-            User u = null;
-            UserRel ur = null;
-            Dictionary<string, DeptGroup> dgDic = GetDicDeptGroup(platformId);
-            foreach (OrgUnitUpdateInfo orD in deptArr)
+            User user = null;
+            UserRel userRel = null;
+            Dictionary<string, DeptGroup> deptGroupsByKey = GetDicDeptGroup(platformId);
+            foreach (OrgUnitUpdateInfo deptUnit in deptArr)
             {
-                dept = new Dept() { DeptId = orD.OrgUnitId, DeptCode = orD.OrgUnitCode, DeptName = orD.OrgUnitName, NodeType = ((Dictionary<string, string>)orD.OrgDetails)["F_NODE_TYPE"], PinYin = ((Dictionary<string, string>)orD.OrgDetails)["F_PINYIN"], JianPin = ((Dictionary<string, string>)orD.OrgDetails)["F_JIANPIN"], DeptParentCode = orD.ParentCode };
-                if (orD.ParentId != 0)
+                dept = new Dept() { DeptId = deptUnit.OrgUnitId, DeptCode = deptUnit.OrgUnitCode, DeptName = deptUnit.OrgUnitName, NodeType = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_NODE_TYPE"], PinYin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_PINYIN"], JianPin = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_JIANPIN"], DeptParentCode = deptUnit.ParentCode };
+                if (deptUnit.ParentId != 0)
                 {
-                    dept.DeptParentId = orD.ParentId;
+                    dept.DeptParentId = deptUnit.ParentId;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]) && !dgDic.ContainsKey(platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]))
+                    if (!string.IsNullOrEmpty(((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]) && !deptGroupsByKey.ContainsKey(platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]))
                     {
-                        DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"] };
-                        dgs.InsertEntity(dg);
-                        dgDic.Add(platformId + "@" + dg.ViewTypeCode, dg);
+                        DeptGroup dg = new DeptGroup() { PlatformId = platformId, ViewTypeCode = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"] };
+                        deptGroupService.InsertEntity(dg);
+                        deptGroupsByKey.Add(platformId + "@" + dg.ViewTypeCode, dg);
                     }
                     dept.SetNull("DeptParentId");
                 }
-                dept.DeptGroup = dgDic[platformId + "@" + ((Dictionary<string, string>)orD.OrgDetails)["F_VIEW_TYPE_CODE"]];
-                dept.FullDeptId = ((Dictionary<string, string>)orD.OrgDetails)["F_FULL_DEPT_ID"];
-                dept.NodeLevel = int.Parse(((Dictionary<string, string>)orD.OrgDetails)["F_NODE_LEVEL"]);
-                dept.State = ((Dictionary<string, string>)orD.OrgDetails)["F_STATE"];
+                dept.DeptGroup = deptGroupsByKey[platformId + "@" + ((Dictionary<string, string>)deptUnit.OrgDetails)["F_VIEW_TYPE_CODE"]];
+                dept.FullDeptId = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_FULL_DEPT_ID"];
+                dept.NodeLevel = int.Parse(((Dictionary<string, string>)deptUnit.OrgDetails)["F_NODE_LEVEL"]);
+                dept.State = ((Dictionary<string, string>)deptUnit.OrgDetails)["F_STATE"];
                 this.InsertEntity(dept);    
                 AddTexOrgUnitChangeLog(dept.DeptId, dept.DeptCode, System.DateTime.Now, dept.DeptParentId, dept.DeptParentCode, string.Empty, string.Empty, -1, 0, 1, platformId);
 
             }
-            foreach (OrgUnitUpdateInfo orU in userArr)
+            foreach (OrgUnitUpdateInfo userUnit in userArr)
             {
-                if (((Dictionary<string, string>)orU.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)orU.OrgDetails)["F_REL_TYPE"].Equals("0"))
+                if (((Dictionary<string, string>)userUnit.OrgDetails)["F_IS_MAINREL"].Equals("1") && ((Dictionary<string, string>)userUnit.OrgDetails)["F_REL_TYPE"].Equals("0"))
                 {
-                    u = getUserByOrgUnitUpdateInfo(orU);
-                    u.PlatformId = platformId;
-                    u.State = ((Dictionary<string, string>)orU.OrgDetails)["F_STATE"];
-                    us.InsertEntity(u);
+                    user = getUserByOrgUnitUpdateInfo(userUnit);
+                    user.PlatformId = platformId;
+                    user.State = ((Dictionary<string, string>)userUnit.OrgDetails)["F_STATE"];
+                    userService.InsertEntity(user);
                 }
-                ur = getUserRelByOrgUnitUpdateInfo(orU);
-                ur.PlatformId = platformId;
-                urs.InsertEntity(ur);
-                AddTexOrgUnitChangeLog(ur.UserRelId, ur.UserCode, System.DateTime.Now, ur.DeptId, ur.DeptCode, string.Empty, string.Empty, -1, 1, 1, platformId);
+                userRel = getUserRelByOrgUnitUpdateInfo(userUnit);
+                userRel.PlatformId = platformId;
+                userRelService.InsertEntity(userRel);
+                AddTexOrgUnitChangeLog(userRel.UserRelId, userRel.UserCode, System.DateTime.Now, userRel.DeptId, userRel.DeptCode, string.Empty, string.Empty, -1, 1, 1, platformId);
             }
             return true;
         }
@@ -315,25 +315,25 @@ namespace VALRELIO.Org.Tex.Services
         /// 将OrgUnitUpdateInfo对象转换乘用户部门关系对象
         /// </summary>
         /// <param name="orgUser"></param>
-        /// <param name="texUser">需要转换的基础对象，如果为null则新建</param>
+        /// <param name="texUserRel">需要转换的基础对象，如果为null则新建</param>
         /// <returns></returns>
-        private UserRel getUserRelByOrgUnitUpdateInfo(OrgUnitUpdateInfo orgUser, UserRel texUser = null)
+        private UserRel getUserRelByOrgUnitUpdateInfo(OrgUnitUpdateInfo orgUser, UserRel texUserRel = null)
         {
-            if (texUser == null)
+            if (texUserRel == null)
             {
-                texUser = new UserRel();
+                texUserRel = new UserRel();
             }
-            texUser.UserRelId = orgUser.OrgUnitId;
-            texUser.UserId = long.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_USER_ID"]);
-            texUser.UserCode = orgUser.OrgUnitCode;
-            texUser.DeptId = orgUser.ParentId;
-            texUser.DeptCode = orgUser.ParentCode;
-            texUser.RelType = int.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_REL_TYPE"]);
-            texUser.IsLeader = ((Dictionary<string, string>)orgUser.OrgDetails)["F_IS_LEADER"].ToLower().Equals("true") ? true : false;
-            texUser.IsMainRel = int.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_IS_MAINREL"]);
-            texUser.FullDeptId = ((Dictionary<string, string>)orgUser.OrgDetails)["F_FULL_DEPT_ID"];
-            texUser.State = ((Dictionary<string, string>)orgUser.OrgDetails)["F_STATE"];
-            return texUser;
+            texUserRel.UserRelId = orgUser.OrgUnitId;
+            texUserRel.UserId = long.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_USER_ID"]);
+            texUserRel.UserCode = orgUser.OrgUnitCode;
+            texUserRel.DeptId = orgUser.ParentId;
+            texUserRel.DeptCode = orgUser.ParentCode;
+            texUserRel.RelType = int.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_REL_TYPE"]);
+            texUserRel.IsLeader = ((Dictionary<string, string>)orgUser.OrgDetails)["F_IS_LEADER"].ToLower().Equals("true") ? true : false;
+            texUserRel.IsMainRel = int.Parse(((Dictionary<string, string>)orgUser.OrgDetails)["F_IS_MAINREL"]);
+            texUserRel.FullDeptId = ((Dictionary<string, string>)orgUser.OrgDetails)["F_FULL_DEPT_ID"];
+            texUserRel.State = ((Dictionary<string, string>)orgUser.OrgDetails)["F_STATE"];
+            return texUserRel;
         }
         /// <summary>
         ///添加增量日志记录
@@ -381,8 +381,8 @@ namespace VALRELIO.Org.Tex.Services
             {
                 log.ParentCode = parentCode;
             }
-            IOrgUnitChangeLogService icts = ServiceFactory.GetService<IOrgUnitChangeLogService>();
-            icts.InsertEntity(log);
+            IOrgUnitChangeLogService changeLogService = ServiceFactory.GetService<IOrgUnitChangeLogService>();
+            changeLogService.InsertEntity(log);
             return log;
         }
 
@@ -393,19 +393,19 @@ namespace VALRELIO.Org.Tex.Services
         /// <returns></returns>
         private Dictionary<string, DeptGroup> GetDicDeptGroup(long platformId)
         {
-            Dictionary<string, DeptGroup> dgDic = new Dictionary<string, DeptGroup>();
+            Dictionary<string, DeptGroup> deptGroupsByKey = new Dictionary<string, DeptGroup>();
             Filter condition = Filter.Equal("PlatformId", platformId);
             var criteria = new Criteria().SetFilter(condition);
             var serviceDeptGroup = ServiceFactory.GetService<IDeptGroupService>();
             var entities = serviceDeptGroup.GetEntityList(criteria);
             foreach (DeptGroup group in entities)
             {
-                if (!dgDic.ContainsKey(platformId + "@" + group.ViewTypeCode))
+                if (!deptGroupsByKey.ContainsKey(platformId + "@" + group.ViewTypeCode))
                 {
-                    dgDic.Add(platformId + "@" + group.ViewTypeCode, group);
+                    deptGroupsByKey.Add(platformId + "@" + group.ViewTypeCode, group);
                 }
             }
-            return dgDic;
+            return deptGroupsByKey;
         }
         #endregion
         #endregion
@@ -440,8 +440,8 @@ namespace VALRELIO.Org.Tex.Services
             IList<DeptQuery> deptlist = null;
 
             var criteria = new Criteria().SetFilter(filter);
-            IQueryEntityService deptService = ServiceFactory.GetService("VALRELIO.Org.Tex.DeptQuery") as IQueryEntityService;
-            deptlist = deptService.GetEntityList(criteria) as IList<DeptQuery>;
+            IQueryEntityService deptQueryService = ServiceFactory.GetService("VALRELIO.Org.Tex.DeptQuery") as IQueryEntityService;
+            deptlist = deptQueryService.GetEntityList(criteria) as IList<DeptQuery>;
             return deptlist.ToArray();
         }
 
@@ -468,8 +468,8 @@ namespace VALRELIO.Org.Tex.Services
             IList<DeptQuery> deptChildrenlist = null;
 
             var criteria = new Criteria().SetFilter(condition).AddSort("NodeLevel", false);
-            IQueryEntityService deptService = ServiceFactory.GetService("VALRELIO.Org.Tex.DeptQuery") as IQueryEntityService;
-            deptChildrenlist = deptService.GetEntityList(criteria) as IList<DeptQuery>;
+            IQueryEntityService deptQueryService = ServiceFactory.GetService("VALRELIO.Org.Tex.DeptQuery") as IQueryEntityService;
+            deptChildrenlist = deptQueryService.GetEntityList(criteria) as IList<DeptQuery>;
             return deptChildrenlist.ToArray();
         }
     }
