@@ -44,8 +44,8 @@ namespace VALRELIO.Org.Tex.Services
         [GeneratedAttribute]
         UserRel IUserRelService.GetTexUserRelByUserCodeAndDeptCode(string userCode, string deptCode, long plantfromId)
         {
-		    var  v__ = GetTexUserRelByUserCodeAndDeptCode( userCode, deptCode, plantfromId );
-		    return v__;
+		    var  result = GetTexUserRelByUserCodeAndDeptCode( userCode, deptCode, plantfromId );
+		    return result;
         }
     }
 }

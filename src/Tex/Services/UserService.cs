@@ -41,8 +41,8 @@ namespace VALRELIO.Org.Tex.Services
         [GeneratedAttribute]
         User IUserService.GetTexUserByUserCode(string code, long plantfromId)
         {
-		    var  v__ = GetTexUserByUserCode( code, plantfromId );
-		    return v__;
+		    var  result = GetTexUserByUserCode( code, plantfromId );
+		    return result;
         }
     }
 }
