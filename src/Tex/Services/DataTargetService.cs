@@ -20,14 +20,14 @@ namespace VALRELIO.Org.Tex.Services
             //先把之前的数据先删除掉
             DataTarget dataTarget=null;
             deleteDataTargetByPlatId(plantformId);
-            foreach (TrustOrgQuery dalItr in dataArr)
+            foreach (TrustOrgQuery trustOrg in dataArr)
             {
-                if (dalItr.TrustState == 0)
+                if (trustOrg.TrustState == 0)
                 {
                     dataTarget = new DataTarget();
-                    dataTarget.DeptId = dalItr.DeptId;
+                    dataTarget.DeptId = trustOrg.DeptId;
                     dataTarget.SourcePlatformId = plantformId;
-                    dataTarget.TargetPlatformId = dalItr.PlatformId;
+                    dataTarget.TargetPlatformId = trustOrg.PlatformId;
                     InsertEntity(dataTarget);
                 }
             }
@@ -42,11 +42,11 @@ namespace VALRELIO.Org.Tex.Services
         {
             Dictionary<string, DataTarget> returnValue = new Dictionary<string, DataTarget>();
             IList<DataTarget> dataTargetList = GetEntityList(null);
-            foreach (DataTarget dataTargetItr in dataTargetList)
+            foreach (DataTarget target in dataTargetList)
             {
-                if (!returnValue.ContainsKey(dataTargetItr.DeptId+"@"+dataTargetItr.SourcePlatformId+"@"+dataTargetItr.TargetPlatformId))
+                if (!returnValue.ContainsKey(target.DeptId+"@"+target.SourcePlatformId+"@"+target.TargetPlatformId))
                 {
-                    returnValue.Add(dataTargetItr.DeptId +"@"+ dataTargetItr.SourcePlatformId+"@"+dataTargetItr.TargetPlatformId, dataTargetItr);
+                    returnValue.Add(target.DeptId +"@"+ target.SourcePlatformId+"@"+target.TargetPlatformId, target);
                 }
             }
             return returnValue;
@@ -56,11 +56,11 @@ namespace VALRELIO.Org.Tex.Services
         protected override int DeleteTrustData(TrustOrgQuery trustQuery, long platformId)
         {
 
-            Dictionary<string, DataTarget> data=getDataTargetDic();
-            if (data.ContainsKey(trustQuery.DeptId + "@" + platformId + "@" + trustQuery.PlatformId))
+            Dictionary<string, DataTarget> targetsByKey=getDataTargetDic();
+            if (targetsByKey.ContainsKey(trustQuery.DeptId + "@" + platformId + "@" + trustQuery.PlatformId))
             {
-                DataTarget saveData = data[trustQuery.DeptId + "@" + platformId + "@" + trustQuery.PlatformId];
-                DeleteEntity(saveData.Id);
+                DataTarget target = targetsByKey[trustQuery.DeptId + "@" + platformId + "@" + trustQuery.PlatformId];
+                DeleteEntity(target.Id);
             }
             return 0;
         }
