@@ -26,70 +26,70 @@ namespace VALRELIO.Org.Biz.Tex.Services
             try
             {
                 #region 获取变化列表
-                foreach (TrustDataStatusQuery texOrgModel in plantformlist)
+                foreach (TrustDataStatusQuery trustStatus in plantformlist)
                 {
                     //获取该平台授信的部门
-                    VALRELIO.Org.Tex.Entities.DataTarget[] dataTargetList = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IDataTargetService>().GetDataTargetListByPlantId(texOrgModel.PlatformId, platformId);
+                    VALRELIO.Org.Tex.Entities.DataTarget[] dataTargetList = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService<VALRELIO.Org.Tex.Services.IDataTargetService>().GetDataTargetListByPlantId(trustStatus.PlatformId, platformId);
                     if (dataTargetList != null && dataTargetList.Length > 0)//没有授信执行后面的方法，同时删除本地数据
                     {
                         bool isDataTarget = false;
-                        List<long> deptIdList1 = dataTargetList.Select(dept => dept.DeptId).ToList();
+                        List<long> newRootDeptIds = dataTargetList.Select(dept => dept.DeptId).ToList();
 
-                        if (texOrgModel.RootDeptIds != null && texOrgModel.RootDeptIds.Count > 0)
+                        if (trustStatus.RootDeptIds != null && trustStatus.RootDeptIds.Count > 0)
                         {
-                            foreach (long id in texOrgModel.RootDeptIds)
+                            foreach (long id in trustStatus.RootDeptIds)
                             {
-                                if (deptIdList1.Contains(id))
+                                if (newRootDeptIds.Contains(id))
                                 {
-                                    deptIdList1.Remove(id);
+                                    newRootDeptIds.Remove(id);
                                 }
                             }
-                            if (deptIdList1.Count > 0)
+                            if (newRootDeptIds.Count > 0)
                             {
                                 isDataTarget = true;
-                                deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), texOrgModel.PlatformId);
+                                deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), trustStatus.PlatformId);
                             }
                             else
                             {
-                                deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), texOrgModel.PlatformId);
+                                deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), trustStatus.PlatformId);
                             }
                         }
                         else
                         {
-                            deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), texOrgModel.PlatformId);
+                            deptList = deptService.GetTexDeptListByDeptId(dataTargetList.Select(dept => dept.DeptId).ToArray(), trustStatus.PlatformId);
                         }
 
                         if (deptList != null && deptList.Length > 0)
                         {
                             VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo texOrgInfo = new VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo();
                             texOrgInfo.RootDeptIdList = dataTargetList.Select(dept => dept.DeptId).ToList();
-                            texOrgInfo.TrustId = texOrgModel.Id;
-                            texOrgInfo.PlantformId = texOrgModel.PlatformId;
+                            texOrgInfo.TrustId = trustStatus.Id;
+                            texOrgInfo.PlantformId = trustStatus.PlatformId;
                             texOrgInfo.LastChangeId = maxchangeId;
                             //如果 时间戳为0 则遍历所有授信部门下所有的部门和所有的人  否则遍历所有授信部门下所有的部门和人员并遍历id大于时间戳的部门和人
-                            if (texOrgModel.LastSyncChangeId < 1 || isDataTarget)
+                            if (trustStatus.LastSyncChangeId < 1 || isDataTarget)
                             {
-                                string deltaDeptWhereStr = string.Empty;
                                 string deltaUserWhereStr = string.Empty;
+                                string deltaDeptWhereStr = string.Empty;
                                 foreach (VALRELIO.Org.Tex.Entities.DeptQuery dept in deptList)
                                 {
-                                    deltaDeptWhereStr = deltaDeptWhereStr + " CONCAT(texUserRel.F_FULL_DEPT_ID,'/')like '" + EscapeSqlText(dept.FullDeptId) + "/%' or";
-                                    deltaUserWhereStr = deltaUserWhereStr + " CONCAT(Dept.F_FULL_DEPT_ID,'/')like '" + EscapeSqlText(dept.FullDeptId) + "/%' or";
-                                }
-                                if (!string.IsNullOrEmpty(deltaDeptWhereStr))
-                                {
-                                    deltaDeptWhereStr = deltaDeptWhereStr.TrimEnd('r', 'o');
-                                    deltaDeptWhereStr = " and(" + deltaDeptWhereStr + ")";
+                                    deltaUserWhereStr = deltaUserWhereStr + " CONCAT(texUserRel.F_FULL_DEPT_ID,'/')like '" + EscapeSqlText(dept.FullDeptId) + "/%' or";
+                                    deltaDeptWhereStr = deltaDeptWhereStr + " CONCAT(Dept.F_FULL_DEPT_ID,'/')like '" + EscapeSqlText(dept.FullDeptId) + "/%' or";
                                 }
                                 if (!string.IsNullOrEmpty(deltaUserWhereStr))
                                 {
                                     deltaUserWhereStr = deltaUserWhereStr.TrimEnd('r', 'o');
-                                    deltaUserWhereStr = " and(" + deltaUserWhereStr + ") ";
+                                    deltaUserWhereStr = " and(" + deltaUserWhereStr + ")";
+                                }
+                                if (!string.IsNullOrEmpty(deltaDeptWhereStr))
+                                {
+                                    deltaDeptWhereStr = deltaDeptWhereStr.TrimEnd('r', 'o');
+                                    deltaDeptWhereStr = " and(" + deltaDeptWhereStr + ") ";
                                 }
 
 
-                                deptList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexDeptQueryListByPlantId(deltaUserWhereStr, texOrgModel.PlatformId).ToArray();
-                                userList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexUserListByPlantId(deltaDeptWhereStr, texOrgModel.PlatformId).ToArray();
+                                deptList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexDeptQueryListByPlantId(deltaDeptWhereStr, trustStatus.PlatformId).ToArray();
+                                userList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexUserListByPlantId(deltaUserWhereStr, trustStatus.PlatformId).ToArray();
                             }
                             else
                             {
@@ -103,17 +103,17 @@ namespace VALRELIO.Org.Biz.Tex.Services
                                 if (!string.IsNullOrEmpty(deltaDeptWhereStr))
                                 {
                                     deltaDeptWhereStr = deltaDeptWhereStr.TrimEnd('r', 'o');
-                                    deltaDeptWhereStr = " and(" + deltaDeptWhereStr + ")" + " and(Dept.F_DEPT_ID in" + "(select F_ORG_UNIT_ID from T_ORG_TEX_UNIT_CHANGE_LOG where F_ORG_UNIT_TYPE=0 and F_PLATFORM_ID=" + texOrgModel.PlatformId + " and  F_ID>" + texOrgModel.LastSyncChangeId + "))";
+                                    deltaDeptWhereStr = " and(" + deltaDeptWhereStr + ")" + " and(Dept.F_DEPT_ID in" + "(select F_ORG_UNIT_ID from T_ORG_TEX_UNIT_CHANGE_LOG where F_ORG_UNIT_TYPE=0 and F_PLATFORM_ID=" + trustStatus.PlatformId + " and  F_ID>" + trustStatus.LastSyncChangeId + "))";
                                 }
                                 if (!string.IsNullOrEmpty(deltaUserWhereStr))
                                 {
                                     deltaUserWhereStr = deltaUserWhereStr.TrimEnd('r', 'o');
-                                    deltaUserWhereStr = " and(" + deltaUserWhereStr + ")" + "  and(texUserRel.F_USER_REL_ID in" + "(select F_ORG_UNIT_ID from T_ORG_TEX_UNIT_CHANGE_LOG where F_ORG_UNIT_TYPE=1 and F_PLATFORM_ID=" + texOrgModel.PlatformId + " and F_ID>" + texOrgModel.LastSyncChangeId + ")) ";
+                                    deltaUserWhereStr = " and(" + deltaUserWhereStr + ")" + "  and(texUserRel.F_USER_REL_ID in" + "(select F_ORG_UNIT_ID from T_ORG_TEX_UNIT_CHANGE_LOG where F_ORG_UNIT_TYPE=1 and F_PLATFORM_ID=" + trustStatus.PlatformId + " and F_ID>" + trustStatus.LastSyncChangeId + ")) ";
                                 }
 
 
-                                deptList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexDeptQueryListByPlantId(deltaDeptWhereStr, texOrgModel.PlatformId).ToArray();
-                                userList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexUserListByPlantId(deltaUserWhereStr, texOrgModel.PlatformId).ToArray();
+                                deptList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexDeptQueryListByPlantId(deltaDeptWhereStr, trustStatus.PlatformId).ToArray();
+                                userList = VALRELIO.Org.Tex.Utils.TexOrgSqlUtils.SelectTexUserListByPlantId(deltaUserWhereStr, trustStatus.PlatformId).ToArray();
                             }
                             texOrgInfo.DeptList = getChangeDeptList(deptList);
                             texOrgInfo.UserList = getChangeUserList(userList);
@@ -123,7 +123,7 @@ namespace VALRELIO.Org.Biz.Tex.Services
                     }
                     else
                     {
-                        texOrgInfoList.Add(new VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo() { isdelAll = 1, PlantformId = texOrgModel.PlatformId });
+                        texOrgInfoList.Add(new VALRELIO.Org.ObjectUpdateInterface.TexOrgInfo() { isdelAll = 1, PlantformId = trustStatus.PlatformId });
                     }
                 }
             }
