@@ -52,16 +52,16 @@ namespace VALRELIO.Org.Services
             {
                 return -1;
             }
-            var dataTargetDic = getDataTargetDic();
-            var plantList = PlatformFactory.Current.PlatRelationList;
+            var statusByPlatform = getStatusByPlatform();
+            var relatedPlatforms = PlatformFactory.Current.PlatRelationList;
 
-            var relationIdArr = plantList.Select(Platform => Platform.PlatformkeyID).ToList();
+            var relatedPlatformIds = relatedPlatforms.Select(Platform => Platform.PlatformkeyID).ToList();
 
-            foreach (var platform in plantList)
+            foreach (var platform in relatedPlatforms)
             {
-                if (!dataTargetDic.ContainsKey(platform.PlatformkeyID))
+                if (!statusByPlatform.ContainsKey(platform.PlatformkeyID))
                 {
-                    var trustTarget = new TrustDataStatus()
+                    var status = new TrustDataStatus()
                     {
                         PlatformId = platform.PlatformkeyID,
                         DataStatus = -1,
@@ -69,13 +69,13 @@ namespace VALRELIO.Org.Services
                         LastUpdateTime = DateTime.Now
                     };
 
-                    InsertEntity(trustTarget);
+                    InsertEntity(status);
                 }
             }
 
-            foreach (var platformKey in dataTargetDic.Keys)
+            foreach (var platformKey in statusByPlatform.Keys)
             {
-                if (!relationIdArr.Contains(platformKey))
+                if (!relatedPlatformIds.Contains(platformKey))
                 {
                     delTrustOrg(platformKey);
                 }
@@ -152,7 +152,7 @@ namespace VALRELIO.Org.Services
             }
             return dic;
         }
-        private Dictionary<long, TrustDataStatus> getDataTargetDic()
+        private Dictionary<long, TrustDataStatus> getStatusByPlatform()
         {
             var dic = new Dictionary<long, TrustDataStatus>();
             var list = GetEntityList();
@@ -178,22 +178,22 @@ namespace VALRELIO.Org.Services
                 {
                     throw new OrgOptException("没有获取到当前平台在互信中心注册的信息，同步数据失败！");
                 }
-                foreach (var trustDataSataus in trustQuery)
+                foreach (var status in trustQuery)
                 {
-                    var deptDic = getRootDeptIdList(trustDataSataus.PlatformId);
+                    var deptDic = getRootDeptIdList(status.PlatformId);
                     foreach (var deptItem in deptDic)
                     {
-                        trustDataSataus.RootDeptIds.Add(deptItem.Key);
+                        status.RootDeptIds.Add(deptItem.Key);
                     }
 
                 }
                 updateTrustDataStatus(trustQuery.Select(trust => trust.Id).ToArray(), 2);
                 //行政中心推送数据到所有互信数据中心，由互信数据中心负责每组织内容的具体更新工作
                 var sender = DataExchangeSenderFactory.CreateSender();
-                var dataExchengMessage = new VALRELIO.Services.DataExchange.DataExchangeMessage();
-                dataExchengMessage.OpType = "SysOrgData";
-                dataExchengMessage.DataExchangeContent = trustQuery;
-                sender.SendMessageAsync(dataExchengMessage, new UpdateorgSync().Callback);
+                var message = new VALRELIO.Services.DataExchange.DataExchangeMessage();
+                message.OpType = "SysOrgData";
+                message.DataExchangeContent = trustQuery;
+                sender.SendMessageAsync(message, new UpdateorgSync().Callback);
 
             }
             catch (Exception ex)
@@ -322,13 +322,13 @@ namespace VALRELIO.Org.Services
             /// <param name="DeptList"></param>
             private bool texDeptDataManage(VALRELIO.Org.ObjectUpdateInterface.OrgUnitUpdateInfo[] DeptList)
             {
-                Dept tmpDept = null;
+                Dept incomingDept = null;
                 DeptQuery mapDept = null;
                 foreach (var orgUnit in DeptList)
                 {
-                    tmpDept = orgUnit.GetDeptInfoByOrgUnit();
-                    mapDept = deptService.GetOrgMapDept(tmpDept.SourceDeptId, orgUnit.OrgDetails["F_PLATFORM_ID"].ToLong());
-                    if (tmpDept.State.Equals(DeptState.Stop))
+                    incomingDept = orgUnit.GetDeptInfoByOrgUnit();
+                    mapDept = deptService.GetOrgMapDept(incomingDept.SourceDeptId, orgUnit.OrgDetails["F_PLATFORM_ID"].ToLong());
+                    if (incomingDept.State.Equals(DeptState.Stop))
                     {
                         if (mapDept != null)
                         {
@@ -338,33 +338,33 @@ namespace VALRELIO.Org.Services
                     }
                     else if (mapDept != null)//已经映射
                     {
-                        tmpDept.DeptId = mapDept.DeptId;
-                        tmpDept.DeptGroup = new DeptGroup { DeptGroupId = mapDept.DeptGroupId, ViewType = new ViewType() { Id = mapDept.OrgViewTypeId }, IsMapOrg = true };
-                        deptService.UpdateChildDept(tmpDept);
+                        incomingDept.DeptId = mapDept.DeptId;
+                        incomingDept.DeptGroup = new DeptGroup { DeptGroupId = mapDept.DeptGroupId, ViewType = new ViewType() { Id = mapDept.OrgViewTypeId }, IsMapOrg = true };
+                        deptService.UpdateChildDept(incomingDept);
                     }
-                    else if (!string.IsNullOrEmpty(tmpDept.ParentCode))
+                    else if (!string.IsNullOrEmpty(incomingDept.ParentCode))
                     {
                         //父组织存在且映射不成功
-                        if (!tmpDept.ParentCode.IsExitsDeptCode(-1, DsName))
+                        if (!incomingDept.ParentCode.IsExitsDeptCode(-1, DsName))
                         {
-                            tmpDept.Name = tmpDept.Name + "@" + orgUnit.OrgDetails["F_PLANTFORM_NAME"];
-                            tmpDept.DeptGroup.ViewType = viewTypeService.GetViewTypeByICode(orgUnit.OrgDetails["F_VIEW_TYPE_CODE"]);
-                            tmpDept.DeptGroup.TexClassify = new TexClassify() { Id = 1 };
-                            deptService.CreateDeptRoot(tmpDept);
+                            incomingDept.Name = incomingDept.Name + "@" + orgUnit.OrgDetails["F_PLANTFORM_NAME"];
+                            incomingDept.DeptGroup.ViewType = viewTypeService.GetViewTypeByICode(orgUnit.OrgDetails["F_VIEW_TYPE_CODE"]);
+                            incomingDept.DeptGroup.TexClassify = new TexClassify() { Id = 1 };
+                            deptService.CreateDeptRoot(incomingDept);
                         }
                         else
                         {
-                            tmpDept.ParentNodeId = deptService.GetDeptByDeptCode(tmpDept.ParentCode).DeptId;
-                            deptService.AddChildDept(tmpDept);
+                            incomingDept.ParentNodeId = deptService.GetDeptByDeptCode(incomingDept.ParentCode).DeptId;
+                            deptService.AddChildDept(incomingDept);
                         }
                     }
 
                     else
                     {
                         //创建根组织 to 分类树
-                        tmpDept.Name = tmpDept.Name + "@" + orgUnit.OrgDetails["F_PLANTFORM_NAME"];
-                        tmpDept.DeptGroup.ViewType = viewTypeService.GetViewTypeByICode(orgUnit.OrgDetails["F_VIEW_TYPE_CODE"]);
-                        deptService.CreateDeptRoot(tmpDept);
+                        incomingDept.Name = incomingDept.Name + "@" + orgUnit.OrgDetails["F_PLANTFORM_NAME"];
+                        incomingDept.DeptGroup.ViewType = viewTypeService.GetViewTypeByICode(orgUnit.OrgDetails["F_VIEW_TYPE_CODE"]);
+                        deptService.CreateDeptRoot(incomingDept);
                     }
                 }
                 return true;
@@ -445,9 +445,9 @@ namespace VALRELIO.Org.Services
 
 
         }
-        private void updateTrustDataStatus(long[] Ids, int flag)
+        private void updateTrustDataStatus(long[] ids, int dataStatus)
         {
-            var strSql = "update T_ORG_TRUST_DATA_STATUS set F_DATA_STATUS =" + flag + " where F_ID in(" + string.Join(",", Ids) + ")";
+            var strSql = "update T_ORG_TRUST_DATA_STATUS set F_DATA_STATUS =" + dataStatus + " where F_ID in(" + string.Join(",", ids) + ")";
             GSqlDataAccess.ExecuteNonQuery(DataSourceName, strSql);
         }
 
