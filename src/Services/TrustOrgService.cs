@@ -28,12 +28,12 @@ namespace VALRELIO.Org.Services
         {
             //是否已存在
             checkTrustOrgExist(deptId, platformId);
-            TrustOrg t = new TrustOrg() { Dept = new Dept() { DeptId = deptId }, PlatformId = platformId,TrustState=0,SyncState=-1 };
-            base.InsertEntity(t);
+            TrustOrg trustOrg = new TrustOrg() { Dept = new Dept() { DeptId = deptId }, PlatformId = platformId,TrustState=0,SyncState=-1 };
+            base.InsertEntity(trustOrg);
             #region call query Service
             TrustOrgQuery query = new TrustOrgQuery();
-            IQueryEntityService qs = (IQueryEntityService)VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService(query.GetTypeName());
-            return qs.GetEntity(t.Id) as TrustOrgQuery;
+            IQueryEntityService queryService = (IQueryEntityService)VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService(query.GetTypeName());
+            return queryService.GetEntity(trustOrg.Id) as TrustOrgQuery;
             #endregion
 
         }
@@ -56,33 +56,33 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override TrustOrgQuery[] GetTrustOrgList(string strKey)
         {
-            IList<TrustOrgQuery> ents = null;
-            Filter dtFilter = Filter.Equal("State", DeptState.Normal);
+            IList<TrustOrgQuery> trustOrgs = null;
+            Filter filter = Filter.Equal("State", DeptState.Normal);
             if (!string.IsNullOrEmpty(strKey))
             {
-                dtFilter = dtFilter & (Filter.Like("Name", strKey, MatchMode.Anywhere) |
+                filter = filter & (Filter.Like("Name", strKey, MatchMode.Anywhere) |
                                         Filter.Like("Code", strKey, MatchMode.Start) |
                                         Filter.Like("JianPin", strKey, MatchMode.Start) |
                                         Filter.Like("PinYin", strKey, MatchMode.Start));
             }
-            Criteria criteria = new Criteria().SetFilter(dtFilter).AddSortsAsc("DeptId");
+            Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("DeptId");
 
             IQueryEntityService query = (IQueryEntityService)VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService("VALRELIO.Org.TrustOrgQuery");
-            ents = (IList<TrustOrgQuery>)query.GetEntityList(criteria);
-            return ents.ToArray();
+            trustOrgs = (IList<TrustOrgQuery>)query.GetEntityList(criteria);
+            return trustOrgs.ToArray();
         }
         [Generated]
         protected override Runtime.Biz.Service.IPagedList GetTrustOrgListPage(string strKey, int pageIndex, int pageSize, bool isCount)
         {
-            Filter dtFilter = Filter.Equal("State", DeptState.Normal);
+            Filter filter = Filter.Equal("State", DeptState.Normal);
             if (!string.IsNullOrEmpty(strKey))
             {
-                dtFilter = dtFilter & (Filter.Like("Name", strKey, MatchMode.Anywhere) |
+                filter = filter & (Filter.Like("Name", strKey, MatchMode.Anywhere) |
                                         Filter.Like("Code", strKey, MatchMode.Start) |
                                         Filter.Like("JianPin", strKey, MatchMode.Start) |
                                         Filter.Like("PinYin", strKey, MatchMode.Start));
             }
-            Criteria criteria = new Criteria().SetFilter(dtFilter).AddSortsAsc("DeptId");
+            Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("DeptId");
 
             IQueryEntityService query = (IQueryEntityService)VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService("VALRELIO.Org.TrustOrgQuery");
             return query.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
@@ -123,8 +123,8 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override TrustOrgQuery[] GetTrustOrgListByPlatformId(long plantfromId)
         {
-            TrustOrgQuery[] tr = TexOrgSqlUtils.SelectListOfTrustOrgQuery(plantfromId,this.DataSourceName).ToArray();
-            return tr;
+            TrustOrgQuery[] trustOrgs = TexOrgSqlUtils.SelectListOfTrustOrgQuery(plantfromId,this.DataSourceName).ToArray();
+            return trustOrgs;
         }
         [Generated]
         protected override int PublishTrustData()
@@ -136,24 +136,23 @@ namespace VALRELIO.Org.Services
             }
 
             //取需要同步的互信数据
-            TrustOrgQuery[] tex = TexOrgSqlUtils.SelectAllTrustOrgQuery(this.DataSourceName).ToArray();
+            TrustOrgQuery[] trustOrgs = TexOrgSqlUtils.SelectAllTrustOrgQuery(this.DataSourceName).ToArray();
             
             //调用DataExchangeSender服务，发送数据
             var dataSender = VALRELIO.Services.DataExchange.DataExchangeSenderFactory.CreateSender();
             var message = new VALRELIO.Services.DataExchange.DataExchangeMessage();
             message.OpType = "PublishData";
-            message.DataExchangeContent = tex;
+            message.DataExchangeContent = trustOrgs;
 
-            dataSender.SendMessageAsync(message, new UpdateorgSync(this.DataSourceName).Callback);
+            dataSender.SendMessageAsync(message, new PublishTrustDataCallback(this.DataSourceName).Callback);
 
             return 0;
         }
 
-        private class UpdateorgSync
+        private class PublishTrustDataCallback
         {
-            long maxUnitId;
             string dsName;
-            public UpdateorgSync(string dsName) {
+            public PublishTrustDataCallback(string dsName) {
                 this.dsName = dsName;
             }
             public void Callback(VALRELIO.Runtime.Messaging.Core.ReplyMessage m)
@@ -190,9 +189,9 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override int SetTrustDataStatus(long id, int status)
         {
-            TrustOrg t = this.GetEntity(id);
-            t.TrustState = status;
-            return this.SaveChanges(t);
+            TrustOrg trustOrg = this.GetEntity(id);
+            trustOrg.TrustState = status;
+            return this.SaveChanges(trustOrg);
         }
 
         /// <summary>
