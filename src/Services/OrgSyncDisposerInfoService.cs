@@ -101,11 +101,11 @@ namespace VALRELIO.Org.Services
 		protected override int ManualBatchOrgSyncDisposerInfo(long disposerId)
 		{
 		   OrgSyncDisposerInfo orgSyncInfo = this.GetEntity(disposerId);
-			long maxUnitId = 0;
-			object objMaxUnitId = GSqlDataAccess.SelectScalar(this.DataSourceName, "select MAX(F_CHANGE_ID)from T_ORG_UNIT_CHANGE_LOG");
-			if (objMaxUnitId != null)
+			long maxChangeId = 0;
+			object objMaxChangeId = GSqlDataAccess.SelectScalar(this.DataSourceName, "select MAX(F_CHANGE_ID)from T_ORG_UNIT_CHANGE_LOG");
+			if (objMaxChangeId != null)
 			{
-				maxUnitId = objMaxUnitId.ToLong();
+				maxChangeId = objMaxChangeId.ToLong();
 			}
 			IDeptService deptService = ServiceFactory.GetService<IDeptService>();
 			OrgDataSyncProvider orgDataProvider = new OrgDataSyncProvider(orgSyncInfo.AssamblyName);
@@ -194,26 +194,26 @@ namespace VALRELIO.Org.Services
 				}
 				
 				//采用消息进行异步的数据同步
-				TexOrgInfo infoQuery = new TexOrgInfo();
-				infoQuery.DeptList = deptOrgList.ToArray();
-				infoQuery.UserList = userOrgList.ToArray();
+				TexOrgInfo texOrgInfo = new TexOrgInfo();
+				texOrgInfo.DeptList = deptOrgList.ToArray();
+				texOrgInfo.UserList = userOrgList.ToArray();
 				if (orgSyncInfo.LastSyncChangeId < 1)//进行的初始全量数据同步
 				{
-					infoQuery.OptType = 0;
+					texOrgInfo.OptType = 0;
 				}
 				else
 				{
-					infoQuery.OptType = 1;
+					texOrgInfo.OptType = 1;
 				}
 	
-				IDataExchangeSender service = DataExchangeSenderFactory.CreateSender();
+				IDataExchangeSender sender = DataExchangeSenderFactory.CreateSender();
 				DataExchangeMessage dataMessage = new DataExchangeMessage();
 				dataMessage.OpType = "UploadData";
-				dataMessage.DataExchangeContent = infoQuery;
+				dataMessage.DataExchangeContent = texOrgInfo;
 				orgSyncInfo.SyncStatus = (int)OrgSyncStatus.Syncing;
 				orgSyncInfo.LastSyncTime = DateTime.Now;
 				this.SaveChanges(orgSyncInfo);
-				service.SendMessageAsync(dataMessage,new UpdateorgSync(orgSyncInfo, this, maxUnitId).Callback);
+				sender.SendMessageAsync(dataMessage,new UploadDataCallback(orgSyncInfo, this, maxChangeId).Callback);
 			}
 			else
 			{
@@ -225,7 +225,7 @@ namespace VALRELIO.Org.Services
 			{
 				orgSyncInfo.SyncStatus = (int)OrgSyncStatus.Successful;
 				orgSyncInfo.LastSyncTime = DateTime.Now;
-				orgSyncInfo.LastSyncChangeId = maxUnitId;
+				orgSyncInfo.LastSyncChangeId = maxChangeId;
 
 				return this.SaveChanges(orgSyncInfo);
 			}
@@ -242,23 +242,23 @@ namespace VALRELIO.Org.Services
 			Criteria criteria = new Criteria().SetFilter(filter);
 			return service.GetEntityList(criteria).ToArray();
 		}
-		private OrgUnitChangeLog[] getOrgSyncDisposerInfoByMaxId(long maxChangeId)
+		private OrgUnitChangeLog[] getChangeLogsAfter(long changeId)
 		{
 			IOrgUnitChangeLogService orgUnitLogService = ServiceFactory.GetService<IOrgUnitChangeLogService>();
-			Filter filter = Filter.GreatThan("ChangeId", maxChangeId);
+			Filter filter = Filter.GreatThan("ChangeId", changeId);
 			Criteria criteria = new Criteria().SetFilter(filter);
 			return orgUnitLogService.GetEntityList(criteria).ToArray();
 		}
 		
-		private Dept[] getDeptListByLastSyncChangeId(long maxChangeId)
+		private Dept[] getDeptListByLastSyncChangeId(long lastSyncChangeId)
 		{
-			return Utils.DeptSqlUtils.SelectDeptListBySql(" a.F_DEPT_ID in(select distinct F_ORG_UNIT_ID from T_ORG_UNIT_CHANGE_LOG where F_CHANGE_ID>"+maxChangeId+" and F_ORG_UNIT_TYPE=0)", this.DataSourceName).ToArray();
+			return Utils.DeptSqlUtils.SelectDeptListBySql(" a.F_DEPT_ID in(select distinct F_ORG_UNIT_ID from T_ORG_UNIT_CHANGE_LOG where F_CHANGE_ID>"+lastSyncChangeId+" and F_ORG_UNIT_TYPE=0)", this.DataSourceName).ToArray();
 			
 		}
-		private UserRelQuery[] getUserRelQueryListByLastSyncChangeId(long maxChangeId)
+		private UserRelQuery[] getUserRelQueryListByLastSyncChangeId(long lastSyncChangeId)
 		{
 			return Utils.OrgSqlUtils.SelectOrgUnitOfUserRelQueryList("select distinct F_ORG_UNIT_ID from T_ORG_UNIT_CHANGE_LOG where F_CHANGE_ID>" 
-		    + maxChangeId + " and F_ORG_UNIT_TYPE=1", this.DataSourceName).ToArray();
+		    + lastSyncChangeId + " and F_ORG_UNIT_TYPE=1", this.DataSourceName).ToArray();
 		}
 		
 		/// <summary>
@@ -275,16 +275,16 @@ namespace VALRELIO.Org.Services
 		protected OrgSyncDisposerInfoService(string entityName):base(entityName)
 		{ 
         }
-		class UpdateorgSync
+		class UploadDataCallback
 		{
 			private OrgSyncDisposerInfo orgSyncInfo;
 			private IBaseEntityService service;
-			private long  maxUnitId;
-			public UpdateorgSync(OrgSyncDisposerInfo orgSyncInfo, IBaseEntityService service,long maxUnitId)
+			private long  maxChangeId;
+			public UploadDataCallback(OrgSyncDisposerInfo orgSyncInfo, IBaseEntityService service,long maxChangeId)
 			{
 				this.orgSyncInfo = orgSyncInfo;
 				this.service = service;
-				this.maxUnitId = maxUnitId;
+				this.maxChangeId = maxChangeId;
 			}
 			public void Callback(ReplyMessage m)
 			{
@@ -299,7 +299,7 @@ namespace VALRELIO.Org.Services
 				{
 					orgSyncInfo.SyncStatus = (int)OrgSyncStatus.Successful;
 					orgSyncInfo.LastSyncTime = DateTime.Now;
-					orgSyncInfo.LastSyncChangeId = maxUnitId;
+					orgSyncInfo.LastSyncChangeId = maxChangeId;
 					service.SaveChanges(orgSyncInfo);
 				}
 			}
