@@ -167,9 +167,8 @@ namespace VALRELIO.Org.Services
         /// 导入部门
         /// </summary>
         [Generated]
-        protected override int CreateImportDept(ImportDept ImportDeptArr)
+        protected override int CreateImportDept(ImportDept dept)
         {
-            ImportDept dept = ImportDeptArr;
             if (string.IsNullOrEmpty(dept.FullDeptName))
                 dept.FullDeptName = string.IsNullOrEmpty(dept.ParentName) ? dept.DeptName : dept.ParentName + SplitChar + dept.DeptName;
             int split = dept.FullDeptName == null ? -1 : dept.FullDeptName.LastIndexOf(SplitChar, StringComparison.Ordinal);
@@ -207,9 +206,8 @@ namespace VALRELIO.Org.Services
         /// 导入用户
         /// </summary>
         [Generated]
-        protected override int CreateImportUser(ImportUser importUserArr)
+        protected override int CreateImportUser(ImportUser user)
         {
-            ImportUser user = importUserArr;
             if (user.ImportDept == null && !string.IsNullOrEmpty(user.DeptName))
                 user.ImportDept = GetImportDeptByFullName(user.DeptName);
             user.UserId = ObjectExtension.CurrentUserId;
