@@ -359,7 +359,7 @@ namespace VALRELIO.Org.Services
                 user.Email = importUser.Email;
                 user.WorkPhone = importUser.WorkPhone;
                 user.WorkingLocation = importUser.WorkingLocation;
-                userRels.Add(new UserRel { User = user, Dept = dept, IsMainRel = 1, IsLeader = IsYes(importUser.IsLeader) });
+                userRels.Add(new UserRel { User = user, Dept = dept, IsMainRel = VALRELIOIsMainRel.Main, IsLeader = IsYes(importUser.IsLeader) });
             }
             string msg = ServiceFactory.GetService<IUserRelService>().AddUserBatch(userRels.ToArray(), userFlag, true);
             DelImportUser();
@@ -399,7 +399,7 @@ namespace VALRELIO.Org.Services
             {
                 User user = string.IsNullOrEmpty(row.UserCode) ? null : userService.GetUserByCode(row.UserCode);
                 if (user == null) continue;
-                OrgUnit unit = new OrgUnit { Id = user.UserId, Code = user.Code, Name = user.Name, ObjType = 1 };
+                OrgUnit unit = new OrgUnit { Id = user.UserId, Code = user.Code, Name = user.Name, ObjType = (int)TreeObjType.User };
                 foreach (string property in extra)
                 {
                     string value = (string)typeof(ImportUser).GetProperty(property).GetValue(row, null);
