@@ -23,12 +23,12 @@ namespace VALRELIO.Org.Services
                 & (Filter.GreatEqual("EndTime", date) | Filter.IsNull("EndTime"));
             filter &= Filter.Equal("DeptId", deptId);
             Criteria criteria = new Criteria().SetFilter(filter);
-            IQueryEntityService csvc = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserHistoryQuery");
-            IList<UserHistoryQuery> cscv = null;
+            IQueryEntityService historyQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserHistoryQuery");
+            IList<UserHistoryQuery> histories = null;
 
-            cscv = (IList<UserHistoryQuery>)csvc.GetEntityList(criteria);
+            histories = (IList<UserHistoryQuery>)historyQueryService.GetEntityList(criteria);
 
-            return cscv.ToArray();
+            return histories.ToArray();
         }
         [Generated()]
         protected override UserHistoryQuery[] GetUsersByDate(string strDate)
@@ -38,12 +38,12 @@ namespace VALRELIO.Org.Services
                    & (Filter.GreatEqual("EndTime", date) | Filter.IsNull("EndTime"));
 
             Criteria criteria = new Criteria().SetFilter(filter);
-            IQueryEntityService csvc = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserHistoryQuery");
-            IList<UserHistoryQuery> cscv = null;
+            IQueryEntityService historyQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserHistoryQuery");
+            IList<UserHistoryQuery> histories = null;
 
-            cscv = (IList<UserHistoryQuery>)csvc.GetEntityList(criteria);
+            histories = (IList<UserHistoryQuery>)historyQueryService.GetEntityList(criteria);
 
-            return cscv.ToArray();
+            return histories.ToArray();
         }
 
         protected UserRelHistoryService() : base(METADATA_NAME)
