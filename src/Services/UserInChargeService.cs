@@ -50,8 +50,8 @@ namespace VALRELIO.Org.Services
             }
             Criteria criteria = new Criteria().SetFilter(filter);
             IQueryEntityService service = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserInChargeQuery");
-            IList<UserInChargeQuery> userList = (IList<UserInChargeQuery>)service.GetEntityList(criteria);
-            return userList.ToArray();
+            IList<UserInChargeQuery> charges = (IList<UserInChargeQuery>)service.GetEntityList(criteria);
+            return charges.ToArray();
         }
 
         [Generated()]
@@ -80,8 +80,8 @@ namespace VALRELIO.Org.Services
             }
             Criteria criteria = new Criteria().SetFilter(filter);
             IQueryEntityService service = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.UserInChargeQuery");
-            IList<UserInChargeQuery> userList = (IList<UserInChargeQuery>)service.GetEntityList(criteria);
-            return userList.ToArray();
+            IList<UserInChargeQuery> charges = (IList<UserInChargeQuery>)service.GetEntityList(criteria);
+            return charges.ToArray();
         }
 
 
