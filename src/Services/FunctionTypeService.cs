@@ -48,16 +48,16 @@ namespace VALRELIO.Org.Services
 		[Generated]
 		protected override  long UpdateFunctionType(VALRELIO.Org.Entities.FunctionType functionType)
         {
-            FunctionType saveFunctionType = GetEntity(functionType.Id);
+            FunctionType storedFunctionType = GetEntity(functionType.Id);
             if (!string.IsNullOrEmpty(functionType.Value))
             {
-                if (!functionType.Value.Equals(saveFunctionType.Value))
+                if (!functionType.Value.Equals(storedFunctionType.Value))
                 {
                     if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_FUNCTION_TYPE", functionType.Value.ToUpper(), functionType.Id, DataSourceName) > 0)
                     {
                         return 2;
                     }
-                    saveFunctionType.Value = functionType.Value;
+                    storedFunctionType.Value = functionType.Value;
                 }
             }
             else
@@ -66,20 +66,20 @@ namespace VALRELIO.Org.Services
             }
             if (!string.IsNullOrEmpty(functionType.Code))
             {
-                if (!functionType.Code.Equals(saveFunctionType.Code))
+                if (!functionType.Code.Equals(storedFunctionType.Code))
                 {
                     if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_FUNCTION_TYPE", functionType.Code.ToUpper(), functionType.Id, DataSourceName) > 0)
                     {
                         return 4;
                     }
-                    saveFunctionType.Code = functionType.Code;
+                    storedFunctionType.Code = functionType.Code;
                 }
             }
             else
             {
                 return 3;
             }
-            SaveChanges(saveFunctionType);
+            SaveChanges(storedFunctionType);
             return 0;
         
         }
@@ -87,11 +87,11 @@ namespace VALRELIO.Org.Services
 		[Generated]
 		protected override  int DelFunctionTypes(long[] functionTypeId)
         {
-			foreach (long Id in functionTypeId)
+			foreach (long id in functionTypeId)
             {
-                UpdateUserFunctionType(Id);//更新相应的用户的职务类型为空
-                DeleteEntity(Id);
-				ObjectExtension.DelRoleAttrAndUpdateRoleCacheState(Id,"FunctionType");
+                UpdateUserFunctionType(id);//更新相应的用户的职务类型为空
+                DeleteEntity(id);
+				ObjectExtension.DelRoleAttrAndUpdateRoleCacheState(id,"FunctionType");
             }
             return 1;
         }
