@@ -39,9 +39,9 @@ namespace VALRELIO.Org.Services
 		
 		protected override int DeleteChargeType(long[] chargeTypeId)
         {
-            foreach (long _chargeTypeId in chargeTypeId)
+            foreach (long id in chargeTypeId)
             {
-                DeleteEntity(_chargeTypeId);
+                DeleteEntity(id);
 
             }
             return 1;
@@ -49,16 +49,16 @@ namespace VALRELIO.Org.Services
 		
 		protected override int UpdateChargeType(VALRELIO.Org.Entities.InChargeType chargeType)
         {
-            InChargeType savechargeType = GetEntity(chargeType.Id);
+            InChargeType storedChargeType = GetEntity(chargeType.Id);
             if (!string.IsNullOrEmpty(chargeType.Value))
             {
-                if (!chargeType.Value.Equals(savechargeType.Value))
+                if (!chargeType.Value.Equals(storedChargeType.Value))
                 {
                     if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_INCHARGE_TYPE", chargeType.Value, chargeType.Id, DataSourceName) > 0)
                     {
                         return 2;
                     }
-                    savechargeType.Value = chargeType.Value;
+                    storedChargeType.Value = chargeType.Value;
                 }
             }
             else
@@ -67,20 +67,20 @@ namespace VALRELIO.Org.Services
             }
             if (!string.IsNullOrEmpty(chargeType.Code))
             {
-                if (!chargeType.Code.Equals(savechargeType.Code))
+                if (!chargeType.Code.Equals(storedChargeType.Code))
                 {
                     if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_INCHARGE_TYPE", chargeType.Code, chargeType.Id, DataSourceName) > 0)
                     {
                         return 4;
                     }
-                    savechargeType.Code = chargeType.Code;
+                    storedChargeType.Code = chargeType.Code;
                 }
             }
             else
             {
                 return 3;
             }
-            SaveChanges(savechargeType);
+            SaveChanges(storedChargeType);
             return 0;
         }
 		#region 构造函数
