@@ -13,23 +13,23 @@ namespace VALRELIO.Org.Biz.Services
             xls.FileName = "组织数据";
             if (dtUser != null && dtUser.Rows.Count > 0)
             {
-                Worksheet m_sheet = xls.Workbook.Worksheets.Add("用户数据");
-                Cells m_cells = m_sheet.Cells;
+                Worksheet sheet = xls.Workbook.Worksheets.Add("用户数据");
+                Cells cells = sheet.Cells;
 
                 //创建表列名行
-                CreateSheetHeadName(dtUser, m_cells, top, left);
+                CreateSheetHeadName(dtUser, cells, top, left);
                 //创建数据行
-                CreateSheetData(dtUser, m_cells, top, left); 
+                CreateSheetData(dtUser, cells, top, left); 
             }
             if (dtDept != null && dtDept.Rows.Count > 0)
             {
-                Worksheet m_sheet = xls.Workbook.Worksheets.Add("部门数据");
-                Cells m_cells = m_sheet.Cells;
+                Worksheet sheet = xls.Workbook.Worksheets.Add("部门数据");
+                Cells cells = sheet.Cells;
 
                 //创建表列名行
-                CreateSheetHeadName(dtDept, m_cells, top, left);
+                CreateSheetHeadName(dtDept, cells, top, left);
                 //创建数据行
-                CreateSheetData(dtDept, m_cells, top, left);
+                CreateSheetData(dtDept, cells, top, left);
             }
             xls.Send();
         }
