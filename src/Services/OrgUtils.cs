@@ -167,7 +167,7 @@ namespace VALRELIO.Org.Services
         public static Dictionary<string, string> GetCurrentUserLevelXDeptForIM(long userid, long objId, int objtypeId, long levelTypeId)
         {
             string key = userid + "@" + objId + "@" + objtypeId + "@" + levelTypeId;
-            Dictionary<string, string> datas = new Dictionary<string, string>();
+            Dictionary<string, string> deptFullIds = new Dictionary<string, string>();
 
             long begin = logger.BeginWriteTraceLog(Runtime.Common.Logging.LogLevel.Debug, "开始获取用户常用属性信息");
             if (DataContextManager.SessionContext != null)
@@ -184,16 +184,16 @@ namespace VALRELIO.Org.Services
             {
                 Dept dept = deptService.GetEntity(objId);
                 long deptId = dept.DeptId;
-                string fullt = dept.FullDeptId;
+                string scopeFullId = dept.FullDeptId;
                 if(dept.NodeType.Equals(DeptNodeType.Position))
                 {
                     deptId = dept.ParentNodeId;
-                    fullt = dept.FullDeptId.Substring(0, dept.FullDeptId.LastIndexOf('/'));
+                    scopeFullId = dept.FullDeptId.Substring(0, dept.FullDeptId.LastIndexOf('/'));
                 }
                 Filter filter = (Filter.Equal("UserId", userid) & Filter.Equal("RelType", 0)
                     & Filter.Equal("State", UserState.Normal) & Filter.Equal("UserState", UserState.Normal)
 
-              & (Filter.Like("FullDeptId", fullt + "/%",null, MatchMode.Start) | Filter.Equal("DeptId", deptId)));
+              & (Filter.Like("FullDeptId", scopeFullId + "/%",null, MatchMode.Start) | Filter.Equal("DeptId", deptId)));
                 QueryUser[] deptUsers = ObjectExtension.getQueryUserByFilter(filter);
                 if (deptUsers != null && deptUsers.Length > 0)
                 {
@@ -201,9 +201,9 @@ namespace VALRELIO.Org.Services
                     {
                         foreach (QueryUser user in deptUsers)
                         {
-                            if (!datas.ContainsKey(user.DeptId.ToString()))
+                            if (!deptFullIds.ContainsKey(user.DeptId.ToString()))
                             {
-                                datas.Add(user.DeptId.ToString(), user.FullDeptId);
+                                deptFullIds.Add(user.DeptId.ToString(), user.FullDeptId);
                             }
                         }
                     }
@@ -214,9 +214,9 @@ namespace VALRELIO.Org.Services
                             DeptQuery[] parentDepts = ObjectExtension.getParentDeptByLevelCodeAndFudeptId(System.String.Empty, levelTypeId, user.FullDeptId);
                             if (parentDepts != null && parentDepts.Length > 0)
                             {
-                                if (!datas.ContainsKey(parentDepts[0].DeptId.ToString()))
+                                if (!deptFullIds.ContainsKey(parentDepts[0].DeptId.ToString()))
                                 {
-                                    datas.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
+                                    deptFullIds.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
                                 }
                             }
                         }
@@ -231,9 +231,9 @@ namespace VALRELIO.Org.Services
                 {
                     foreach (QueryUser user in users)
                     {
-                        if (!datas.ContainsKey(user.DeptId.ToString()))
+                        if (!deptFullIds.ContainsKey(user.DeptId.ToString()))
                         {
-                            datas.Add(user.DeptId.ToString(), user.FullDeptId);
+                            deptFullIds.Add(user.DeptId.ToString(), user.FullDeptId);
                         }
                     }
                 }
@@ -244,9 +244,9 @@ namespace VALRELIO.Org.Services
                         DeptQuery[] parentDepts = ObjectExtension.GetAllParentDeptsByLevelIdAndUserRelId(user.UserRelId, levelTypeId);
                         if (parentDepts != null && parentDepts.Length > 0)
                         {
-                            if (!datas.ContainsKey(parentDepts[0].DeptId.ToString()))
+                            if (!deptFullIds.ContainsKey(parentDepts[0].DeptId.ToString()))
                             {
-                                datas.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
+                                deptFullIds.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
                             }
                         }
                     }
@@ -264,16 +264,16 @@ namespace VALRELIO.Org.Services
                         {
                             if (user.DeptNodeType.Equals(DeptNodeType.Position))
                             {
-                                if (!datas.ContainsKey(user.DeptParentNodeId.ToString()))
+                                if (!deptFullIds.ContainsKey(user.DeptParentNodeId.ToString()))
                                 {
-                                    datas.Add(user.DeptParentNodeId.ToString(), user.FullDeptId.Substring(0, user.FullDeptId.LastIndexOf('/')));
+                                    deptFullIds.Add(user.DeptParentNodeId.ToString(), user.FullDeptId.Substring(0, user.FullDeptId.LastIndexOf('/')));
                                 }
                             }
                             else
                             {
-                                if (!datas.ContainsKey(user.DeptId.ToString()))
+                                if (!deptFullIds.ContainsKey(user.DeptId.ToString()))
                                 {
-                                    datas.Add(user.DeptId.ToString(), user.FullDeptId);
+                                    deptFullIds.Add(user.DeptId.ToString(), user.FullDeptId);
                                 }
                             }
                         }
@@ -282,9 +282,9 @@ namespace VALRELIO.Org.Services
                             DeptQuery[] parentDepts = ObjectExtension.getParentDeptByLevelCodeAndFudeptId(System.String.Empty, levelTypeId, user.FullDeptId);
                             if (parentDepts != null && parentDepts.Length > 0)
                             {
-                                if (!datas.ContainsKey(parentDepts[0].DeptId.ToString()))
+                                if (!deptFullIds.ContainsKey(parentDepts[0].DeptId.ToString()))
                                 {
-                                    datas.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
+                                    deptFullIds.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
                                 }
                             }
                         }
@@ -304,16 +304,16 @@ namespace VALRELIO.Org.Services
                         {
                             if (user.DeptNodeType.Equals(DeptNodeType.Position))
                             {
-                                if (!datas.ContainsKey(user.DeptParentNodeId.ToString()))
+                                if (!deptFullIds.ContainsKey(user.DeptParentNodeId.ToString()))
                                 {
-                                    datas.Add(user.DeptParentNodeId.ToString(), user.FullDeptId.Substring(0, user.FullDeptId.LastIndexOf('/')));
+                                    deptFullIds.Add(user.DeptParentNodeId.ToString(), user.FullDeptId.Substring(0, user.FullDeptId.LastIndexOf('/')));
                                 }
                             }
                             else
                             {
-                                if (!datas.ContainsKey(user.DeptId.ToString()))
+                                if (!deptFullIds.ContainsKey(user.DeptId.ToString()))
                                 {
-                                    datas.Add(user.DeptId.ToString(), user.FullDeptId);
+                                    deptFullIds.Add(user.DeptId.ToString(), user.FullDeptId);
                                 }
                             }
                         }
@@ -322,9 +322,9 @@ namespace VALRELIO.Org.Services
                             DeptQuery[] parentDepts = ObjectExtension.getParentDeptByLevelCodeAndFudeptId(System.String.Empty, levelTypeId, user.FullDeptId);
                             if (parentDepts != null && parentDepts.Length > 0)
                             {
-                                if (!datas.ContainsKey(parentDepts[0].DeptId.ToString()))
+                                if (!deptFullIds.ContainsKey(parentDepts[0].DeptId.ToString()))
                                 {
-                                    datas.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
+                                    deptFullIds.Add(parentDepts[0].DeptId.ToString(), parentDepts[0].FullDeptId);
                                 }
                             }
                         }
@@ -333,29 +333,29 @@ namespace VALRELIO.Org.Services
             }
             if (DataContextManager.SessionContext != null)
             {
-                DataContextManager.SessionContext.SetValue(key, datas);
+                DataContextManager.SessionContext.SetValue(key, deptFullIds);
             }
             logger.EndWriteTraceLog(begin, Runtime.Common.Logging.LogLevel.Debug, "加载用户常用属性信息结束");
-            return datas;
+            return deptFullIds;
         }
         public static OrgUnit[] GetCommonAuthItemByAuthCode(string AuthItemCode)
         {
             List<OrgUnit> units = new List<OrgUnit>();
           
             Auth.Service.AuthOptService service = new Auth.Service.AuthOptService("valrelio_org");
-            Auth.Service.AuthorizeInfo authItemInfo = service.GetAuthItems(DataContextManager.SessionContext.UserID.ToString(), AuthItemCode);
-            if (authItemInfo == null)
+            Auth.Service.AuthorizeInfo authInfo = service.GetAuthItems(DataContextManager.SessionContext.UserID.ToString(), AuthItemCode);
+            if (authInfo == null)
             {
                 return null;
             }
 
-            if (authItemInfo.Permission)
+            if (authInfo.Permission)
             {
-                switch (authItemInfo.DataState)
+                switch (authInfo.DataState)
                 {
                     case Auth.Service.AuthorizeDataState.All:
                         {
-                            foreach (Auth.Service.AuthorizeInstanceCondition condition in authItemInfo.InstanceConditions)
+                            foreach (Auth.Service.AuthorizeInstanceCondition condition in authInfo.InstanceConditions)
                             {
                                 if (condition.IsVariableCondition)
                                 {
@@ -431,33 +431,33 @@ namespace VALRELIO.Org.Services
                 return null;
             }
             IOrgObjectService orgObjectService = ServiceFactory.GetService<IOrgObjectService>();
-            OrgUnit[] objsTemp = orgObjectService.GetOrgUnitListByOrgUnit(units.ToArray());
-            return objsTemp;
+            OrgUnit[] loadedUnits = orgObjectService.GetOrgUnitListByOrgUnit(units.ToArray());
+            return loadedUnits;
         }
         public static CommonAuthUintItem GetAuthItemsByAuthCode(string AuthItemCode)
         {
-            CommonAuthUintItem items = new CommonAuthUintItem();
-            items.IsLimited = true;
+            CommonAuthUintItem authItem = new CommonAuthUintItem();
+            authItem.IsLimited = true;
 
 
             Auth.Service.AuthOptService service = new Auth.Service.AuthOptService("valrelio_org");
-            Auth.Service.AuthorizeInfo authItemInfo = service.GetAuthItems(DataContextManager.SessionContext.UserID.ToString(), AuthItemCode);
-            if (authItemInfo == null)
+            Auth.Service.AuthorizeInfo authInfo = service.GetAuthItems(DataContextManager.SessionContext.UserID.ToString(), AuthItemCode);
+            if (authInfo == null)
             {
                 return null;
             }
 
-            if (authItemInfo.Permission)
+            if (authInfo.Permission)
             {
-                switch (authItemInfo.DataState)
+                switch (authInfo.DataState)
                 {
                     case Auth.Service.AuthorizeDataState.All:
                         {
-                            foreach (Auth.Service.AuthorizeInstanceCondition condition in authItemInfo.InstanceConditions)
+                            foreach (Auth.Service.AuthorizeInstanceCondition condition in authInfo.InstanceConditions)
                             {
                                 if (condition.IsVariableCondition)
                                 {
-                                    ObjectExtension.GetCommonVariableItems(items, condition);
+                                    ObjectExtension.GetCommonVariableItems(authItem, condition);
                                 }
                                 else
                                 {
@@ -468,22 +468,22 @@ namespace VALRELIO.Org.Services
                                         {
                                             foreach (string value in values)
                                             {
-                                                items.DeptIdOnlyInCludeChilds.Add(value);
-                                                items.DeptIds.Add(value);
+                                                authItem.DeptIdOnlyInCludeChilds.Add(value);
+                                                authItem.DeptIds.Add(value);
                                             }
                                         }
                                         else if (condition.OnlyChild)
                                         {
                                             foreach (string value in values)
                                             {
-                                                items.DeptIdOnlyInCludeChilds.Add(value);
+                                                authItem.DeptIdOnlyInCludeChilds.Add(value);
                                             }
                                         }
                                         else
                                         {
                                             foreach (string value in values)
                                             {
-                                                items.DeptIds.Add(value);
+                                                authItem.DeptIds.Add(value);
                                             }
                                         }
                                     }
@@ -491,21 +491,21 @@ namespace VALRELIO.Org.Services
                                     {
                                         foreach (string value in values)
                                         {
-                                            items.UserIds.Add(value);
+                                            authItem.UserIds.Add(value);
                                         }
                                     }
                                     else if (condition.Operater.IndexOf("VALRELIO.Org.RoleGroup") >= 0)
                                     {
                                         foreach (string value in values)
                                         {
-                                            items.RoleGroupIds.Add(value);
+                                            authItem.RoleGroupIds.Add(value);
                                         }
                                     }
                                     else if (condition.Operater.IndexOf("VALRELIO.Org.Role") >= 0)
                                     {
                                         foreach (string value in values)
                                         {
-                                            items.RoleIds.Add(value);
+                                            authItem.RoleIds.Add(value);
                                         }
                                     }
                                 }
@@ -514,7 +514,7 @@ namespace VALRELIO.Org.Services
                         }
                     case Auth.Service.AuthorizeDataState.Limited:
                         {
-                            items.IsLimited = false;
+                            authItem.IsLimited = false;
                             break;
                         }
                     case Auth.Service.AuthorizeDataState.None:
@@ -525,7 +525,7 @@ namespace VALRELIO.Org.Services
                         break;
                 }
             }
-            return items;
+            return authItem;
         }
 
         private static string JoinIds(IEnumerable<string> ids)
@@ -658,11 +658,11 @@ namespace VALRELIO.Org.Services
                 + "order by ORGTYPE", userId);
 
 
-            using (VALRELIO.Runtime.DataService.GSqlDataAccess dda = VALRELIO.Runtime.DataService.GSqlDataAccessFactory.GetDataAccess("valrelio_org"))
+            using (VALRELIO.Runtime.DataService.GSqlDataAccess dataAccess = VALRELIO.Runtime.DataService.GSqlDataAccessFactory.GetDataAccess("valrelio_org"))
             {
-                if (dda.ConnState == VALRELIO.Runtime.DataService.ConnectionState.Closed)
-                    dda.OpenDatabase();
-                ds = dda.SelectDataSet(sqlText);
+                if (dataAccess.ConnState == VALRELIO.Runtime.DataService.ConnectionState.Closed)
+                    dataAccess.OpenDatabase();
+                ds = dataAccess.SelectDataSet(sqlText);
             }
 
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0] != null)
