@@ -227,12 +227,12 @@ namespace VALRELIO.Org.Services
         protected override long[] GetCurrentDept(long deptId)
         {
             string[] keyArray = OrgUtils.GetCurrentUserLevelXDept(deptId).Keys.ToArray();
-            List<long> Ids = new List<long>();
+            List<long> deptIds = new List<long>();
             foreach (var item in keyArray)
             {
-                Ids.Add(long.Parse(item));
+                deptIds.Add(long.Parse(item));
             }
-            return Ids.ToArray();
+            return deptIds.ToArray();
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace VALRELIO.Org.Services
         protected override CommonOrgObject[] GetCommonOrgObjByComArr(CommonOrgObject[] commonOrg)
         {
             List<CommonOrgObject> orgList = new List<CommonOrgObject>();
-            List<long> deptIdIsList = new List<long>();
+            List<long> deptIds = new List<long>();
             List<long> userRelIdList = new List<long>();
             List<long> roleIdList = new List<long>();
             List<long> roleGroupIdList = new List<long>();
@@ -252,7 +252,7 @@ namespace VALRELIO.Org.Services
             {
                 if (item.objtype == (int)TreeObjType.Dept)
                 {
-                    deptIdIsList.Add(item.id);
+                    deptIds.Add(item.id);
                 }
                 else if (item.objtype == (int)TreeObjType.User)
                 {
@@ -274,7 +274,7 @@ namespace VALRELIO.Org.Services
                     roleGroupIdList.Add(item.id);
                 }
             }
-            getCommonObjOrgs(orgList, deptIdIsList, userRelIdList,userIdList, roleIdList, roleGroupIdList);
+            getCommonObjOrgs(orgList, deptIds, userRelIdList,userIdList, roleIdList, roleGroupIdList);
             return orgList.ToArray();
         }
 
@@ -282,22 +282,22 @@ namespace VALRELIO.Org.Services
         /// 获取通用的组织数据
         /// </summary>
         /// <param name="orgList"></param>
-        /// <param name="deptIdIsList"></param>
+        /// <param name="deptIds"></param>
         /// <param name="userRelIdList"></param>
         /// <param name="roleIdList"></param>
         /// <param name="roleGroupIdList"></param>
         private static void getCommonObjOrgs(
             List<CommonOrgObject> orgList,
-            List<long> deptIdIsList,
+            List<long> deptIds,
             List<long> userRelIdList,
             List<long> userIdList,
             List<long> roleIdList,
             List<long> roleGroupIdList)
         {
-            if (deptIdIsList.Count > 0)
+            if (deptIds.Count > 0)
             {
                 var deptSvc = ServiceFactory.GetService<IDeptService>();
-                Filter deptfilter = Filter.Equal("State", DeptState.Normal) & Filter.In("DeptId", deptIdIsList);
+                Filter deptfilter = Filter.Equal("State", DeptState.Normal) & Filter.In("DeptId", deptIds);
                 var deptList = deptSvc.GetEntityList(new Criteria().SetFilter(deptfilter).AddSortsAsc("OrderNum"));
                 if (deptList != null && deptList.Count > 0)
                 {
@@ -403,7 +403,7 @@ namespace VALRELIO.Org.Services
         protected override CommonOrgObject[] GetCommonOrgById(CommonOrgObject[] commonOrg)
         {
             List<CommonOrgObject> orgList = new List<CommonOrgObject>();
-            List<long> deptIdIsList = new List<long>();
+            List<long> deptIds = new List<long>();
             List<long> userRelIdList = new List<long>();
             List<long> roleIdList = new List<long>();
             List<long> roleGroupIdList = new List<long>();
@@ -416,7 +416,7 @@ namespace VALRELIO.Org.Services
             {
                 if (item.objtype == (int)TreeObjType.Dept)
                 {
-                    deptIdIsList.Add(item.id);
+                    deptIds.Add(item.id);
                 }
                 else if (item.objtype == (int)TreeObjType.User)
                 {
@@ -438,7 +438,7 @@ namespace VALRELIO.Org.Services
                     roleGroupIdList.Add(item.id);
                 }
             }
-            getCommonObjOrgs(orgList, deptIdIsList, userRelIdList, userIdList,roleIdList, roleGroupIdList);
+            getCommonObjOrgs(orgList, deptIds, userRelIdList, userIdList,roleIdList, roleGroupIdList);
             return orgList.ToArray();
         }
 
@@ -451,7 +451,7 @@ namespace VALRELIO.Org.Services
         protected override OrgUnit[] GetOrgUnitListByOrgUnit(OrgUnit[] commonOrg)
         {
             List<OrgUnit> orgList = new List<OrgUnit>();
-            List<long> deptIdIsList = new List<long>();
+            List<long> deptIds = new List<long>();
             List<long> userRelIdList = new List<long>();
             List<long> roleIdList = new List<long>();
             List<long> roleGroupIdList = new List<long>();
@@ -460,7 +460,7 @@ namespace VALRELIO.Org.Services
             {
                 if (item.ObjType == (int)TreeObjType.Dept)
                 {
-                    deptIdIsList.Add(item.Id);
+                    deptIds.Add(item.Id);
                 }
                 else if (item.ObjType == (int)TreeObjType.User)
                 {
@@ -480,7 +480,7 @@ namespace VALRELIO.Org.Services
                     roleGroupIdList.Add(item.Id);
                 }
             }
-            getOrgUnitList(orgList, deptIdIsList, userRelIdList, userIdList,roleIdList, roleGroupIdList);
+            getOrgUnitList(orgList, deptIds, userRelIdList, userIdList,roleIdList, roleGroupIdList);
             return orgList.ToArray();
 
         }
@@ -489,16 +489,16 @@ namespace VALRELIO.Org.Services
         /// 获取组织
         /// </summary>
         /// <param name="orgList"></param>
-        /// <param name="deptIdIsList"></param>
+        /// <param name="deptIds"></param>
         /// <param name="userRelIdList"></param>
         /// <param name="roleIdList"></param>
         /// <param name="roleGroupIdList"></param>
-        private static void getOrgUnitList(List<OrgUnit> orgList, List<long> deptIdIsList, List<long> userRelIdList,List<long> userIdList, List<long> roleIdList, List<long> roleGroupIdList)
+        private static void getOrgUnitList(List<OrgUnit> orgList, List<long> deptIds, List<long> userRelIdList,List<long> userIdList, List<long> roleIdList, List<long> roleGroupIdList)
         {
-            if (deptIdIsList.Count > 0)
+            if (deptIds.Count > 0)
             {
                 var deptSvc = ServiceFactory.GetService<IDeptService>();
-                Filter deptfilter = Filter.Equal("State", DeptState.Normal) & Filter.In("DeptId", deptIdIsList);
+                Filter deptfilter = Filter.Equal("State", DeptState.Normal) & Filter.In("DeptId", deptIds);
                 var deptList = deptSvc.GetEntityList(new Criteria().SetFilter(deptfilter).AddSortsAsc("OrderNum"));
                 if (deptList != null && deptList.Count > 0)
                 {
@@ -637,15 +637,15 @@ namespace VALRELIO.Org.Services
         {
             List<OrgUnit> orgList = new List<OrgUnit>();
 
-            RoleGroup[] rlist = null;
+            RoleGroup[] roleGroups = null;
 
             if (objtype == (int)TreeObjType.RoleGroup)
             {
 
                 if (!string.IsNullOrEmpty(objId))
                 {
-                    var role1 = ServiceFactory.GetService<IRoleService>().GetChildRoles(long.Parse(objId));
-                    foreach (var obj in role1)
+                    var roles = ServiceFactory.GetService<IRoleService>().GetChildRoles(long.Parse(objId));
+                    foreach (var obj in roles)
                         {
                             OrgUnit org = new OrgUnit();
                             org.Id = obj.RoleId;
@@ -661,14 +661,14 @@ namespace VALRELIO.Org.Services
 
                 if (string.IsNullOrEmpty(objId))
                 {
-                    rlist = ServiceFactory.GetService<IRoleGroupService>().GetRoleRootGroups("");
+                    roleGroups = ServiceFactory.GetService<IRoleGroupService>().GetRoleRootGroups("");
                 }
                 else
                 {
-                    rlist = ServiceFactory.GetService<IRoleGroupService>().GetChildGroups("", long.Parse(objId));
+                    roleGroups = ServiceFactory.GetService<IRoleGroupService>().GetChildGroups("", long.Parse(objId));
                 }
 
-                foreach (var obj in rlist)
+                foreach (var obj in roleGroups)
                 {
                     OrgUnit org = new OrgUnit();
                     org.Id = obj.RoleGroupId;
@@ -689,14 +689,14 @@ namespace VALRELIO.Org.Services
                     {
                         if (IfLoadUser)
                         {
-                            QueryUser[] ulist = null;
+                            QueryUser[] users = null;
                             if (includePost)
                             {
-                                ulist = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, includeMapOrg, onlyDeptUser);
+                                users = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, includeMapOrg, onlyDeptUser);
                             }
                             else
-                            ulist = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, includeMapOrg);
-                            foreach (var u in ulist)
+                            users = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, includeMapOrg);
+                            foreach (var u in users)
                             {
                                 string sex = u.UserSex.Value;
                                 OrgUnit org = new OrgUnit();
@@ -714,17 +714,17 @@ namespace VALRELIO.Org.Services
                         }
                     }
 
-                    DeptQuery[] dlist = null;
+                    DeptQuery[] depts = null;
                     if (string.IsNullOrEmpty(objId))
                     {
-                        dlist = ServiceFactory.GetService<IDeptService>().GetRootDeptList(-1, "", includeMapOrg);
+                        depts = ServiceFactory.GetService<IDeptService>().GetRootDeptList(-1, "", includeMapOrg);
                     }
                     else
                     {
-                        dlist = ServiceFactory.GetService<IDeptService>().GetChildDeptList(long.Parse(objId), includeDummyDept, includePost,false);
+                        depts = ServiceFactory.GetService<IDeptService>().GetChildDeptList(long.Parse(objId), includeDummyDept, includePost,false);
                     }
 
-                    foreach (var d in dlist)
+                    foreach (var d in depts)
                     {
                         OrgUnit org = new OrgUnit();
                         org.Id = d.DeptId;
@@ -741,8 +741,8 @@ namespace VALRELIO.Org.Services
                 }
                 else if (objtype == (int)TreeObjType.DeptLevelType)//部门职务
                 {
-                    DeptLevelType[] dl = ServiceFactory.GetService<IDeptService>().GetValidDeptLevelTypes();
-                    foreach (var d in dl)
+                    DeptLevelType[] levelTypes = ServiceFactory.GetService<IDeptService>().GetValidDeptLevelTypes();
+                    foreach (var d in levelTypes)
                     {
                         OrgUnit org = new OrgUnit();
                         org.Id = d.Id;
@@ -813,14 +813,14 @@ namespace VALRELIO.Org.Services
         {
             List<OrgUnit> orgList = new List<OrgUnit>();
 
-            RoleGroup[] rlist = null;
+            RoleGroup[] roleGroups = null;
 
             if (objtype == (int)TreeObjType.RoleGroup)
             {
                 if (!string.IsNullOrEmpty(objId))
                 {
-                    var role1 = ServiceFactory.GetService<IRoleService>().GetChildRoleListByRoleGroupId(long.Parse(objId), authValidOnly);
-                    foreach (var obj in role1)
+                    var roles = ServiceFactory.GetService<IRoleService>().GetChildRoleListByRoleGroupId(long.Parse(objId), authValidOnly);
+                    foreach (var obj in roles)
                     {
                         OrgUnit org = new OrgUnit();
                         org.Id = obj.RoleId;
@@ -837,14 +837,14 @@ namespace VALRELIO.Org.Services
 
                 if (string.IsNullOrEmpty(objId))
                 {
-                    rlist = ServiceFactory.GetService<IRoleGroupService>().GetRoleRootGroups("");
+                    roleGroups = ServiceFactory.GetService<IRoleGroupService>().GetRoleRootGroups("");
                 }
                 else
                 {
-                    rlist = ServiceFactory.GetService<IRoleGroupService>().GetChildGroups("", long.Parse(objId));
+                    roleGroups = ServiceFactory.GetService<IRoleGroupService>().GetChildGroups("", long.Parse(objId));
                 }
 
-                foreach (var obj in rlist)
+                foreach (var obj in roleGroups)
                 {
                     OrgUnit org = new OrgUnit();
                     org.Id = obj.RoleGroupId;
@@ -865,26 +865,26 @@ namespace VALRELIO.Org.Services
 
                 if (!string.IsNullOrEmpty(objId) && viewModel.IndexOf("User") >= 0)
                 {
-                    QueryUser[] ulist = null;
+                    QueryUser[] users = null;
                     if (viewModel.Equals("User")&& !string.IsNullOrEmpty(authCode))
                     {
                         //主要是查询人员，实现权限，其他组件没有实现权限。
                         string authItemCode = string.Empty;
-                        string namespaceStr = string.Empty;
+                        string bizComponentName = string.Empty;
                         int index = authCode.IndexOf("@");
                         if (index > -1)
                         {
-                            string[] ss = authCode.Split('@');
-                            namespaceStr = ss[0];
-                            authItemCode = ss[1];
+                            string[] parts = authCode.Split('@');
+                            bizComponentName = parts[0];
+                            authItemCode = parts[1];
                         }
                         else
                         {
-                            namespaceStr = authCode.Substring(0, authCode.LastIndexOf('.'));
+                            bizComponentName = authCode.Substring(0, authCode.LastIndexOf('.'));
                             authItemCode = authCode.Substring(authCode.LastIndexOf('.')+1);
                         }
                         var authKey = new BizCompAuthKey();
-                        authKey.BizComponentName = namespaceStr; 
+                        authKey.BizComponentName = bizComponentName; 
                         authKey.AuthItemName = authItemCode;
                         var authItemInfo = PermissionCache.GetAuthItem(authKey);
                         AuthCodeScope scope = new AuthCodeScope(authItemInfo, true, null);
@@ -893,10 +893,10 @@ namespace VALRELIO.Org.Services
                             var criteria = new Criteria().SetFilter(Filter.Equal("DeptId", long.Parse(objId)));
                             if (includePost)
                             {
-                                ulist = ServiceFactory.GetService<IUserRelService>().GetQuerUserListBydeptId(criteria, true, true, onlyDeptUser, authKey);
+                                users = ServiceFactory.GetService<IUserRelService>().GetQuerUserListBydeptId(criteria, true, true, onlyDeptUser, authKey);
                             }
                             else
-                            ulist = ServiceFactory.GetService<IUserRelService>().GetQuerUserListBydeptId(criteria, true, true,true, authKey);    
+                            users = ServiceFactory.GetService<IUserRelService>().GetQuerUserListBydeptId(criteria, true, true,true, authKey);    
                         }
                         finally 
                         {
@@ -906,11 +906,11 @@ namespace VALRELIO.Org.Services
                     }
                     else if (includePost)
                     {
-                        ulist = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, true, onlyDeptUser);
+                        users = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, true, onlyDeptUser);
                     }
                     else
-                        ulist = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, true);
-                    foreach (var u in ulist)
+                        users = ServiceFactory.GetService<IOrgAPIService>().GetQuerUsersBydeptId(long.Parse(objId), false, true, true);
+                    foreach (var u in users)
                     {
                         string sex = u.UserSex.Value;
                         OrgUnit org = new OrgUnit();
@@ -937,17 +937,17 @@ namespace VALRELIO.Org.Services
                     }
                 }
 
-                DeptQuery[] dlist = null;
+                DeptQuery[] depts = null;
                 if (string.IsNullOrEmpty(objId))
                 {
-                    dlist = ServiceFactory.GetService<IDeptService>().GetRootDeptList(-1, "", includeMapOrg);
+                    depts = ServiceFactory.GetService<IDeptService>().GetRootDeptList(-1, "", includeMapOrg);
                 }
                 else
                 {
-                    dlist = ServiceFactory.GetService<IDeptService>().GetChildDeptList(long.Parse(objId), includeDummyDept, includePost,false);
+                    depts = ServiceFactory.GetService<IDeptService>().GetChildDeptList(long.Parse(objId), includeDummyDept, includePost,false);
                 }
 
-                foreach (var d in dlist)
+                foreach (var d in depts)
                 {
                     OrgUnit org = new OrgUnit();
                     org.Id = d.DeptId;
