@@ -240,16 +240,16 @@ namespace VALRELIO.Org.Services
         [VALRELIO.Runtime.Core.Loaders.GeneratedAttribute]
         protected override IPagedList GetUsersPageList(string strKey, int pageIndex, int pageSize, bool isCount)
         {
-            var fil = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
+            var filter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
             if (!string.IsNullOrEmpty(strKey))
             {
-                fil = fil & (Filter.Like("Name", strKey, matchMode: MatchMode.Anywhere)
+                filter = filter & (Filter.Like("Name", strKey, matchMode: MatchMode.Anywhere)
                     | Filter.Like("Code", strKey, matchMode: MatchMode.Prefix)
                     | Filter.Like("PinYin", strKey.ToUpper(), matchMode: MatchMode.Prefix)
                     | Filter.Like("JianPin", strKey.ToUpper(), matchMode: MatchMode.Prefix));
             }
             var criteria = new Criteria()
-                .SetFilter(fil)
+                .SetFilter(filter)
                 .AddSortsAsc("OrderNum");
             return GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
         }
@@ -261,17 +261,17 @@ namespace VALRELIO.Org.Services
         protected override VALRELIO.Org.Entities.User[] GetUsersByNameOrCode(string strKey)
         {
             IList<VALRELIO.Org.Entities.User> users = null;
-            var fil = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
+            var filter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
             if (!string.IsNullOrEmpty(strKey))
             {
-                fil = fil & (Filter.Like("Name", strKey, matchMode: MatchMode.Anywhere)
+                filter = filter & (Filter.Like("Name", strKey, matchMode: MatchMode.Anywhere)
                     | Filter.Like("Code", strKey, matchMode: MatchMode.Prefix)
                     | Filter.Like("PinYin", strKey.ToUpper(), matchMode: MatchMode.Prefix)
                     | Filter.Like("JianPin", strKey.ToUpper(), matchMode: MatchMode.Prefix));
             }
             var criteria = new Criteria()
                 .AddSortsAsc("OrderNum")
-                .SetFilter(fil);
+                .SetFilter(filter);
             users = base.GetEntityList(criteria);
             return users.ToArray();
         }
@@ -283,9 +283,9 @@ namespace VALRELIO.Org.Services
         protected override VALRELIO.Org.Entities.User[] GetUsersByDeptId(long deptId)
         {
             IList<VALRELIO.Org.Entities.User> users = null;
-            var fil = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
+            var filter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
             var criteria = new Criteria()
-                .SetFilter(fil & Filter.Equal("Dept.DeptId", deptId) & Filter.Equal("State", UserState.Normal))
+                .SetFilter(filter & Filter.Equal("Dept.DeptId", deptId) & Filter.Equal("State", UserState.Normal))
                 .AddSortsAsc("OrderNum");
             users = base.GetEntityList(criteria);
             return users.ToArray();
@@ -298,8 +298,8 @@ namespace VALRELIO.Org.Services
         protected override VALRELIO.Org.Entities.User[] GetUsersByPostId(long postId)
         {
             IList<VALRELIO.Org.Entities.User> users = null;
-            var fil = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
-            var criteria = new Criteria().SetFilter(fil & Filter.In("UserId", ServiceFactory.GetService<IUserRelService>().GetUserRelsByPostId(postId).Select(q => q.UserId)) & Filter.Equal("State", UserState.Normal))
+            var filter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
+            var criteria = new Criteria().SetFilter(filter & Filter.In("UserId", ServiceFactory.GetService<IUserRelService>().GetUserRelsByPostId(postId).Select(q => q.UserId)) & Filter.Equal("State", UserState.Normal))
                 .AddSortsAsc("OrderNum");
             users = base.GetEntityList(criteria);
             return users.ToArray();
@@ -343,20 +343,20 @@ namespace VALRELIO.Org.Services
         protected override int ChangeUserPassWord(string oldPass, string newPass, string userCode)
         {
             VALRELIO.Org.Entities.User user = null;
-            VALRELIO.Org.Entities.User userloader = null;
+            VALRELIO.Org.Entities.User passwordCheck = null;
             if (!string.IsNullOrEmpty(userCode))
             {
                 user = this.GetUserByCode(userCode);
-                userloader = this.GetUserByCode(userCode);
+                passwordCheck = this.GetUserByCode(userCode);
             }
             else
             {
                 SessionContext ctx = DataContextManager.SessionContext;
                 user = this.GetUserByCode(ctx.GetValue("UserCode").ToString());
-                userloader = this.GetUserByCode(ctx.GetValue("UserCode").ToString());
+                passwordCheck = this.GetUserByCode(ctx.GetValue("UserCode").ToString());
             }
-            ObjectExtension.GetPassword(userloader, oldPass);// 设置用户原始密码
-            if (!userloader.PwdMd5.Equals(user.PwdMd5) && !userloader.PassWord.Equals(user.PassWord)) // 用户校验
+            ObjectExtension.GetPassword(passwordCheck, oldPass);// 设置用户原始密码
+            if (!passwordCheck.PwdMd5.Equals(user.PwdMd5) && !passwordCheck.PassWord.Equals(user.PassWord)) // 用户校验
             {
                 return 1;
             }
@@ -391,15 +391,15 @@ namespace VALRELIO.Org.Services
             orguser.UserName = user.Name;
             orguser.UserCode = user.Code;
             orguser.OldUserCode = user.Code;
-            SerializableDictionary<string, string> dic = new SerializableDictionary<string, string>();
-            dic.Add("F_PWD_MD5", user.PwdMd5);
-            dic.Add("F_PWD_SHA1", user.PwdSha1);
-            dic.Add("F_PASSWORD", user.PassWord);
-            orguser.UserDetails = dic;
+            SerializableDictionary<string, string> details = new SerializableDictionary<string, string>();
+            details.Add("F_PWD_MD5", user.PwdMd5);
+            details.Add("F_PWD_SHA1", user.PwdSha1);
+            details.Add("F_PASSWORD", user.PassWord);
+            orguser.UserDetails = details;
 
-            foreach (var userProvid in ObjectExtension.UserUpdateProviderList)
+            foreach (var provider in ObjectExtension.UserUpdateProviderList)
             {
-                userProvid.OrgUserLoader().UpdateUser(orguser);
+                provider.OrgUserLoader().UpdateUser(orguser);
             }
         }
 
