@@ -252,9 +252,9 @@ namespace VALRELIO.Org.Services
                 filter &= Filter.Equal("PostTypeId", postTypeId);
             }
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("OrderNum");
-            IQueryEntityService orgQueryService =
+            IQueryEntityService deptQueryService =
                 (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.DeptQuery");
-            IList<Entities.DeptQuery> list = orgQueryService.GetEntityList(criteria);
+            IList<Entities.DeptQuery> list = deptQueryService.GetEntityList(criteria);
             return list.ToArray();
         }
 
@@ -272,9 +272,9 @@ namespace VALRELIO.Org.Services
                 filter &= Filter.Equal("PostTypeCode", postTypeCode);
             }
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("OrderNum");
-            IQueryEntityService orgQueryService =
+            IQueryEntityService deptQueryService =
                 (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.DeptQuery");
-            IList<Entities.DeptQuery> list = orgQueryService.GetEntityList(criteria);
+            IList<Entities.DeptQuery> list = deptQueryService.GetEntityList(criteria);
             return list.ToArray();
         }
 
@@ -298,19 +298,19 @@ namespace VALRELIO.Org.Services
 		{
             Dictionary<long, Entities.InChargeType> inchargetypes = new Dictionary<long, Entities.InChargeType>();
             IUserInChargeService userChargeService = ServiceFactory.GetService<IUserInChargeService>();
-            Entities.UserInChargeQuery[] query = userChargeService.GetUserChargeList(deptid, -1, -1);
+            Entities.UserInChargeQuery[] charges = userChargeService.GetUserChargeList(deptid, -1, -1);
 
-		    if (query != null && query.Length > 0)
+		    if (charges != null && charges.Length > 0)
 		    {
-		        foreach (Entities.UserInChargeQuery q in query)
+		        foreach (Entities.UserInChargeQuery charge in charges)
                 {
-                    if (!inchargetypes.ContainsKey(q.InChargeTypeId))
+                    if (!inchargetypes.ContainsKey(charge.InChargeTypeId))
                     {
-                        inchargetypes.Add(q.InChargeTypeId, new Entities.InChargeType()
+                        inchargetypes.Add(charge.InChargeTypeId, new Entities.InChargeType()
                         {
-                            Id = q.InChargeTypeId,
-                            Value = q.InChargeTypeValue,
-                            Code = q.InChargeTypeCode
+                            Id = charge.InChargeTypeId,
+                            Value = charge.InChargeTypeValue,
+                            Code = charge.InChargeTypeCode
                         });
                     }
                 }
@@ -885,7 +885,7 @@ namespace VALRELIO.Org.Services
 					throw new OrgOptException(OrgOptException.ENTITYISDELETE);
             if (roleGroup.FullRoleGroupId.IndexOf("/") < 0) return null;
             roleGroup.FullRoleGroupId = roleGroup.FullRoleGroupId.Substring(0, roleGroup.FullRoleGroupId.LastIndexOf("/"));
-			VALRELIO.Runtime.EntityService.Conditions.Condition deptQueryCondition =
+			VALRELIO.Runtime.EntityService.Conditions.Condition groupCondition =
 				   VALRELIO.Runtime.EntityService.Conditions.Condition.LikeExpression(
 						 VALRELIO.Runtime.EntityService.Projections.Projection.NewExpression("'" + roleGroup.FullRoleGroupId + "/'"),
 						   VALRELIO.Runtime.EntityService.Projections.Projection.NewExpression(
@@ -896,11 +896,11 @@ namespace VALRELIO.Org.Services
 
 			VALRELIO.Runtime.EntityService.Query.IPlainQuery query = (VALRELIO.Runtime.EntityService.Query.QueryFactory.Create("VALRELIO.Org.RoleGroupQuery"
 										 , "default") as VALRELIO.Runtime.EntityService.Query.IPlainQuery);
-			query.Condition = deptQueryCondition;
-			var roleQueryList = VALRELIO.Runtime.EntityService.EntityServiceUtils.SelectEntityList<Entities.RoleGroupQuery>(
+			query.Condition = groupCondition;
+			var parentGroups = VALRELIO.Runtime.EntityService.EntityServiceUtils.SelectEntityList<Entities.RoleGroupQuery>(
 						 roleGroupService.DataSourceName,
 						 query);
-			return roleQueryList.ToArray();
+			return parentGroups.ToArray();
 		}
 
 		/// <summary>
@@ -921,7 +921,7 @@ namespace VALRELIO.Org.Services
 
 			IRoleGroupService roleGroupService = ServiceFactory.GetService<IRoleGroupService>();
 			Entities.Role role = ServiceFactory.GetService<IRoleService>().GetEntity(roleId);
-			VALRELIO.Runtime.EntityService.Conditions.Condition deptQueryCondition =
+			VALRELIO.Runtime.EntityService.Conditions.Condition groupCondition =
 				   VALRELIO.Runtime.EntityService.Conditions.Condition.LikeExpression(
 						 VALRELIO.Runtime.EntityService.Projections.Projection.NewExpression("'" + role.RoleGroup.FullRoleGroupId + "/'"),
 						   VALRELIO.Runtime.EntityService.Projections.Projection.NewExpression(
@@ -932,11 +932,11 @@ namespace VALRELIO.Org.Services
 
 			VALRELIO.Runtime.EntityService.Query.IPlainQuery query = (VALRELIO.Runtime.EntityService.Query.QueryFactory.Create("VALRELIO.Org.RoleGroupQuery"
 										 , "default") as VALRELIO.Runtime.EntityService.Query.IPlainQuery);
-			query.Condition = deptQueryCondition;
-			var roleQueryList = VALRELIO.Runtime.EntityService.EntityServiceUtils.SelectEntityList<Entities.RoleGroupQuery>(
+			query.Condition = groupCondition;
+			var parentGroups = VALRELIO.Runtime.EntityService.EntityServiceUtils.SelectEntityList<Entities.RoleGroupQuery>(
 						 roleGroupService.DataSourceName,
 						 query);
-			return roleQueryList.ToArray();
+			return parentGroups.ToArray();
 		}
 
 		/// <summary>
@@ -981,8 +981,8 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override Entities.Dept[] GetChangeDeptListForUpdate(DateTime dateTime)
         {
-            var  now =DateTime.Now.AddMinutes(-1);
-            var filter = Filter.LessThan("LastUpdateTime", now);
+            var  oneMinuteAgo =DateTime.Now.AddMinutes(-1);
+            var filter = Filter.LessThan("LastUpdateTime", oneMinuteAgo);
             Criteria criteria = new Criteria();
             filter =filter &  Filter.GreatEqual("LastUpdateTime", dateTime) ;
             criteria.SetFilter(filter).AddSort("LastUpdateTime", false);
@@ -995,8 +995,8 @@ namespace VALRELIO.Org.Services
 		[Generated]
         protected override Entities.User[] GetChangeUserListForUpdate(DateTime dateTime)
         {
-          var  now =DateTime.Now.AddMinutes(-1);
-            var filter = Filter.LessThan("LastUpdateTime", now) ;
+          var  oneMinuteAgo =DateTime.Now.AddMinutes(-1);
+            var filter = Filter.LessThan("LastUpdateTime", oneMinuteAgo) ;
             Criteria criteria = new Criteria();
             filter =filter & Filter.GreatEqual("LastUpdateTime", dateTime) ;
             criteria.SetFilter(filter).AddSort("LastUpdateTime", false);
@@ -1009,9 +1009,8 @@ namespace VALRELIO.Org.Services
 		[Generated]
 		protected override Entities.QueryUser[] GetChangeQueryUserListForUpdate(DateTime dateTime)
 		{
-			var server= ServiceFactory.GetService<IUserRelService>();
-            var now = DateTime.Now.AddMinutes(-1);
-            var filter = Filter.LessThan("LastUpdateTime", now);
+            var oneMinuteAgo = DateTime.Now.AddMinutes(-1);
+            var filter = Filter.LessThan("LastUpdateTime", oneMinuteAgo);
             filter = filter & Filter.GreatEqual("LastUpdateTime", dateTime);
             Criteria criteria = new Criteria().SetFilter(filter).AddSort("LastUpdateTime", false);
             IQueryEntityService queryUserEntityService =
@@ -1035,7 +1034,7 @@ namespace VALRELIO.Org.Services
 	    private  Entities.CommonAuthUintItem getCommonAythItemByAuthCodeAndUserId(string AuthItemCode, string userId)
 	    {
             Entities.CommonAuthUintItem item = new Entities.CommonAuthUintItem() { IsLimited = true };
-            List<string> list = new List<string>();
+            List<string> deptIds = new List<string>();
             VALRELIO.Auth.Service.AuthorizeInfo authInfo = new VALRELIO.Auth.Service.AuthOptService("valrelio_org").GetAuthItems(userId, AuthItemCode);
             if (authInfo == null) return item;
             if (authInfo.Permission)
@@ -1058,46 +1057,46 @@ namespace VALRELIO.Org.Services
                                 {
                                     if (condition.IncludeChild)
                                     {
-                                        foreach (string str2 in values)
+                                        foreach (string deptId in values)
                                         {
-                                            item.DeptIdOnlyInCludeChilds.Add(str2);
-                                            item.DeptIds.Add(str2);
+                                            item.DeptIdOnlyInCludeChilds.Add(deptId);
+                                            item.DeptIds.Add(deptId);
                                         }
                                     }
                                     else if (condition.OnlyChild)
                                     {
-                                        foreach (string str2 in values)
+                                        foreach (string deptId in values)
                                         {
-                                            item.DeptIdOnlyInCludeChilds.Add(str2);
+                                            item.DeptIdOnlyInCludeChilds.Add(deptId);
                                         }
                                     }
                                     else
                                     {
-                                        foreach (string str2 in values)
+                                        foreach (string deptId in values)
                                         {
-                                            item.DeptIds.Add(str2);
+                                            item.DeptIds.Add(deptId);
                                         }
                                     }
                                 }
                                 else if (condition.Operater.IndexOf("VALRELIO.Org.QueryUser") >= 0)
                                 {
-                                    foreach (string item2 in values)
+                                    foreach (string conditionUserId in values)
                                     {
-                                        item.UserIds.Add(item2);
+                                        item.UserIds.Add(conditionUserId);
                                     }
                                 }
                                 else if (condition.Operater.IndexOf("VALRELIO.Org.RoleGroup") >= 0)
                                 {
-                                    foreach (string str in values)
+                                    foreach (string roleGroupId in values)
                                     {
-                                        item.RoleGroupIds.Add(str);
+                                        item.RoleGroupIds.Add(roleGroupId);
                                     }
                                 }
                                 else if (condition.Operater.IndexOf("VALRELIO.Org.Role") >= 0)
                                 {
-                                    foreach (string miditem in values)
+                                    foreach (string roleId in values)
                                     {
-                                        item.RoleIds.Add(miditem);
+                                        item.RoleIds.Add(roleId);
                                     }
                                 }
                             }
@@ -1112,25 +1111,25 @@ namespace VALRELIO.Org.Services
                         break;
                 }
             }
-	        list = list.Concat(item.DeptIds).Distinct().ToList();
-            list = list.Concat(item.DeptIdOnlyInCludeChilds).Distinct().ToList();
+	        deptIds = deptIds.Concat(item.DeptIds).Distinct().ToList();
+            deptIds = deptIds.Concat(item.DeptIdOnlyInCludeChilds).Distinct().ToList();
             {//  部门
-                string customVisableParentDept = string.Empty;
-                if (list.Count > 0)
+                string parentDeptsSql = string.Empty;
+                if (deptIds.Count > 0)
                 {
-                    customVisableParentDept = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(" + JoinIds(list) + ") ";
+                    parentDeptsSql = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(" + JoinIds(deptIds) + ") ";
                 }
                 if (item.UserIds.Count > 0)
                 {
-                    customVisableParentDept = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_USER where F_USER_ID in(" + JoinIds(item.UserIds) + "))";
+                    parentDeptsSql = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_USER where F_USER_ID in(" + JoinIds(item.UserIds) + "))";
                 }
-                if (list.Count > 0 && item.UserIds.Count > 0)
+                if (deptIds.Count > 0 && item.UserIds.Count > 0)
                 {
-                    customVisableParentDept = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(" + JoinIds(list) + ") or  F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_USER where F_USER_ID in(" + JoinIds(item.UserIds) + "))";
+                    parentDeptsSql = "select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(" + JoinIds(deptIds) + ") or  F_DEPT_ID in(select distinct F_DEPT_ID from T_ORG_USER where F_USER_ID in(" + JoinIds(item.UserIds) + "))";
                 }
-                if (!String.IsNullOrEmpty(customVisableParentDept))
+                if (!String.IsNullOrEmpty(parentDeptsSql))
                 {
-                     System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<IDeptService>().DataSourceName, customVisableParentDept).Tables[0];
+                     System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<IDeptService>().DataSourceName, parentDeptsSql).Tables[0];
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         foreach (System.Data.DataRow dr in dt.Rows)
@@ -1143,18 +1142,18 @@ namespace VALRELIO.Org.Services
             }
 
             {//  角色
-                string customVisableparentRoleGroup = string.Empty;
+                string groupPathsSql = string.Empty;
                 if (item.RoleGroupIds.Count > 0)
-                    customVisableparentRoleGroup = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(item.RoleGroupIds) + ")";
+                    groupPathsSql = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(item.RoleGroupIds) + ")";
 
                 if (item.RoleIds.Count > 0)
-                    customVisableparentRoleGroup = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP a inner join T_ORG_ROLE b on a.F_ROLE_GROUP_ID=b.F_ROLE_GROUP_ID  where b.F_ROLE_GROUP_ID in(select F_ROLE_GROUP_ID from T_ORG_ROLE where F_ROLE_ID in(" + JoinIds(item.RoleIds) + "))";
+                    groupPathsSql = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP a inner join T_ORG_ROLE b on a.F_ROLE_GROUP_ID=b.F_ROLE_GROUP_ID  where b.F_ROLE_GROUP_ID in(select F_ROLE_GROUP_ID from T_ORG_ROLE where F_ROLE_ID in(" + JoinIds(item.RoleIds) + "))";
                 if (item.RoleGroupIds.Count > 0 && item.RoleIds.Count > 0)
-                    customVisableparentRoleGroup = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP a inner join T_ORG_ROLE b on a.F_ROLE_GROUP_ID=b.F_ROLE_GROUP_ID  where b.F_ROLE_GROUP_ID in(select F_ROLE_GROUP_ID from T_ORG_ROLE where F_ROLE_ID in(" + JoinIds(item.RoleIds) + ")) or a.F_ROLE_GROUP_ID in(" + JoinIds(item.RoleGroupIds) + ")";
+                    groupPathsSql = "select distinct F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP a inner join T_ORG_ROLE b on a.F_ROLE_GROUP_ID=b.F_ROLE_GROUP_ID  where b.F_ROLE_GROUP_ID in(select F_ROLE_GROUP_ID from T_ORG_ROLE where F_ROLE_ID in(" + JoinIds(item.RoleIds) + ")) or a.F_ROLE_GROUP_ID in(" + JoinIds(item.RoleGroupIds) + ")";
 
-                if (!String.IsNullOrEmpty(customVisableparentRoleGroup))
+                if (!String.IsNullOrEmpty(groupPathsSql))
                 {
-                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<IDeptService>().DataSourceName, customVisableparentRoleGroup).Tables[0];
+                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<IDeptService>().DataSourceName, groupPathsSql).Tables[0];
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         foreach (System.Data.DataRow dr in dt.Rows)
@@ -1195,13 +1194,13 @@ namespace VALRELIO.Org.Services
 		{
             List<Entities.OrgUnit> deptList = new List<Entities.OrgUnit>();
 
-            VALRELIO.Services.Identification.Context.OrgUserRelInfo rel = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as VALRELIO.Services.Identification.Context.OrgUserRelInfo;
-            if (rel == null)
+            VALRELIO.Services.Identification.Context.OrgUserRelInfo orgInfo = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as VALRELIO.Services.Identification.Context.OrgUserRelInfo;
+            if (orgInfo == null)
             {
                 throw new Exception("没有当前用户主部门缓存信息1");
             }
 
-            VALRELIO.Services.Identification.Context.DeptInfo primaryDept = rel.PrimaryDept;
+            VALRELIO.Services.Identification.Context.DeptInfo primaryDept = orgInfo.PrimaryDept;
 
             if (primaryDept == null)
             {
@@ -1219,14 +1218,14 @@ namespace VALRELIO.Org.Services
             
             if (primaryDept.DeptPost != null)
             {
-                foreach (VALRELIO.Services.Identification.Context.DeptInfo pd in primaryDept.DeptPost)
+                foreach (VALRELIO.Services.Identification.Context.DeptInfo post in primaryDept.DeptPost)
                 {
                     deptList.Add(new Entities.OrgUnit()
                     {
-                        Id = Int64.Parse(pd.DeptId),  //当前用户主部门Id
-                        FullId = pd.DeptFullId,  //当前用户主部门全路径编号
-                        Name = pd.DeptName,      //当前用户主部门名称
-                        FullName = pd.DeptFullName,  //当前用户主部门全路径名称
+                        Id = Int64.Parse(post.DeptId),  //当前用户主部门Id
+                        FullId = post.DeptFullId,  //当前用户主部门全路径编号
+                        Name = post.DeptName,      //当前用户主部门名称
+                        FullName = post.DeptFullName,  //当前用户主部门全路径名称
                         ObjType = 0,                  //所属岗位标记为别部门
                         SubType = "1"
                     });
@@ -1244,13 +1243,13 @@ namespace VALRELIO.Org.Services
 		{
             List<Entities.OrgUnit> deptList = new List<Entities.OrgUnit>();
 
-            VALRELIO.Services.Identification.Context.OrgUserRelInfo rel = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as VALRELIO.Services.Identification.Context.OrgUserRelInfo;
-            if (rel == null)
+            VALRELIO.Services.Identification.Context.OrgUserRelInfo orgInfo = DataContextManager.SessionContext.GetValue("OrgContext", "OrgInfo") as VALRELIO.Services.Identification.Context.OrgUserRelInfo;
+            if (orgInfo == null)
             {
                 throw new Exception("没有当前用户所属部门缓存信息1");
             }
 
-            List<VALRELIO.Services.Identification.Context.DeptInfo> userdepts = rel.UserRelDeptIdList.Values.ToList();
+            List<VALRELIO.Services.Identification.Context.DeptInfo> userdepts = orgInfo.UserRelDeptIdList.Values.ToList();
 
             if (userdepts == null)
             {
@@ -1270,14 +1269,14 @@ namespace VALRELIO.Org.Services
                 });
                 if (dept.DeptPost != null)
                 {
-                    foreach (VALRELIO.Services.Identification.Context.DeptInfo pd in dept.DeptPost)
+                    foreach (VALRELIO.Services.Identification.Context.DeptInfo post in dept.DeptPost)
                     {
                         deptList.Add(new Entities.OrgUnit()
                         {
-                            Id = Int64.Parse(pd.DeptId),  //当前用户主部门Id
-                            FullId = pd.DeptFullId,  //当前用户主部门全路径编号
-                            Name = pd.DeptName,      //当前用户主部门名称
-                            FullName = pd.DeptFullName,  //当前用户主部门全路径名称
+                            Id = Int64.Parse(post.DeptId),  //当前用户主部门Id
+                            FullId = post.DeptFullId,  //当前用户主部门全路径编号
+                            Name = post.DeptName,      //当前用户主部门名称
+                            FullName = post.DeptFullName,  //当前用户主部门全路径名称
                             ObjType = 0,                  //所属岗位标记为别部门
                             SubType = "1"
                         });
@@ -1330,8 +1329,8 @@ namespace VALRELIO.Org.Services
 				}
 				else
 				{
-					var customRoleGroupByStrDept = "select F_ROLE_GROUP_ID,F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(rangList) + ")";
-					System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, customRoleGroupByStrDept).Tables[0];
+					var groupsSql = "select F_ROLE_GROUP_ID,F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(rangList) + ")";
+					System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, groupsSql).Tables[0];
 					if (dt != null && dt.Rows.Count > 0)
 					{
 						foreach (System.Data.DataRow dr in dt.Rows)
@@ -1379,8 +1378,8 @@ namespace VALRELIO.Org.Services
 				}
 				else
 				{
-					var customRoleGroupByStrDept = "select F_ROLE_GROUP_ID,F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(rangList) + ")";
-					System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, customRoleGroupByStrDept).Tables[0];
+					var groupsSql = "select F_ROLE_GROUP_ID,F_FULL_ROLE_GROUP_ID from T_ORG_ROLE_GROUP where F_ROLE_GROUP_ID in(" + JoinIds(rangList) + ")";
+					System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, groupsSql).Tables[0];
 					if (dt != null && dt.Rows.Count > 0)
 					{
 						foreach (System.Data.DataRow dr in dt.Rows)
@@ -1396,8 +1395,8 @@ namespace VALRELIO.Org.Services
 				filter &= (Filter.Like("Name", strKey, MatchMode.Anywhere) | Filter.Like("Code", strKey, MatchMode.Start) | Filter.Like("JianPin", strKey, MatchMode.Start) | Filter.Like("PinYin", strKey, MatchMode.Start));
 			}
 			Criteria criteria = new Criteria().SetFilter(filter).AddSort("RoleGroupId", true);
-			IQueryEntityService roleGroupQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
-			IList<Entities.RoleQuery> list = roleGroupQueryService.GetEntityList(criteria);
+			IQueryEntityService roleQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
+			IList<Entities.RoleQuery> list = roleQueryService.GetEntityList(criteria);
 			return list.ToArray();
 		}
 
@@ -1428,8 +1427,8 @@ namespace VALRELIO.Org.Services
 				}
 				else
 				{
-					var customDeptByStrDept = "select F_DEPT_ID,F_FULL_DEPT_ID from T_ORG_DEPT where F_DEPT_ID in(" + JoinIds(rangList) + ")";
-                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, customDeptByStrDept).Tables[0];
+					var deptsSql = "select F_DEPT_ID,F_FULL_DEPT_ID from T_ORG_DEPT where F_DEPT_ID in(" + JoinIds(rangList) + ")";
+                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, deptsSql).Tables[0];
 					if (dt != null && dt.Rows.Count > 0)
 					{
 						foreach (System.Data.DataRow dr in dt.Rows)
@@ -1485,8 +1484,8 @@ namespace VALRELIO.Org.Services
 				}
 				else
 				{
-					var customUserByStrDept = "select F_DEPT_ID,F_FULL_DEPT_ID from T_ORG_DEPT where F_DEPT_ID in(" + JoinIds(rangList) + ")";
-                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, customUserByStrDept).Tables[0];
+					var deptsSql = "select F_DEPT_ID,F_FULL_DEPT_ID from T_ORG_DEPT where F_DEPT_ID in(" + JoinIds(rangList) + ")";
+                    System.Data.DataTable dt = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectDataSet(ServiceFactory.GetService<Org.Services.IDeptService>().DataSourceName, deptsSql).Tables[0];
 					if (dt != null && dt.Rows.Count > 0)
 					{
 						foreach (System.Data.DataRow dr in dt.Rows)
@@ -1525,8 +1524,8 @@ namespace VALRELIO.Org.Services
             if (includeParent) {
                 sql = "select count(0) from T_ORG_USER_REL where F_USER_ID=" + leaderUserId + " and F_STATE=0 and TO_CHAR(F_IS_LEADER)='1' and F_DEPT_ID in(select distinct F_PARENT_ID from T_ORG_DEPT_REL where F_DEPT_ID in(select F_DEPT_ID from T_ORG_USER_REL where F_USER_ID=" + comUserId + " and F_STATE=0))"; 
             }
-            int q = ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(ServiceFactory.GetService<IDeptService>().DataSourceName, sql), 0);
-            return q > 0;
+            int count = ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(ServiceFactory.GetService<IDeptService>().DataSourceName, sql), 0);
+            return count > 0;
 		}
 	}
 }
