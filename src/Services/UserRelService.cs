@@ -46,12 +46,12 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override UserRel GetUserRelById(long UserRelId)
         {
-            UserRel e = GetEntity(UserRelId);
-            if (e.User.FunctionType != null)
+            UserRel userRel = GetEntity(UserRelId);
+            if (userRel.User.FunctionType != null)
             {
-                e.User.FunctionType = ServiceFactory.GetService<IFunctionTypeService>().GetEntity(e.User.FunctionType.Id);
+                userRel.User.FunctionType = ServiceFactory.GetService<IFunctionTypeService>().GetEntity(userRel.User.FunctionType.Id);
             }
-            return e;
+            return userRel;
         }
 
         [Generated]
@@ -95,7 +95,7 @@ namespace VALRELIO.Org.Services
                 //用户维护集成接口
                 if (UserHelper.UserUpdateProviderList.Count > 0)
                 {
-                    OrgUser orgUser = SetOrgUserVlaue(userRel.User);
+                    OrgUser orgUser = ToOrgUser(userRel.User);
                     foreach (UserProvider userProvider in UserHelper.UserUpdateProviderList)
                     {
                         userProvider.OrgUserLoader().AddUser(orgUser);
@@ -226,8 +226,8 @@ namespace VALRELIO.Org.Services
 
                     foreach (string postId in strArray)
                     {
-                        Dept pd = _deptService.GetEntity(long.Parse(postId));
-                        AddUserToUserRel(userRel.User, pd, VALRELIOIsMainRel.Main, VALRELIORelType.Dept_Post, userRel.IsLeader, false, isUpdateRole);
+                        Dept post = _deptService.GetEntity(long.Parse(postId));
+                        AddUserToUserRel(userRel.User, post, VALRELIOIsMainRel.Main, VALRELIORelType.Dept_Post, userRel.IsLeader, false, isUpdateRole);
                     }
                 }
                 else//如果选择单岗主部门
@@ -240,7 +240,7 @@ namespace VALRELIO.Org.Services
             else if (creatType == (int)CreateType.AddUserToPost)
             {
                 #region 维护岗位用户 主岗
-                Dept parentDept2 = null;
+                Dept postParentDept = null;
                 if (parentDept.NodeType.Equals(DeptNodeType.Position))
                 {
                     if (UserHelper.IsExitsUserRel(parentDept.ParentNodeId, userRel.User.UserId, DataSourceName))
@@ -249,8 +249,8 @@ namespace VALRELIO.Org.Services
                     }
                     else
                     {
-                        parentDept2 = _deptService.GetEntity(parentDept.ParentDeptId);
-                        userRel = AddUserToUserRel(userRel.User, parentDept2, VALRELIOIsMainRel.Main, VALRELIORelType.Dept, userRel.IsLeader, true, isUpdateRole);
+                        postParentDept = _deptService.GetEntity(parentDept.ParentDeptId);
+                        userRel = AddUserToUserRel(userRel.User, postParentDept, VALRELIOIsMainRel.Main, VALRELIORelType.Dept, userRel.IsLeader, true, isUpdateRole);
                         AddUserToUserRel(userRel.User, parentDept, VALRELIOIsMainRel.Main, VALRELIORelType.Dept_Post, userRel.IsLeader, false, isUpdateRole);
                     }
                 }
@@ -269,7 +269,7 @@ namespace VALRELIO.Org.Services
             else if (creatType == (int)CreateType.AddUserToPaPost)
             {
                 #region 维护岗位用户  兼岗
-                Dept parentDept3 = null;
+                Dept postParentDept = null;
                 if (parentDept.NodeType.Equals(DeptNodeType.Position))
                 {
                     if (UserHelper.IsExitsUserRel(parentDept.ParentNodeId, userRel.User.UserId, DataSourceName))
@@ -278,8 +278,8 @@ namespace VALRELIO.Org.Services
                     }
                     else
                     {
-                        parentDept3 = _deptService.GetEntity(parentDept.ParentDeptId);
-                        userRel = AddUserToUserRel(userRel.User, parentDept3, userRel.IsMainRel, VALRELIORelType.Dept, userRel.IsLeader, true, isUpdateRole);
+                        postParentDept = _deptService.GetEntity(parentDept.ParentDeptId);
+                        userRel = AddUserToUserRel(userRel.User, postParentDept, userRel.IsMainRel, VALRELIORelType.Dept, userRel.IsLeader, true, isUpdateRole);
                         AddUserToUserRel(userRel.User, parentDept, userRel.IsMainRel, VALRELIORelType.Dept_Post, userRel.IsLeader, false, isUpdateRole);
                     }
                 }
@@ -314,16 +314,16 @@ namespace VALRELIO.Org.Services
             
             foreach (UserRel userRel in userRels)
             {
-                User temUser = ServiceFactory.GetService<IUserService>().GetUserByCode(userRel.User.Code);
-                if (temUser != null && !string.IsNullOrEmpty(temUser.Code))
+                User existingUser = ServiceFactory.GetService<IUserService>().GetUserByCode(userRel.User.Code);
+                if (existingUser != null && !string.IsNullOrEmpty(existingUser.Code))
                 {
                     //不允许相同部门下存在用户编码相同的用户
-                    if (temUser.Dept.DeptId == userRel.Dept.DeptId)
+                    if (existingUser.Dept.DeptId == userRel.Dept.DeptId)
                     {
                         logger.WriteTraceLog(
                            LogLevel.Info,
-                            "部门：" + temUser.Dept.Name + "下 "
-                            + "存在相同编码为：" + temUser.Code + "的用户【" + temUser.Name + "】和【" + userRel.User.Name + "】系统自动忽略"
+                            "部门：" + existingUser.Dept.Name + "下 "
+                            + "存在相同编码为：" + existingUser.Code + "的用户【" + existingUser.Name + "】和【" + userRel.User.Name + "】系统自动忽略"
                         );
                         continue;
                     }
@@ -331,14 +331,14 @@ namespace VALRELIO.Org.Services
                     //是否允许用户名相同
                     if (userFlag == 1)
                     {
-                        exitsCodeList.Add(temUser.Code);
+                        exitsCodeList.Add(existingUser.Code);
                     }
                     else if (userFlag == 2)
                     {//修改用户编码
 
                         userRel.User.Code = UserHelper.CreateUserCode(userRel.User.Code);
                         createUserRel(userRel, 2);
-                        orgUserList.Add(SetOrgUserVlaue(userRel.User));
+                        orgUserList.Add(ToOrgUser(userRel.User));
                     }
                     else
                     {//修改用户所在部门
@@ -351,22 +351,22 @@ namespace VALRELIO.Org.Services
                             currDept = _deptService.GetDeptByDeptId(userRel.Dept.DeptId);
                             DataContextManager.SessionContext.SetValue("0$" + userRel.Dept.DeptId, currDept);
                         }
-                        QueryUser user = userRelService.GetQueryUserByUserCodeAndDeptCode(currDept.Code, userRel.User.Code);
+                        QueryUser existingRel = userRelService.GetQueryUserByUserCodeAndDeptCode(currDept.Code, userRel.User.Code);
                         
-                        if (user == null || string.IsNullOrEmpty(user.UserCode))
+                        if (existingRel == null || string.IsNullOrEmpty(existingRel.UserCode))
                         {
                             if (currDept.NodeType.Equals(DeptNodeType.Common))
                             {
-                                AddUserToUserRel(temUser, currDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, userRel.IsLeader, false, true);
+                                AddUserToUserRel(existingUser, currDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, userRel.IsLeader, false, true);
                             }
                             else if (currDept.NodeType.Equals(DeptNodeType.Position))
                             {//如果存在编码相同的用户 则当成维护保留主岗用户处理
                                 Dept parentDept = _deptService.GetEntity(currDept.ParentNodeId);
-                                if (!UserHelper.IsExitsUserRel(parentDept.DeptId, temUser.UserId, DataSourceName))
+                                if (!UserHelper.IsExitsUserRel(parentDept.DeptId, existingUser.UserId, DataSourceName))
                                 {//主岗的主部门没有该用户则插入 主岗的主部门
-                                    AddUserToUserRel(temUser, parentDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, userRel.IsLeader, true, true);
+                                    AddUserToUserRel(existingUser, parentDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, userRel.IsLeader, true, true);
                                 }
-                                AddUserToUserRel(temUser, currDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept_Post, userRel.IsLeader, false, true);
+                                AddUserToUserRel(existingUser, currDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept_Post, userRel.IsLeader, false, true);
                             }
                         }
                     }
@@ -374,7 +374,7 @@ namespace VALRELIO.Org.Services
                 else
                 {//用户不存在
                     createUserRel(userRel, 2);
-                    orgUserList.Add(SetOrgUserVlaue(userRel.User));
+                    orgUserList.Add(ToOrgUser(userRel.User));
                 }
             }
 
@@ -399,7 +399,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="user"></param>
         /// <returns></returns>
-        private OrgUser SetOrgUserVlaue(User user)
+        private OrgUser ToOrgUser(User user)
         {
             OrgUser orgUser = new OrgUser();
             orgUser.UserID = user.UserId.ToString();
@@ -423,7 +423,7 @@ namespace VALRELIO.Org.Services
             orgUser.UserDetails = values;
             return orgUser;
         }
-        private OrgUser SetOrgUserVlaue(User Olduser , User user)
+        private OrgUser ToOrgUser(User Olduser , User user)
         {
             OrgUser orgUser = new OrgUser();
             orgUser.UserID = user.UserId.ToString();
@@ -485,7 +485,7 @@ namespace VALRELIO.Org.Services
             string oldCode = string.Empty, oldDeptCode = string.Empty;
             long oldDeptId = -1;
 
-            bool isfunctionUpdate = false;
+            bool roleAttrsChanged = false;
             #region maintain user and userrel
             //得到对应的Dao
 
@@ -498,13 +498,12 @@ namespace VALRELIO.Org.Services
                 throw new OrgOptException(OrgOptException.ENTITYISDELETE);
             }
 
-            OrgUser OldOrgUser = SetOrgUserVlaue(temUserRel.User, userRel.User);
-            IUserRelHistoryService _userlRealhistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
+            OrgUser updatedOrgUser = ToOrgUser(temUserRel.User, userRel.User);
 
             #region maintain User   维护用户的时候先维护它
             if (!temUserRel.User.Sex.Equals(userRel.User.Sex))
             {
-                isfunctionUpdate = true;
+                roleAttrsChanged = true;
                 temUserRel.User.Sex = userRel.User.Sex;
             }
             if (!temUserRel.User.Name.Equals(userRel.User.Name))
@@ -535,7 +534,7 @@ namespace VALRELIO.Org.Services
                 temUserRel.User.WorkingLocation = userRel.User.WorkingLocation;
             if (temUserRel.User.FunctionType == null || !temUserRel.User.FunctionType.Equals(userRel.User.FunctionType))
             {
-                isfunctionUpdate = true;
+                roleAttrsChanged = true;
                 temUserRel.User.FunctionType = userRel.User.FunctionType;
             }
             if (!temUserRel.User.FunctionLevel.Equals(userRel.User.FunctionLevel))
@@ -578,7 +577,7 @@ namespace VALRELIO.Org.Services
                 {
                     foreach (UserProvider userProvider in UserHelper.UserUpdateProviderList)
                     {
-                        userProvider.OrgUserLoader().UpdateUser(OldOrgUser);
+                        userProvider.OrgUserLoader().UpdateUser(updatedOrgUser);
                     }
                 }
             }
@@ -595,11 +594,11 @@ namespace VALRELIO.Org.Services
             if (!string.IsNullOrEmpty(temUserRel.PostId) && !temUserRel.PostId.Equals(userRel.PostId)) //删除移除的岗位
             {
                 string[] strarray = temUserRel.PostId.Split(',');
-                foreach (string strPostUserId in strarray)
+                foreach (string postId in strarray)
                 {
-                    UserRel temRemovepostUserrel = GetUserRelByUserIdAndDeptId(temUserRel.User.UserId, long.Parse(strPostUserId));
+                    UserRel removedPostRel = GetUserRelByUserIdAndDeptId(temUserRel.User.UserId, long.Parse(postId));
                     //先删除岗位 再删除部门
-                    UserHelper.stopUserRel(temRemovepostUserrel, 0, DataSourceName);
+                    UserHelper.stopUserRel(removedPostRel, 0, DataSourceName);
                 }
             }
             if (temUserRel.Dept.DeptId != userRel.Dept.DeptId)
@@ -616,10 +615,10 @@ namespace VALRELIO.Org.Services
                 if (!string.IsNullOrEmpty(userRel.PostId)) //插入新加的
                 {
                     string[] strarray = userRel.PostId.Split(',');
-                    foreach (string strPostUserId in strarray)
+                    foreach (string postId in strarray)
                     {
 
-                        Dept postDept = _deptService.GetEntity(long.Parse(strPostUserId));
+                        Dept postDept = _deptService.GetEntity(long.Parse(postId));
 
                         AddUserToUserRel(userRel.User, postDept, VALRELIOIsMainRel.Main, VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
                     }
@@ -628,10 +627,10 @@ namespace VALRELIO.Org.Services
             else if (string.IsNullOrEmpty(temUserRel.PostId) && !string.IsNullOrEmpty(userRel.PostId)) //插入新加的
             {
                 string[] strarray = userRel.PostId.Split(',');
-                foreach (string strPostUserId in strarray)
+                foreach (string postId in strarray)
                 {
 
-                    Dept postDept = _deptService.GetEntity(long.Parse(strPostUserId));
+                    Dept postDept = _deptService.GetEntity(long.Parse(postId));
 
                     AddUserToUserRel(userRel.User, postDept, VALRELIOIsMainRel.Main, VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
 
@@ -640,7 +639,7 @@ namespace VALRELIO.Org.Services
 
             #endregion
 
-            if (isfunctionUpdate)
+            if (roleAttrsChanged)
             {
                 UserSqlUtils.DeleteCacheUsersByUserId(userRel.User.UserId, System.DateTime.Now, DataSourceName);
 
@@ -701,74 +700,74 @@ namespace VALRELIO.Org.Services
         {
             IUserIdentityService _UserIdentityService = ServiceFactory.GetService<IUserIdentityService>();
 
-            UserIdentity _userIdentity = _UserIdentityService.GetUserIdentityByUserId(UserId);
+            UserIdentity storedIdentity = _UserIdentityService.GetUserIdentityByUserId(UserId);
 
             var isupdate = true;
-            if (_userIdentity == null)
+            if (storedIdentity == null)
             {
                 isupdate = false;
-                _userIdentity = UserIdy;
+                storedIdentity = UserIdy;
             }
             
             
-           if (string.IsNullOrEmpty(_userIdentity.SignCertId) || !_userIdentity.SignCertId.Equals(UserIdy.SignCertId))
-                _userIdentity.SignCertId = UserIdy.SignCertId;
-           if (string.IsNullOrEmpty(_userIdentity.SignCertDeviceType) || !_userIdentity.SignCertDeviceType.Equals(UserIdy.SignCertDeviceType))
-                _userIdentity.SignCertDeviceType = UserIdy.SignCertDeviceType;
-           if (string.IsNullOrEmpty(_userIdentity.SignCertIssuer) || !_userIdentity.SignCertIssuer.Equals(UserIdy.SignCertIssuer))
-                _userIdentity.SignCertIssuer = UserIdy.SignCertIssuer;
-           if (string.IsNullOrEmpty(_userIdentity.EncCertId) || !_userIdentity.EncCertId.Equals(UserIdy.EncCertId))
-                _userIdentity.EncCertId = UserIdy.EncCertId;
-           if (string.IsNullOrEmpty(_userIdentity.EncCertDeviceType) || !_userIdentity.EncCertDeviceType.Equals(UserIdy.EncCertDeviceType))
-                _userIdentity.EncCertDeviceType = UserIdy.EncCertDeviceType;
-           if (string.IsNullOrEmpty(_userIdentity.EncCertIssuer) || !_userIdentity.EncCertIssuer.Equals(UserIdy.EncCertIssuer))
-                _userIdentity.EncCertIssuer = UserIdy.EncCertIssuer;
+           if (string.IsNullOrEmpty(storedIdentity.SignCertId) || !storedIdentity.SignCertId.Equals(UserIdy.SignCertId))
+                storedIdentity.SignCertId = UserIdy.SignCertId;
+           if (string.IsNullOrEmpty(storedIdentity.SignCertDeviceType) || !storedIdentity.SignCertDeviceType.Equals(UserIdy.SignCertDeviceType))
+                storedIdentity.SignCertDeviceType = UserIdy.SignCertDeviceType;
+           if (string.IsNullOrEmpty(storedIdentity.SignCertIssuer) || !storedIdentity.SignCertIssuer.Equals(UserIdy.SignCertIssuer))
+                storedIdentity.SignCertIssuer = UserIdy.SignCertIssuer;
+           if (string.IsNullOrEmpty(storedIdentity.EncCertId) || !storedIdentity.EncCertId.Equals(UserIdy.EncCertId))
+                storedIdentity.EncCertId = UserIdy.EncCertId;
+           if (string.IsNullOrEmpty(storedIdentity.EncCertDeviceType) || !storedIdentity.EncCertDeviceType.Equals(UserIdy.EncCertDeviceType))
+                storedIdentity.EncCertDeviceType = UserIdy.EncCertDeviceType;
+           if (string.IsNullOrEmpty(storedIdentity.EncCertIssuer) || !storedIdentity.EncCertIssuer.Equals(UserIdy.EncCertIssuer))
+                storedIdentity.EncCertIssuer = UserIdy.EncCertIssuer;
 
-            int Userdisablecertlogin = _userIdentity.DisableCertLogin;
+            int storedDisableCertLogin = storedIdentity.DisableCertLogin;
 
-            if (!string.IsNullOrEmpty(Userdisablecertlogin.ToString()))
+            if (!string.IsNullOrEmpty(storedDisableCertLogin.ToString()))
             {
-                if (!_userIdentity.DisableCertLogin.Equals(UserIdy.DisableCertLogin))
-                    _userIdentity.DisableCertLogin = UserIdy.DisableCertLogin;
+                if (!storedIdentity.DisableCertLogin.Equals(UserIdy.DisableCertLogin))
+                    storedIdentity.DisableCertLogin = UserIdy.DisableCertLogin;
             }
             else
             {
-                _userIdentity.DisableCertLogin = UserIdy.DisableCertLogin;
+                storedIdentity.DisableCertLogin = UserIdy.DisableCertLogin;
             }
 
-            int Userdisableadlogin = _userIdentity.DisableAdLogin;
+            int storedDisableAdLogin = storedIdentity.DisableAdLogin;
 
-            if (!string.IsNullOrEmpty(Userdisableadlogin.ToString()))
+            if (!string.IsNullOrEmpty(storedDisableAdLogin.ToString()))
             {
-                if (!_userIdentity.DisableAdLogin.Equals(UserIdy.DisableAdLogin))
-                    _userIdentity.DisableAdLogin = UserIdy.DisableAdLogin;
+                if (!storedIdentity.DisableAdLogin.Equals(UserIdy.DisableAdLogin))
+                    storedIdentity.DisableAdLogin = UserIdy.DisableAdLogin;
             }
             else
             {
-                _userIdentity.DisableAdLogin = UserIdy.DisableAdLogin;
+                storedIdentity.DisableAdLogin = UserIdy.DisableAdLogin;
             }
 
-            int Userdisablepasswordlogin = _userIdentity.DisablePasswordLogin;
-            if (string.IsNullOrEmpty(Userdisablepasswordlogin.ToString()) || !_userIdentity.DisablePasswordLogin.Equals(UserIdy.DisablePasswordLogin))
-            _userIdentity.DisablePasswordLogin = UserIdy.DisablePasswordLogin;
+            int storedDisablePasswordLogin = storedIdentity.DisablePasswordLogin;
+            if (string.IsNullOrEmpty(storedDisablePasswordLogin.ToString()) || !storedIdentity.DisablePasswordLogin.Equals(UserIdy.DisablePasswordLogin))
+            storedIdentity.DisablePasswordLogin = UserIdy.DisablePasswordLogin;
 
             //有变更才保存历史数据
-            if (_userIdentity.GetChangeSummary().ChangedProperties.Length > 0)
+            if (storedIdentity.GetChangeSummary().ChangedProperties.Length > 0)
             {
                 if (isupdate)
                 {
-                    _UserIdentityService.SaveChanges(_userIdentity);
-                    _userIdentity.AcceptChanges();
+                    _UserIdentityService.SaveChanges(storedIdentity);
+                    storedIdentity.AcceptChanges();
                 }
                 else
                 {
-                    _UserIdentityService.InsertEntity(_userIdentity);
+                    _UserIdentityService.InsertEntity(storedIdentity);
                 }
 
-                AddUserIdentityHistory(_userIdentity);
+                AddUserIdentityHistory(storedIdentity);
             }
 
-            return _userIdentity;
+            return storedIdentity;
         }
 
         protected UserIdentityHistory AddUserIdentityHistory(UserIdentity UserIdy)
@@ -824,15 +823,15 @@ namespace VALRELIO.Org.Services
                 _userRel.LastUpdateTime = DateTime.Now;
                 SaveChanges(_userRel);
 
-                IUserRelHistoryService _userRealhistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
-                UserRelHistory userRelHistory = _userRealhistoryService.GetEntity(_userRel.UserRelHstrId);
+                IUserRelHistoryService userRelHistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
+                UserRelHistory userRelHistory = userRelHistoryService.GetEntity(_userRel.UserRelHstrId);
 
 
                 if (userRelHistory != null)
                 {
                     userRelHistory.EndTime = DateTime.Now;
                     userRelHistory.State = UserState.Stop;
-                    _userRealhistoryService.SaveChanges(userRelHistory);
+                    userRelHistoryService.SaveChanges(userRelHistory);
                 }
                 if (_userRel.IsMainRel == (int)VALRELIOIsMainRel.Main)
                 {
@@ -885,18 +884,18 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override int RemoveUsers(long[] userId)
         {
-            int j = 0;
+            int result = 0;
             foreach (long uId in userId)
             {
-                j = RemoveUser(uId);
+                result = RemoveUser(uId);
             }
-            return j;
+            return result;
         }
 
         [Generated]
         protected override int RemoveUserRel(long[] userRelIds, bool onlyDelPost)
         {
-            int j = 1;
+            int result = 1;
             foreach (long userRelId in userRelIds)
             {
                 if (userRelId < 1000)
@@ -904,16 +903,15 @@ namespace VALRELIO.Org.Services
                     string strName = ((IMetadataObject)MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias).ToString();
                     throw new OrgOptException(OrgOptException.SYSTEM_INIT_DATA, new object[] { strName });
                 }
-                j = removeUserRel(userRelId, onlyDelPost);
+                result = removeUserRel(userRelId, onlyDelPost);
             }
-            return j;
+            return result;
         }
 
         private int removeUserRel(long userRelId, bool onlyDelPost)
         {
             UserRel userRel = GetEntity(userRelId);
             userRel.LastUpdateTime = DateTime.Now;
-            IUserRelHistoryService _userRealhistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
 
             if (onlyDelPost)
             {
@@ -972,14 +970,14 @@ namespace VALRELIO.Org.Services
         }
         private void RemoveUserFromPost(UserRel userRel)
         {
-            IUserRelHistoryService _userRealhistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
+            IUserRelHistoryService userRelHistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
 
             UserSqlUtils.DeleteRoleCacheUsersByUserRelId(userRel.UserRelId, DateTime.Now, DataSourceName);
 
-            UserRelHistory userRelHistory = _userRealhistoryService.GetEntity(userRel.UserRelHstrId);
+            UserRelHistory userRelHistory = userRelHistoryService.GetEntity(userRel.UserRelHstrId);
             userRelHistory.State = UserState.Stop;
             userRelHistory.EndTime = DateTime.Now;
-            _userRealhistoryService.SaveChanges(userRelHistory);
+            userRelHistoryService.SaveChanges(userRelHistory);
 
             userRel.State = UserState.Stop;
             userRel.LastUpdateTime = DateTime.Now;
@@ -1110,8 +1108,8 @@ namespace VALRELIO.Org.Services
 
             if (includeDept)
             {
-                IDeptService idept = ServiceFactory.GetService<IDeptService>();
-                Dept dept = idept.GetEntity(objId);
+                IDeptService deptService = ServiceFactory.GetService<IDeptService>();
+                Dept dept = deptService.GetEntity(objId);
                 filter = filter & (Filter.Like("FullDeptId", dept.FullDeptId + "/%") | Filter.Equal("DeptId", dept.DeptId));
 
             }
@@ -1158,8 +1156,8 @@ namespace VALRELIO.Org.Services
             IUserService userService = ServiceFactory.GetService<IUserService>();
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("OrderNum");
 
-            IList<User> userRelList = userService.GetEntityList(criteria);
-            return userRelList.ToArray();
+            IList<User> users = userService.GetEntityList(criteria);
+            return users.ToArray();
         }
 
         [Generated]
@@ -1182,8 +1180,8 @@ namespace VALRELIO.Org.Services
 
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("UserOrder").AddSortsDesc("IsLeader").AddSortsDesc("UserName");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
-            IPagedList pagedUsers = userRelService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IPagedList pagedUsers = queryUserService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
             return pagedUsers;
         }
 
@@ -1212,9 +1210,9 @@ namespace VALRELIO.Org.Services
 
             criteria.SetFilter(filter).AddSortsAsc("UserOrder").AddSortsDesc("IsLeader").AddSortsDesc("UserName");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
            
-            IPagedList pagedUsers = userRelService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
+            IPagedList pagedUsers = queryUserService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
             return pagedUsers;
         }
 
@@ -1238,16 +1236,16 @@ namespace VALRELIO.Org.Services
 
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("UserOrder").AddSortsDesc("IsLeader").AddSortsDesc("UserName");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
-            IList<QueryUser> queryUsers = userRelService.GetEntityList(criteria);
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IList<QueryUser> queryUsers = queryUserService.GetEntityList(criteria);
             return queryUsers.ToArray();
         }
 
         [Generated]
         protected override IPagedList GetQueryUserByDeptIdPage(long DeptId, int pageSize, int pageIndex, bool isCount, int orgUserType, bool includeChildUsers)
         {
-            IDeptService idept = ServiceFactory.GetService<IDeptService>();
-            Dept dept = idept.GetEntity(DeptId);
+            IDeptService deptService = ServiceFactory.GetService<IDeptService>();
+            Dept dept = deptService.GetEntity(DeptId);
 
             Filter filter = Filter.GreatThan("UserId", 0)
                     & Filter.Equal("State", UserState.Normal)
@@ -1285,8 +1283,8 @@ namespace VALRELIO.Org.Services
             }
             Criteria criteria = new Criteria().SetFilter(filter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
-            IPagedList pagedUsers = userRelService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IPagedList pagedUsers = queryUserService.GetPagedEntityList(criteria, pageSize, pageIndex, isCount);
             return pagedUsers;
         }
         
@@ -1311,15 +1309,15 @@ namespace VALRELIO.Org.Services
             }
             else
             {
-                IDeptService idept = ServiceFactory.GetService<IDeptService>();
-                Dept dept = idept.GetEntity(deptId);
+                IDeptService deptService = ServiceFactory.GetService<IDeptService>();
+                Dept dept = deptService.GetEntity(deptId);
                 filter &= (Filter.Like("FullDeptId", dept.FullDeptId + "/%") | Filter.Equal("DeptId", dept.DeptId));
             }
 
             var criteria = new Criteria().SetFilter(filter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
-            IList<QueryUser> userRelList = userRelService.GetEntityList(criteria);
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IList<QueryUser> userRelList = queryUserService.GetEntityList(criteria);
             return userRelList.ToArray();
         }
 
@@ -1327,7 +1325,7 @@ namespace VALRELIO.Org.Services
         protected override int AddUserRelsToDepts(long[] userArray, long[] deptArray)
         {
 
-            IDeptService iDept = ServiceFactory.GetService<IDeptService>();
+            IDeptService deptService = ServiceFactory.GetService<IDeptService>();
             #region 无事务
             foreach (long uid in userArray)
             {
@@ -1335,14 +1333,14 @@ namespace VALRELIO.Org.Services
                 {
                     if (!UserHelper.IsExitsUserRel(did, uid, DataSourceName))
                     {//不存在
-                        Dept des = iDept.GetDeptByDeptId(did);
+                        Dept targetDept = deptService.GetDeptByDeptId(did);
                         //dummy节点不需要维护关系
-                        if (des.NodeType.Equals(DeptNodeType.Dummy)) continue;
+                        if (targetDept.NodeType.Equals(DeptNodeType.Dummy)) continue;
 
-                        if (des.NodeType.Equals(DeptNodeType.Position)) //增加某岗位用户。。
+                        if (targetDept.NodeType.Equals(DeptNodeType.Position)) //增加某岗位用户。。
                         {
                             //作为兼职角色添加，如果不是用户的主部门，则a.先将用户添加到岗位的主部门(用户岗位用户兼职角色),非兼职状态添加到用户表的userrel表
-                            UserRel userRel = GetUserRelByUserIdAndDeptId(uid, des.ParentNodeId);
+                            UserRel userRel = GetUserRelByUserIdAndDeptId(uid, targetDept.ParentNodeId);
                             if (null != userRel)
                             {
                                 if (userRel.IsBelongsPost == false)
@@ -1351,18 +1349,18 @@ namespace VALRELIO.Org.Services
                                     SaveChanges(userRel);
                                     userRel.AcceptChanges();
                                 }
-                                AddUserToUserRel(new User() { UserId = uid }, des, userRel.IsMainRel, VALRELIORelType.Dept_Post, userRel.IsLeader, false, true);
+                                AddUserToUserRel(new User() { UserId = uid }, targetDept, userRel.IsMainRel, VALRELIORelType.Dept_Post, userRel.IsLeader, false, true);
                             }
                             else
                             {
                                 //用户岗位的时候。默认作为主岗角色添加，需要添加主部门及其相关树上的节点 ,主岗则检查父节点（判断是否需要增加主部门）
-                                this.AddUserToUserRel(new User() { UserId = uid }, new Dept() { DeptId = des.ParentNodeId }, VALRELIOIsMainRel.Assit, (int)VALRELIORelType.Dept, false, true, true);
-                                AddUserToUserRel(new User() { UserId = uid }, des, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept_Post, false, false, true);
+                                this.AddUserToUserRel(new User() { UserId = uid }, new Dept() { DeptId = targetDept.ParentNodeId }, VALRELIOIsMainRel.Assit, (int)VALRELIORelType.Dept, false, true, true);
+                                AddUserToUserRel(new User() { UserId = uid }, targetDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept_Post, false, false, true);
                             }
                         }
                         else//非岗位
                         {
-                            AddUserToUserRel(new User() { UserId = uid }, des, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, false, false, true);
+                            AddUserToUserRel(new User() { UserId = uid }, targetDept, VALRELIOIsMainRel.Assit, VALRELIORelType.Dept, false, false, true);
                         }
                     }
                 }
@@ -1430,7 +1428,7 @@ namespace VALRELIO.Org.Services
                  }
              }
 
-             IUserRelHistoryService _userRealhistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
+             IUserRelHistoryService userRelHistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
              UserRelHistory userRelHistory = new UserRelHistory();
              userRelHistory.DeptId = userRel.Dept.DeptId;
              userRelHistory.IsLeader = userRel.IsLeader;
@@ -1439,15 +1437,15 @@ namespace VALRELIO.Org.Services
              userRelHistory.UserId = userRel.User.UserId;
              userRelHistory.State = UserState.Normal;
              userRelHistory.UserRel = userRel;
-             _userRealhistoryService.InsertEntity(userRelHistory);
+             userRelHistoryService.InsertEntity(userRelHistory);
              userRelHistory.AcceptChanges();
              userRel.UserRelHstrId = userRelHistory.UserRelHstrId;
              SaveChanges(userRel);
 
-             OrgUnitChangeLog orgUnitChangeLog2 = null;
+             OrgUnitChangeLog addedRelLog = null;
              if (!userRel.User.IsMapUser)
              {
-                 orgUnitChangeLog2 = UserHelper.GetOrgUnitChangeLog(userRel.UserRelId,
+                 addedRelLog = UserHelper.GetOrgUnitChangeLog(userRel.UserRelId,
                 userRel.User.Code,
                 userRel.LastUpdateTime,
                 userRel.Dept.DeptId,
@@ -1463,7 +1461,7 @@ namespace VALRELIO.Org.Services
                  UserHelper.GetDynamicUserSql(userRel, DataSourceName);
                   if (!userRel.User.IsMapUser)
                  {
-                 OrgUnitUpdateInfo orgUnitUpdate = UserHelper.GetOrgUintUpdateUserInfo(userRel, orgUnitChangeLog2);
+                 OrgUnitUpdateInfo orgUnitUpdate = UserHelper.GetOrgUintUpdateUserInfo(userRel, addedRelLog);
 
                  OperationType opType = OperationType.AddUserToDepartment;                
                  if (userRel.IsMainRel == (int)VALRELIOIsMainRel.Assit)
@@ -1484,14 +1482,14 @@ namespace VALRELIO.Org.Services
         }
 
         [Generated]
-        protected override int ChangeUsersMainDept(long[] userIds, long deptId)
+        protected override int ChangeUsersMainDept(long[] userRelIds, long deptId)
         {
             UserRel userRel = null;
             IDeptService _deptService = ServiceFactory.GetService<IDeptService>();
             Dept dept = _deptService.GetEntity(deptId);
-            foreach (long userId in userIds)
+            foreach (long userRelId in userRelIds)
             {
-                userRel = GetUserRelById(userId);
+                userRel = GetUserRelById(userRelId);
                 changeUserDept(userRel, dept);
             }
             return 1;
@@ -1504,9 +1502,9 @@ namespace VALRELIO.Org.Services
         private void changeUserDept(UserRel userRel,Dept dept)
         {             
             QueryUser[] queryUsers;
-            UserRel urel;
-            QueryUser quser;
-            UserRel postPresentRel;
+            UserRel parentRel;
+            QueryUser targetQueryUser;
+            UserRel targetDeptRel;
             if (userRel.IsMainRel == 1 && userRel.RelType == 0)
             {//主岗 部门被删除 用户归并到部门 
                 //人员从岗位移到见兼职部门中
@@ -1532,11 +1530,11 @@ namespace VALRELIO.Org.Services
                     if (queryUsers != null && queryUsers.Length > 0)
                     {
                         //找出对应关系，并将其变更为兼职
-                        postPresentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
-                        if (null != postPresentRel)//人员本来也存在该部门为兼职 ，变更为主岗。应该
+                        targetDeptRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
+                        if (null != targetDeptRel)//人员本来也存在该部门为兼职 ，变更为主岗。应该
                         {
                             //先删除对应的时间人员岗位。
-                            SetUserRelMainDept(new long[] { postPresentRel.UserRelId });
+                            SetUserRelMainDept(new long[] { targetDeptRel.UserRelId });
                         }
                         else
                         {
@@ -1559,8 +1557,8 @@ namespace VALRELIO.Org.Services
                         //新部门里面存在此用户则修改为主行岗，否则加入成为主岗
                         if (UserHelper.IsExitsUserRel(dept.DeptId, userRel.User.UserId, DataSourceName))
                         {
-                            quser = GetQueryUserByUserIdAndDepId(dept.DeptId, userRel.User.UserId);
-                            SetUserRelMainDept(new long[] { quser.UserRelId });
+                            targetQueryUser = GetQueryUserByUserIdAndDepId(dept.DeptId, userRel.User.UserId);
+                            SetUserRelMainDept(new long[] { targetQueryUser.UserRelId });
                         }
                         else {
                             AddUserToUserRel(userRel.User, dept, (int)VALRELIOIsMainRel.Main, (int)VALRELIORelType.Dept, userRel.IsLeader, false,true);
@@ -1577,18 +1575,18 @@ namespace VALRELIO.Org.Services
                     }
                     else
                     {
-                        urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
+                        parentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
 
                         //非兼职情况下，要么存在，要么
-                        if (urel.RelType != 1)
+                        if (parentRel.RelType != 1)
                         {
-                            SetUserRelMainDept(new long[] { urel.UserRelId });
+                            SetUserRelMainDept(new long[] { parentRel.UserRelId });
                         }
-                        if (urel.IsBelongsPost == false)
+                        if (parentRel.IsBelongsPost == false)
                         {
-                            urel.IsBelongsPost = true;
+                            parentRel.IsBelongsPost = true;
                         }
-                        SaveChanges(urel);
+                        SaveChanges(parentRel);
                     }
                     
                     //父节点组织关系保持不变，维护的是岗位
@@ -1607,8 +1605,8 @@ namespace VALRELIO.Org.Services
                 {
                     if (dept.NodeType.Equals(DeptNodeType.Common))
                     {
-                        UserRel t_urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
-                        if (t_urel == null)
+                        UserRel existingRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
+                        if (existingRel == null)
                         {
                             AddUserToUserRel(userRel.User, dept, (int)VALRELIOIsMainRel.Assit, (int)VALRELIORelType.Dept, userRel.IsLeader, false,true);
                         }
@@ -1616,16 +1614,16 @@ namespace VALRELIO.Org.Services
                     else if (dept.NodeType.Equals(DeptNodeType.Position))
                     {
                         //首先查询兼职的用户是否在兼职的岗位部门下
-                        UserRel postRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
-                        if (postRel == null)
+                        UserRel targetParentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
+                        if (targetParentRel == null)
                         {   //如果兼职的用户没有在兼职的用户的相关部门下添加兼职部门的归属
                             AddUserToUserRel(userRel.User, new Dept() { DeptId = dept.ParentNodeId }, userRel.IsMainRel, (int)VALRELIORelType.Dept, false, true,true);
                         }
                         if (!UserHelper.IsExitsUserRel(dept.DeptId, userRel.User.UserId, DataSourceName))
                         {
-                            if (postRel != null) //如果兼职的部门下存在兼职的用户则继承用户的兼职状态
+                            if (targetParentRel != null) //如果兼职的部门下存在兼职的用户则继承用户的兼职状态
                             {
-                                AddUserToUserRel(userRel.User, dept, postRel.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
+                                AddUserToUserRel(userRel.User, dept, targetParentRel.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
 
                             }
                             else //如果兼职部门没有兼职的用户则创建兼职用户，兼职状态
@@ -1644,10 +1642,10 @@ namespace VALRELIO.Org.Services
                 if (queryUsers != null && queryUsers.Length == 1)
                 //主岗岗位去除关系 需要判断是否还存在该部门
                 {  //需要处理兼职用户与部门及兼职部门的关系
-                    QueryUser tem_Part_Mainrel = GetQueryUserByUserIdAndDepId(userRel.Dept.ParentNodeId, userRel.User.UserId);
-                    if (tem_Part_Mainrel != null)
+                    QueryUser oldParentRel = GetQueryUserByUserIdAndDepId(userRel.Dept.ParentNodeId, userRel.User.UserId);
+                    if (oldParentRel != null)
                     {
-                        UserHelper.stopUserRel(null, tem_Part_Mainrel.UserRelId, DataSourceName);
+                        UserHelper.stopUserRel(null, oldParentRel.UserRelId, DataSourceName);
                     }
                     UserHelper.stopUserRel(userRel, 0, DataSourceName);
 
@@ -1677,22 +1675,22 @@ namespace VALRELIO.Org.Services
                             }
 
                             //只有岗位为兼职 人员所挂部门主岗的情况下，修改所挂部门为主岗
-                            quser = GetQueryUserByUserIdAndDepId(dept.DeptId, userRel.User.UserId);
+                            targetQueryUser = GetQueryUserByUserIdAndDepId(dept.DeptId, userRel.User.UserId);
 
-                            if (quser.RelType != (int)VALRELIORelType.Dept_Post)
+                            if (targetQueryUser.RelType != (int)VALRELIORelType.Dept_Post)
                             {
-                                SetUserRelMainDept(new long[] { quser.UserRelId });
+                                SetUserRelMainDept(new long[] { targetQueryUser.UserRelId });
                             }
                         }
                     }
                     else if(dept.NodeType.Equals(DeptNodeType.Position))
                     {  
-                        urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
-                        if (urel != null)//父部门不是dept部门，兼职岗位
+                        parentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
+                        if (parentRel != null)//父部门不是dept部门，兼职岗位
                         {
-                            if (urel.RelType != (int)VALRELIORelType.Dept_Post)
+                            if (parentRel.RelType != (int)VALRELIORelType.Dept_Post)
                             {
-                                SetUserRelMainDept(new long[] { urel.UserRelId });
+                                SetUserRelMainDept(new long[] { parentRel.UserRelId });
                             }
                             //假设岗位存在则继承父部门兼职状态
                             queryUsers = GetPostQueryUsersByDeptId(dept.DeptId, userRel.User.UserId);
@@ -1726,21 +1724,21 @@ namespace VALRELIO.Org.Services
                     UserHelper.stopUserRel(userRel, 0, DataSourceName);
                     if (dept.NodeType.Equals(DeptNodeType.Common))
                     {
-                        UserRel _urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
-                        if (null == _urel)
+                        UserRel existingRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
+                        if (null == existingRel)
                         {
                             AddUserToUserRel(userRel.User, dept, (int)VALRELIOIsMainRel.Assit, (int)VALRELIORelType.Dept, userRel.IsLeader, false,true);
                         }
                     }
                     else if (dept.NodeType.Equals(DeptNodeType.Position))
                     {
-                        UserRel urel_1 = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
-                        if (null != urel_1)
+                        UserRel targetParentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
+                        if (null != targetParentRel)
                         {
 
                             if (!UserHelper.IsExitsUserRel(dept.DeptId, userRel.User.UserId, DataSourceName))
                             {
-                                AddUserToUserRel(userRel.User, dept, urel_1.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
+                                AddUserToUserRel(userRel.User, dept, targetParentRel.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
                             }
                         }
                         else
@@ -1756,27 +1754,27 @@ namespace VALRELIO.Org.Services
                 queryUsers = GetPostQueryUsersByDeptId(userRel.Dept.ParentNodeId, userRel.User.UserId);//该岗位
                 if (queryUsers != null && queryUsers.Length == 1)
                 {
-                    urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, userRel.Dept.ParentNodeId);
-                      UserHelper.stopUserRel(urel, 0, DataSourceName);
+                    parentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, userRel.Dept.ParentNodeId);
+                      UserHelper.stopUserRel(parentRel, 0, DataSourceName);
                 }
 
                 UserHelper.stopUserRel(userRel, 0, DataSourceName);
                 if (dept.NodeType.Equals(DeptNodeType.Common))
                 {
-                    UserRel _urel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
-                    if (null == _urel)
+                    UserRel existingRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.DeptId);
+                    if (null == existingRel)
                     {
                         AddUserToUserRel(userRel.User, dept, userRel.IsMainRel, (int)VALRELIORelType.Dept, false, false,true);
                     }
                 }
                 else if (dept.NodeType.Equals(DeptNodeType.Position))
                 {
-                    UserRel urel_1 = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
-                    if (null != urel_1)
+                    UserRel targetParentRel = GetUserRelByUserIdAndDeptId(userRel.User.UserId, dept.ParentNodeId);
+                    if (null != targetParentRel)
                     {
                         if (!UserHelper.IsExitsUserRel(dept.DeptId, userRel.User.UserId, DataSourceName))
                         {
-                            AddUserToUserRel(userRel.User, dept, urel_1.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
+                            AddUserToUserRel(userRel.User, dept, targetParentRel.IsMainRel, (int)VALRELIORelType.Dept_Post, userRel.IsLeader, false,true);
                         }
                     }
                     else
@@ -1828,9 +1826,9 @@ namespace VALRELIO.Org.Services
                     Filter filter1 = Filter.Equal("State", UserState.Normal)
                     & Filter.Equal("User.UserId", userId);
                     var criteria = new Criteria().SetFilter(filter1);
-                    Dept[] userrel = GetEntityList(criteria).Select(Userrels => Userrels.Dept).ToArray<Dept>();
+                    Dept[] userDepts = GetEntityList(criteria).Select(rel => rel.Dept).ToArray<Dept>();
                     Condition filterGroup = null;
-                    foreach (Dept item in userrel)
+                    foreach (Dept item in userDepts)
                     {
                         filterGroup |= Condition.LikeExpression(Projection.NewExpression("'" + item.FullDeptId + "/'"), Projection.NewExpression("CONCAT(Dept.F_FULL_DEPT_ID,'/%')"), false);
                     }
@@ -1847,8 +1845,8 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override QueryUser GetQueryUserByUserIdAndDepId(long deptid, long userId)
         {
-            IDeptService dptSvc = ServiceFactory.GetService<IDeptService>();
-            Dept dept = dptSvc.GetEntity(deptid);
+            IDeptService deptService = ServiceFactory.GetService<IDeptService>();
+            Dept dept = deptService.GetEntity(deptid);
             Filter filter = Filter.Equal("State", UserState.Normal)
                 & Filter.Equal("UserState", UserState.Normal)
                 & Filter.Equal("UserId", userId);
@@ -1857,9 +1855,9 @@ namespace VALRELIO.Org.Services
 
            Criteria criteria = new Criteria().SetFilter(filter).AddSortsDesc("CreateTime");
 
-           IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+           IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
 
-            IList<QueryUser> users= userRelService.GetEntityList(criteria);
+            IList<QueryUser> users= queryUserService.GetEntityList(criteria);
             if (users != null && users.Count > 0)
             {
                     return users[0];
@@ -1872,11 +1870,11 @@ namespace VALRELIO.Org.Services
         protected override QueryUser GetQueryUserByUserCodeAndDeptCode(string deptCode, string userCode)
         {
             IDeptService _deptService = ServiceFactory.GetService<IDeptService>();
-            Dept parentDept = _deptService.GetDeptByDeptCode(deptCode);
+            Dept dept = _deptService.GetDeptByDeptCode(deptCode);
             Condition filter = Condition.Equal("State", UserState.Normal)
               & Condition.Equal("UserState", UserState.Normal)
               & Condition.Equal("UserCode", userCode);
-            filter &= Condition.Equal("DeptId", parentDept.DeptId);
+            filter &= Condition.Equal("DeptId", dept.DeptId);
             IPlainQuery query = QueryFactory.Create("VALRELIO.Org.QueryUser", "default") as IPlainQuery;
             query.Condition = filter;
              
@@ -1924,10 +1922,10 @@ namespace VALRELIO.Org.Services
             query.AddCondition(filter);
 
             IList<UserRel> userRels = EntityServiceUtils.SelectEntityList<UserRel>(DataSourceName, query);
-            foreach (UserRel f_userRel in userRels)
+            foreach (UserRel currentMainRel in userRels)
             {
-                UserHelper.stopUserRel(f_userRel, 0, DataSourceName);
-                AddUserToUserRel(f_userRel.User, f_userRel.Dept, 0, f_userRel.RelType, f_userRel.IsLeader, f_userRel.IsBelongsPost,true);
+                UserHelper.stopUserRel(currentMainRel, 0, DataSourceName);
+                AddUserToUserRel(currentMainRel.User, currentMainRel.Dept, 0, currentMainRel.RelType, currentMainRel.IsLeader, currentMainRel.IsBelongsPost,true);
             }
 
             IUserService _userService = ServiceFactory.GetService<IUserService>();
@@ -1961,13 +1959,13 @@ namespace VALRELIO.Org.Services
             else if (userRel.RelType == (int)VALRELIORelType.Dept_Post)
             {
                 UserHelper.stopUserRel(userRel, 0, DataSourceName);
-                QueryUser qu = GetQueryUserByUserIdAndDepId(userRel.Dept.ParentNodeId, userRel.User.UserId);
-                if (qu != null && qu.UserRelId > 0)
+                QueryUser parentDeptRel = GetQueryUserByUserIdAndDepId(userRel.Dept.ParentNodeId, userRel.User.UserId);
+                if (parentDeptRel != null && parentDeptRel.UserRelId > 0)
                 {
-                    UserHelper.stopUserRel(null, qu.UserRelId, DataSourceName);
+                    UserHelper.stopUserRel(null, parentDeptRel.UserRelId, DataSourceName);
                     if (!UserHelper.IsExitsUserRel(userRel.Dept.ParentNodeId, userRel.User.UserId, DataSourceName))
                     {
-                        AddUserToUserRel(userRel.User, new Dept() { DeptId = userRel.Dept.ParentNodeId }, (int)VALRELIOIsMainRel.Main, (int)VALRELIORelType.Dept, qu.IsLeader,qu.IsBelongsPost ,true);
+                        AddUserToUserRel(userRel.User, new Dept() { DeptId = userRel.Dept.ParentNodeId }, (int)VALRELIOIsMainRel.Main, (int)VALRELIORelType.Dept, parentDeptRel.IsLeader,parentDeptRel.IsBelongsPost ,true);
                     }
                 }
                 QueryUser[] queryUsers = GetPostQueryUsersByDeptId(userRel.Dept.ParentNodeId, userRel.User.UserId);
@@ -2007,26 +2005,26 @@ namespace VALRELIO.Org.Services
         protected override int SetUserRelIsLeader(long[] userRelId, bool isLeader)
         {
             UserRel userRel;
-            Filter criteria;
+            Filter filter;
             IList<UserRel> userRels;
             foreach (long id in userRelId)
             {
                 userRel = GetEntity(id);
                 if (userRel.State.Equals(UserState.Normal))
                 {
-                    criteria = Filter.Equal("State", UserState.Normal)
+                    filter = Filter.Equal("State", UserState.Normal)
                         & Filter.Equal("User.State", UserState.Normal)
                         & Filter.Equal("User.UserId", userRel.User.UserId);
 
                     if (userRel.RelType == (int)VALRELIORelType.Dept)
                     {
-                        criteria &= (Filter.Equal("Dept.DeptId", userRel.Dept.DeptId) | Filter.Equal("Dept.ParentNodeId", userRel.Dept.DeptId));                       
+                        filter &= (Filter.Equal("Dept.DeptId", userRel.Dept.DeptId) | Filter.Equal("Dept.ParentNodeId", userRel.Dept.DeptId));                       
                     }
                     else
                     {
-                        criteria &= (Filter.Equal("Dept.DeptId", userRel.Dept.ParentNodeId) | Filter.Equal("Dept.ParentNodeId", userRel.Dept.ParentNodeId));
+                        filter &= (Filter.Equal("Dept.DeptId", userRel.Dept.ParentNodeId) | Filter.Equal("Dept.ParentNodeId", userRel.Dept.ParentNodeId));
                     }
-                    userRels = GetEntityList(new Criteria().SetFilter(criteria));
+                    userRels = GetEntityList(new Criteria().SetFilter(filter));
                     foreach (UserRel item in userRels)
                     {
                         VALRELIO.Org.Utils.UserSqlUtils.DeleteCacheUsersByUserRelId(item.UserRelId, System.DateTime.Now, DataSourceName);
@@ -2067,7 +2065,7 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override Dept[] GetLeaderDetsByUserId(long userId)
         {
-            List<Dept> ds = new List<Dept>();
+            List<Dept> depts = new List<Dept>();
             IList<UserRel> userRels = null;
             Filter userStateFilter =
              Filter.Equal("State", UserState.Normal)
@@ -2082,9 +2080,9 @@ namespace VALRELIO.Org.Services
             userRels = GetEntityList(criteria);
             foreach (UserRel userRel in userRels)
             {
-                ds.Add(userRel.Dept);
+                depts.Add(userRel.Dept);
             }
-            return ds.ToArray();
+            return depts.ToArray();
         }
 
         [Generated]
@@ -2124,14 +2122,14 @@ namespace VALRELIO.Org.Services
 
         private bool IsExitsUsers(long Deptid)
         {
-            string s1 = string.Format("select count(0) from T_ORG_USER_REL where F_STATE=0 and  F_DEPT_ID={0}", Deptid);
-            return GSqlDataAccess.SelectScalar(DataSourceName, s1).ToInteger() > 0;
+            string sql = string.Format("select count(0) from T_ORG_USER_REL where F_STATE=0 and  F_DEPT_ID={0}", Deptid);
+            return GSqlDataAccess.SelectScalar(DataSourceName, sql).ToInteger() > 0;
         }
 
         private bool IsExitsUserCodeForUpdate(string userCode,long userId)
         {
-            string s1 = string.Format("select count(0) from T_ORG_USER where  F_STATE=0 and  UPPER(F_CODE)='{0}' and  F_USER_ID !={1}", userCode.ToUpper().Replace("'", "''"),userId);
-            return GSqlDataAccess.SelectScalar(DataSourceName, s1).ToInteger() > 0;
+            string sql = string.Format("select count(0) from T_ORG_USER where  F_STATE=0 and  UPPER(F_CODE)='{0}' and  F_USER_ID !={1}", userCode.ToUpper().Replace("'", "''"),userId);
+            return GSqlDataAccess.SelectScalar(DataSourceName, sql).ToInteger() > 0;
 
         }
 
@@ -2144,18 +2142,18 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override long[] GetCurrentUserRelIds()
         {
-            QueryUser[] user = GetQueryUserByUserId(UserHelper.CurrentUserId);
-            return user.Select(user2 => user2.UserRelId).ToArray();
+            QueryUser[] queryUsers = GetQueryUserByUserId(UserHelper.CurrentUserId);
+            return queryUsers.Select(queryUser => queryUser.UserRelId).ToArray();
         }
 
         [Generated]
         protected override long[] GetCurrentDeptIds()
         {
             List<long> depIds = new List<long>();
-            QueryUser[] queryUser = GetQueryUserByUserId(UserHelper.CurrentUserId);
-            if (queryUser != null && queryUser.Length > 0)
+            QueryUser[] queryUsers = GetQueryUserByUserId(UserHelper.CurrentUserId);
+            if (queryUsers != null && queryUsers.Length > 0)
             {
-                foreach (QueryUser user in queryUser)
+                foreach (QueryUser user in queryUsers)
                 {
                     depIds.Add(user.DeptId);
                 }
@@ -2173,22 +2171,22 @@ namespace VALRELIO.Org.Services
              IEntityQuery query = QueryFactory.Create(METADATA_NAME,"default") as IEntityQuery;
             query.AddCondition(filter);
 
-            UserRel userRels = EntityServiceUtils.SelectEntity<UserRel>(DataSourceName,query);
+            UserRel userRel = EntityServiceUtils.SelectEntity<UserRel>(DataSourceName,query);
 
 
-            if (null!=userRels)
+            if (null!=userRel)
             {
-                if (userRels.User.FunctionType != null)
+                if (userRel.User.FunctionType != null)
                 {
-                    userRels.User.FunctionType = ServiceFactory.GetService<IFunctionTypeService>().GetEntity(userRels.User.FunctionType.Id);
+                    userRel.User.FunctionType = ServiceFactory.GetService<IFunctionTypeService>().GetEntity(userRel.User.FunctionType.Id);
                 }
-                QueryUser[] queryUsers = GetPostQueryUsersByDeptId(userRels.Dept.DeptId, userRels.User.UserId);
-                if (queryUsers != null && userRels != null)
+                QueryUser[] queryUsers = GetPostQueryUsersByDeptId(userRel.Dept.DeptId, userRel.User.UserId);
+                if (queryUsers != null && userRel != null)
                 {
-                    userRels.PostName = string.Join(",", queryUsers.Select(queryuser => queryuser.DeptName));
-                    userRels.PostId = string.Join(",", queryUsers.Select(queryuser => queryuser.DeptId));
+                    userRel.PostName = string.Join(",", queryUsers.Select(queryuser => queryuser.DeptName));
+                    userRel.PostId = string.Join(",", queryUsers.Select(queryuser => queryuser.DeptId));
                 }
-                return userRels;
+                return userRel;
             }
             return null;
         }
@@ -2227,8 +2225,8 @@ namespace VALRELIO.Org.Services
 
             criteria.SetFilter(filter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
 
-            IQueryEntityService<QueryUser> userRelService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
-            IList<QueryUser> queryUsers = userRelService.GetEntityList(criteria);
+            IQueryEntityService<QueryUser> queryUserService = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService<QueryUser>;
+            IList<QueryUser> queryUsers = queryUserService.GetEntityList(criteria);
             return queryUsers.ToArray();
         }
     }
