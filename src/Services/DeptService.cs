@@ -184,7 +184,7 @@ namespace VALRELIO.Org.Services
                 pdept.AcceptChanges();
             }            
             // 拼音简拼    
-            GetDeptSpellCode(dept, true);            
+            FillSpellCodeAndTimes(dept, true);            
             dept.DeptGroup = pdept.DeptGroup;
             this.InsertEntity(dept);
             dept.AcceptChanges();
@@ -246,7 +246,7 @@ namespace VALRELIO.Org.Services
         /// <param name="dept"></param>
         /// <param name="isadd"></param>
         /// <returns></returns>
-        private static void GetDeptSpellCode(VALRELIO.Org.Entities.Dept dept,bool isadd)
+        private static void FillSpellCodeAndTimes(VALRELIO.Org.Entities.Dept dept,bool isadd)
         {            
             if (isadd)
             {
@@ -322,7 +322,7 @@ namespace VALRELIO.Org.Services
             dept.IndexCode = dept.Code;
             dept.FullDeptName = dept.Name;
             // 拼音简拼
-            GetDeptSpellCode(dept,true);
+            FillSpellCodeAndTimes(dept,true);
             if (!dept.DeptGroup.IsMapOrg)
             {
                 dept.DeptGroup.IsMapOrg = false;
@@ -959,13 +959,13 @@ namespace VALRELIO.Org.Services
                     ObjectExtension.stopUserRel(null, user.UserRelId, this.DataSourceName);
                 }
             }
-            long psOrderId = 0;
+            long oldParentId = 0;
             long orgid = 0;
             if (currentDept.ParentNodeId != 0)
             {
-                psOrderId = currentDept.ParentNodeId;
+                oldParentId = currentDept.ParentNodeId;
                 //更新同级菜单剩余菜单排序（最末尾）
-                string sql1 = "update T_ORG_DEPT set F_ORDER_NUM=F_ORDER_NUM-1 where F_PARENT_NODE_ID=" + psOrderId + " and F_ORDER_NUM>" + currentDept.OrderNum;
+                string sql1 = "update T_ORG_DEPT set F_ORDER_NUM=F_ORDER_NUM-1 where F_PARENT_NODE_ID=" + oldParentId + " and F_ORDER_NUM>" + currentDept.OrderNum;
                 GSqlDataAccess.ExecuteNonQuery(this.DataSourceName, sql1);                                
             }            
             if (pdept != null)//父ID不为0
@@ -989,13 +989,13 @@ namespace VALRELIO.Org.Services
                 currentDept.SetNull("ParentDeptId");
                 this.SaveChanges(currentDept);
                 //更新组织
-                VALRELIO.Org.Entities.DeptGroup dOrg = new VALRELIO.Org.Entities.DeptGroup();
-                dOrg.ViewType = new VALRELIO.Org.Entities.ViewType() { Id = currentDept.DeptGroup.ViewType.Id };
-                dOrg.IsMapOrg = false;
-                dOrg.State = OrgState.Normal;
-                dOrg.OrderNum = GetMaxOrgOrderId() + 1;
-                IDeptGroupService iorgService = ServiceFactory.GetService<IDeptGroupService>();
-                orgid = iorgService.InsertEntity(dOrg);                
+                VALRELIO.Org.Entities.DeptGroup newDeptGroup = new VALRELIO.Org.Entities.DeptGroup();
+                newDeptGroup.ViewType = new VALRELIO.Org.Entities.ViewType() { Id = currentDept.DeptGroup.ViewType.Id };
+                newDeptGroup.IsMapOrg = false;
+                newDeptGroup.State = OrgState.Normal;
+                newDeptGroup.OrderNum = GetMaxOrgOrderId() + 1;
+                IDeptGroupService deptGroupService = ServiceFactory.GetService<IDeptGroupService>();
+                orgid = deptGroupService.InsertEntity(newDeptGroup);                
             }
             if (currentDept.DeptGroup.DeptGroupId != orgid)
             {
@@ -1024,76 +1024,76 @@ namespace VALRELIO.Org.Services
             //部门完整路径                        
             ServiceFactory.GetService<IDeptRelService>().CreateDeptRels(currentDept.FullDeptId);
             IDeptHistoryService deptHistorysService = ServiceFactory.GetService<IDeptHistoryService>();
-            VALRELIO.Org.Entities.DeptHistory deptHis_ = deptHistorysService.GetEntity(currentDept.DeptHstrId);
+            VALRELIO.Org.Entities.DeptHistory oldHistory = deptHistorysService.GetEntity(currentDept.DeptHstrId);
             //先更新原始记录
-            deptHis_.EndTime = DateTime.Now;
-            deptHis_.State = DeptState.Stop;
-            deptHistorysService.SaveChanges(deptHis_);
+            oldHistory.EndTime = DateTime.Now;
+            oldHistory.State = DeptState.Stop;
+            deptHistorysService.SaveChanges(oldHistory);
             //添加新机构历史记录
-            VALRELIO.Org.Entities.DeptHistory deptHis = new VALRELIO.Org.Entities.DeptHistory();
-            deptHis.Name = currentDept.Name;
-            deptHis.Code = currentDept.Code;
-            deptHis.IndexCode = currentDept.IndexCode;
-            deptHis.OrderNum = currentDept.OrderNum;
-            deptHis.Dept = currentDept;
-            deptHis.DeptGroupId = deptHis_.DeptGroupId;
-            deptHis.UnitId = currentDept.UnitId;
-            deptHis.DeptUnitId = deptHis_.DeptUnitId;
+            VALRELIO.Org.Entities.DeptHistory newHistory = new VALRELIO.Org.Entities.DeptHistory();
+            newHistory.Name = currentDept.Name;
+            newHistory.Code = currentDept.Code;
+            newHistory.IndexCode = currentDept.IndexCode;
+            newHistory.OrderNum = currentDept.OrderNum;
+            newHistory.Dept = currentDept;
+            newHistory.DeptGroupId = oldHistory.DeptGroupId;
+            newHistory.UnitId = currentDept.UnitId;
+            newHistory.DeptUnitId = oldHistory.DeptUnitId;
             if (pdept != null && pdept.NodeType.Equals(DeptNodeType.Dummy))
             {
-                deptHis.ParentDeptId = currentDept.ParentDeptId;
-                deptHis.ParentNodeId = currentDept.ParentNodeId;
+                newHistory.ParentDeptId = currentDept.ParentDeptId;
+                newHistory.ParentNodeId = currentDept.ParentNodeId;
             }
-            else if(deptHis_ != null && !deptHis_.NodeType.Equals(DeptNodeType.Dummy))
+            else if(oldHistory != null && !oldHistory.NodeType.Equals(DeptNodeType.Dummy))
             {
-                deptHis.ParentDeptId = newParentId;
-                deptHis.ParentNodeId =newParentId;
+                newHistory.ParentDeptId = newParentId;
+                newHistory.ParentNodeId =newParentId;
             }
             else
             {
-                deptHis.SetNull("ParentNodeId");
-                deptHis.SetNull("ParentDeptId");
+                newHistory.SetNull("ParentNodeId");
+                newHistory.SetNull("ParentDeptId");
             }
-            deptHis.NodeLevel = currentDept.NodeLevel;
-            deptHis.NodeType = currentDept.NodeType;
-            deptHis.StartTime = DateTime.Now;
-            deptHis.IsLeaf = currentDept.IsLeaf;
-            deptHis.State = DeptState.Normal;
+            newHistory.NodeLevel = currentDept.NodeLevel;
+            newHistory.NodeType = currentDept.NodeType;
+            newHistory.StartTime = DateTime.Now;
+            newHistory.IsLeaf = currentDept.IsLeaf;
+            newHistory.State = DeptState.Normal;
             if (pdept == null )
             {
-                deptHis.SetNull("ParentHstrId");
+                newHistory.SetNull("ParentHstrId");
             }
             else
             {
-                deptHis.ParentHstrId = pdept.DeptHstrId;
+                newHistory.ParentHstrId = pdept.DeptHstrId;
             }
-            deptHistorysService.InsertEntity(deptHis);
-            deptHis.AcceptChanges();
-            if (deptHis.ParentHstrId != 0)
+            deptHistorysService.InsertEntity(newHistory);
+            newHistory.AcceptChanges();
+            if (newHistory.ParentHstrId != 0)
             {
-                VALRELIO.Org.Entities.DeptHistory deptHis1 = deptHistorysService.GetEntity(deptHis.ParentHstrId);
-                deptHis1.IsLeaf = !isleafHstrNode(deptHis.ParentHstrId);
-                deptHistorysService.SaveChanges(deptHis1);
-                deptHis1.AcceptChanges();
+                VALRELIO.Org.Entities.DeptHistory parentHistory = deptHistorysService.GetEntity(newHistory.ParentHstrId);
+                parentHistory.IsLeaf = !hasChildHistoryNodes(newHistory.ParentHstrId);
+                deptHistorysService.SaveChanges(parentHistory);
+                parentHistory.AcceptChanges();
             }
-            currentDept.DeptHstrId = deptHis.DeptHstrId;
+            currentDept.DeptHstrId = newHistory.DeptHstrId;
             this.SaveChanges(currentDept);
             currentDept.AcceptChanges();
-            currentDept.IsLeaf = !isleafNode(deptId);
+            currentDept.IsLeaf = !hasChildNodes(deptId);
             this.SaveChanges(currentDept);
-            deptHis.IsLeaf = currentDept.IsLeaf;
-            deptHistorysService.SaveChanges(deptHis);
+            newHistory.IsLeaf = currentDept.IsLeaf;
+            deptHistorysService.SaveChanges(newHistory);
             if (pdept != null)
             {
-                pdept.IsLeaf = !isleafNode(pdept.DeptId);
+                pdept.IsLeaf = !hasChildNodes(pdept.DeptId);
                 this.SaveChanges(pdept);
                 pdept.AcceptChanges();
             }
-            if (psOrderId != 0)
+            if (oldParentId != 0)
             {
-                VALRELIO.Org.Entities.Dept ppDept = this.GetEntity(psOrderId);
-                ppDept.IsLeaf = !isleafNode(ppDept.DeptId);
-                this.SaveChanges(ppDept);
+                VALRELIO.Org.Entities.Dept oldParentDept = this.GetEntity(oldParentId);
+                oldParentDept.IsLeaf = !hasChildNodes(oldParentDept.DeptId);
+                this.SaveChanges(oldParentDept);
             }
             if (!string.IsNullOrEmpty(oldFullId))
             {
@@ -1154,73 +1154,72 @@ namespace VALRELIO.Org.Services
         {            
             Criteria criteria = new Criteria().SetFilter(Filter.Equal("ParentNodeId", pdept.DeptId) & Filter.Equal("State", DeptState.Normal)).AddSortsAsc("OrderNum");
             IList<VALRELIO.Org.Entities.Dept> cDepts = GetEntityList(criteria);
-            VALRELIO.Org.Entities.Dept _Cdept = pdept;
             foreach (VALRELIO.Org.Entities.Dept cDept in cDepts)
             {
-                cDept.ParentNodeId = _Cdept.DeptId;
-                if (_Cdept != null && _Cdept.NodeType.Equals(DeptNodeType.Dummy))
+                cDept.ParentNodeId = pdept.DeptId;
+                if (pdept != null && pdept.NodeType.Equals(DeptNodeType.Dummy))
                 {
-                    cDept.ParentDeptId = _Cdept.ParentDeptId;
+                    cDept.ParentDeptId = pdept.ParentDeptId;
                 }
-                else if(_Cdept != null && !_Cdept.NodeType.Equals(DeptNodeType.Dummy))
+                else if(pdept != null && !pdept.NodeType.Equals(DeptNodeType.Dummy))
                 {
-                    cDept.ParentDeptId = _Cdept.DeptId;
+                    cDept.ParentDeptId = pdept.DeptId;
                 }                
 
-                long orgid = 0;
-                orgid = cDept.ParentNodeId;
-                cDept.OrderNum = GetMaxDeptOrderId(_Cdept.DeptId) + 1;
-                cDept.NodeLevel = _Cdept.NodeLevel + 1;
-                cDept.IndexCode = _Cdept.IndexCode + "/" + cDept.Code;
-                cDept.FullDeptName = _Cdept.FullDeptName + "/" + cDept.Name;
-                cDept.FullDeptId = _Cdept.FullDeptId + "/" + cDept.DeptId;
+                long parentNodeId = 0;
+                parentNodeId = cDept.ParentNodeId;
+                cDept.OrderNum = GetMaxDeptOrderId(pdept.DeptId) + 1;
+                cDept.NodeLevel = pdept.NodeLevel + 1;
+                cDept.IndexCode = pdept.IndexCode + "/" + cDept.Code;
+                cDept.FullDeptName = pdept.FullDeptName + "/" + cDept.Name;
+                cDept.FullDeptId = pdept.FullDeptId + "/" + cDept.DeptId;
                 ServiceFactory.GetService<IDeptRelService>().CreateDeptRels(cDept.FullDeptId);
                 cDept.LastUpdateTime = DateTime.Now;
                 IDeptHistoryService deptHistorysService = ServiceFactory.GetService<IDeptHistoryService>();
-                VALRELIO.Org.Entities.DeptHistory deptHis_ = deptHistorysService.GetEntity(cDept.DeptHstrId);
-                deptHis_.EndTime = DateTime.Now;
-                deptHis_.State = DeptState.Stop;
-                deptHistorysService.SaveChanges(deptHis_);
-                VALRELIO.Org.Entities.DeptHistory deptHis = new VALRELIO.Org.Entities.DeptHistory();
-                deptHis.Name = cDept.Name;
-                deptHis.Code = cDept.Code;
-                deptHis.IndexCode = cDept.IndexCode;
-                deptHis.OrderNum = cDept.OrderNum;
-                deptHis.Dept = cDept;
-                deptHis.DeptGroupId = cDept.DeptGroup.DeptGroupId;
-                deptHis.UnitId = cDept.UnitId;
-                deptHis.DeptUnitId = cDept.UnitId;
+                VALRELIO.Org.Entities.DeptHistory oldHistory = deptHistorysService.GetEntity(cDept.DeptHstrId);
+                oldHistory.EndTime = DateTime.Now;
+                oldHistory.State = DeptState.Stop;
+                deptHistorysService.SaveChanges(oldHistory);
+                VALRELIO.Org.Entities.DeptHistory newHistory = new VALRELIO.Org.Entities.DeptHistory();
+                newHistory.Name = cDept.Name;
+                newHistory.Code = cDept.Code;
+                newHistory.IndexCode = cDept.IndexCode;
+                newHistory.OrderNum = cDept.OrderNum;
+                newHistory.Dept = cDept;
+                newHistory.DeptGroupId = cDept.DeptGroup.DeptGroupId;
+                newHistory.UnitId = cDept.UnitId;
+                newHistory.DeptUnitId = cDept.UnitId;
                 //处理父节点为虚节点的情况下，创建history时，对应的父节点history信息无ParentDeptId的情况
-                deptHis.ParentNodeId = cDept.ParentNodeId;
-                if((_Cdept.NodeType.Equals(DeptNodeType.Dummy)))
+                newHistory.ParentNodeId = cDept.ParentNodeId;
+                if((pdept.NodeType.Equals(DeptNodeType.Dummy)))
                 {
-                    deptHis.ParentDeptId = cDept.ParentDeptId;
+                    newHistory.ParentDeptId = cDept.ParentDeptId;
                 }
                 else
                 {
                     //父节点id=当前节点的DeptId(部门ID) --子节点外键f_parent_id存储的是部门Id
-                    deptHis.ParentDeptId = _Cdept.DeptId;
+                    newHistory.ParentDeptId = pdept.DeptId;
                 }
                 
-                deptHis.NodeLevel = cDept.NodeLevel;
-                deptHis.NodeType = cDept.NodeType;
-                deptHis.StartTime = DateTime.Now;
-                deptHis.IsLeaf = cDept.IsLeaf;
-                deptHis.State = DeptState.Normal;
-                deptHis.ParentHstrId = _Cdept.DeptHstrId;
-                deptHistorysService.InsertEntity(deptHis);
-                deptHis.AcceptChanges();
-                VALRELIO.Org.Entities.DeptHistory phistory = deptHistorysService.GetEntity(deptHis.ParentHstrId);
-                phistory.IsLeaf = !isleafHstrNode(deptHis.ParentHstrId);
+                newHistory.NodeLevel = cDept.NodeLevel;
+                newHistory.NodeType = cDept.NodeType;
+                newHistory.StartTime = DateTime.Now;
+                newHistory.IsLeaf = cDept.IsLeaf;
+                newHistory.State = DeptState.Normal;
+                newHistory.ParentHstrId = pdept.DeptHstrId;
+                deptHistorysService.InsertEntity(newHistory);
+                newHistory.AcceptChanges();
+                VALRELIO.Org.Entities.DeptHistory phistory = deptHistorysService.GetEntity(newHistory.ParentHstrId);
+                phistory.IsLeaf = !hasChildHistoryNodes(newHistory.ParentHstrId);
                 deptHistorysService.SaveChanges(phistory);
-                cDept.DeptHstrId = deptHis.DeptHstrId;
-                cDept.IsLeaf = !isleafNode(cDept.DeptId);
+                cDept.DeptHstrId = newHistory.DeptHstrId;
+                cDept.IsLeaf = !hasChildNodes(cDept.DeptId);
                 this.SaveChanges(cDept);
-                if (orgid != 0)
+                if (parentNodeId != 0)
                 {
-                    VALRELIO.Org.Entities.Dept _dept = this.GetEntity(orgid);
-                    _dept.IsLeaf = !isleafNode(_dept.DeptId);
-                    this.SaveChanges(_dept);
+                    VALRELIO.Org.Entities.Dept parentDept = this.GetEntity(parentNodeId);
+                    parentDept.IsLeaf = !hasChildNodes(parentDept.DeptId);
+                    this.SaveChanges(parentDept);
                 }
                 if (!cDept.IsLeaf)
                 {
@@ -1249,24 +1248,24 @@ namespace VALRELIO.Org.Services
             //如果为一级部门，则同时将横向组织标志为不可用    
             if (dept.ParentNodeId == 0)
             {
-                IDeptGroupService iorgService = ServiceFactory.GetService<IDeptGroupService>();
-                VALRELIO.Org.Entities.DeptGroup _org = dept.DeptGroup;
-                _org.State = OrgState.Stop;
-                iorgService.SaveChanges(_org);
+                IDeptGroupService deptGroupService = ServiceFactory.GetService<IDeptGroupService>();
+                VALRELIO.Org.Entities.DeptGroup deptGroup = dept.DeptGroup;
+                deptGroup.State = OrgState.Stop;
+                deptGroupService.SaveChanges(deptGroup);
             }
             //清除T_ORG_DEPT_REL中相关节点
             DeptSqlUtils.DeleteDeptRels(dept.FullDeptId + "%", DateTime.Now, this.DataSourceName);
             if (dept.ParentDeptId != 0)
             {
-                VALRELIO.Org.Entities.Dept _dept = this.GetEntity(dept.ParentDeptId);
-                Filter filter1 = Filter.Equal("ParentNodeId", _dept.DeptId) & Filter.Equal("State", DeptState.Normal);
-                Criteria filter1Criteria = new Criteria().SetFilter(filter1).AddSortsAsc("OrderNum");
-                int count = this.GetEntityListCount(filter1Criteria);
+                VALRELIO.Org.Entities.Dept parentDept = this.GetEntity(dept.ParentDeptId);
+                Filter childFilter = Filter.Equal("ParentNodeId", parentDept.DeptId) & Filter.Equal("State", DeptState.Normal);
+                Criteria childCriteria = new Criteria().SetFilter(childFilter).AddSortsAsc("OrderNum");
+                int count = this.GetEntityListCount(childCriteria);
                 if (count <= 1)
                 {
-                    _dept.IsLeaf = true;                    
+                    parentDept.IsLeaf = true;                    
                 }
-                this.SaveChanges(_dept);
+                this.SaveChanges(parentDept);
             }
             if (dept.NodeType.Equals(DeptNodeType.Position))
             {
@@ -1282,12 +1281,12 @@ namespace VALRELIO.Org.Services
                 DeptSqlUtils.UpdateChildDepts(dept.FullDeptId + "/%", DateTime.Now, this.DataSourceName);
                 if(removeUsers)
                 {
-                    Filter _filter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
-                    Filter filter=  _filter&(Filter.Like("FullDeptId", dept.FullDeptId + "/%") | Filter.Equal("DeptId", dept.DeptId)) & Filter.Equal("IsMainRel", 1) & Filter.Equal("RelType", 0);
+                    Filter stateFilter = Filter.Equal("State", UserState.Normal) & Filter.GreatThan("UserId", 0);
+                    Filter filter=  stateFilter&(Filter.Like("FullDeptId", dept.FullDeptId + "/%") | Filter.Equal("DeptId", dept.DeptId)) & Filter.Equal("IsMainRel", 1) & Filter.Equal("RelType", 0);
                     IQueryEntityService service = ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService;
                     Criteria criteria = new Criteria().SetFilter(filter).AddSortsDesc("IsLeader").AddSortsDesc("RelType").AddSortsAsc("UserOrder");
-                    IList<VALRELIO.Org.Entities.QueryUser> _user = (IList<VALRELIO.Org.Entities.QueryUser>)service.GetEntityList(criteria);
-                    List<string> usercodelist = _user.Select(queryuser => queryuser.UserCode).ToList();
+                    IList<VALRELIO.Org.Entities.QueryUser> mainUsers = (IList<VALRELIO.Org.Entities.QueryUser>)service.GetEntityList(criteria);
+                    List<string> usercodelist = mainUsers.Select(queryuser => queryuser.UserCode).ToList();
                     foreach (UserProvider loader in ObjectExtension.UserUpdateProviderList)
                     {
                         loader.OrgUserLoader().RemoveUsers(usercodelist);
@@ -1384,9 +1383,9 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         [Generated]protected override VALRELIO.Org.Entities.Dept GetdeptByOrgId(long orgUnitId)
         {
-            Filter filter1 = Filter.Equal("DeptGroup",new VALRELIO.Org.Entities.DeptGroup(){DeptGroupId = orgUnitId}) & Filter.Equal("State", DeptState.Normal);
-            Criteria filter1Criteria = new Criteria().SetFilter(filter1).AddSortsAsc("NodeLevel").AddSortsAsc("OrderNum");
-            IList<VALRELIO.Org.Entities.Dept> _depts = GetEntityList(filter1Criteria);
+            Filter groupFilter = Filter.Equal("DeptGroup",new VALRELIO.Org.Entities.DeptGroup(){DeptGroupId = orgUnitId}) & Filter.Equal("State", DeptState.Normal);
+            Criteria groupCriteria = new Criteria().SetFilter(groupFilter).AddSortsAsc("NodeLevel").AddSortsAsc("OrderNum");
+            IList<VALRELIO.Org.Entities.Dept> _depts = GetEntityList(groupCriteria);
             if (_depts != null && _depts.Count > 0)
             {
                 return _depts[0];
@@ -1412,8 +1411,8 @@ namespace VALRELIO.Org.Services
                 //支持全拼和简拼查询
                 viewTypeFilter &= Filter.Like("Code", strKey, MatchMode.Start) | Filter.Like("Name", strKey, MatchMode.Anywhere) | Filter.Like("PinYin", strKey.ToUpper(), MatchMode.Start) | Filter.Like("JianPin", strKey.ToUpper(), MatchMode.Start);
             }
-            Criteria _viewTypeCriteria = new Criteria().SetFilter(viewTypeFilter).AddSortsAsc("OrderNum");
-            IList<VALRELIO.Org.Entities.Dept> _depts = GetEntityList(_viewTypeCriteria);
+            Criteria viewTypeCriteria = new Criteria().SetFilter(viewTypeFilter).AddSortsAsc("OrderNum");
+            IList<VALRELIO.Org.Entities.Dept> _depts = GetEntityList(viewTypeCriteria);
             return _depts.ToArray();
         }
 
@@ -1820,9 +1819,9 @@ namespace VALRELIO.Org.Services
             List<VALRELIO.Org.Entities.DeptQuery> deptqueryList = new List<VALRELIO.Org.Entities.DeptQuery>();
             //获取用户的25关系
             Filter filter = Filter.Equal("State", UserState.Normal)&Filter.Equal("UserId",userId);
-            Criteria filter1Criteria = new Criteria().SetFilter(filter);
+            Criteria criteria = new Criteria().SetFilter(filter);
             IQueryEntityService queryservice = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService("VALRELIO.Org.QueryUser") as IQueryEntityService;
-            IList<VALRELIO.Org.Entities.QueryUser> queryusers = (IList<VALRELIO.Org.Entities.QueryUser>)queryservice.GetEntityList(filter1Criteria);
+            IList<VALRELIO.Org.Entities.QueryUser> queryusers = (IList<VALRELIO.Org.Entities.QueryUser>)queryservice.GetEntityList(criteria);
             VALRELIO.Org.Entities.DeptQuery[] depts = null;
             List<long> deptlist = new List<long>();
             foreach (VALRELIO.Org.Entities.QueryUser queryuser in queryusers)
@@ -1972,8 +1971,8 @@ namespace VALRELIO.Org.Services
 
         private IPagedList getQueryOrgObjectList(string strKey, string stype, int pageIndex, int pageSize, bool isCount, bool includeDummy, bool includePost,bool includeMapOrg)
         {
-            string skey = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral("%" + strKey + "%").ToUpper();
-            string skey1 = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral(strKey+"%").ToUpper();
+            string containsPattern = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral("%" + strKey + "%").ToUpper();
+            string prefixPattern = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral(strKey+"%").ToUpper();
             string sql = string.Empty;
             string[]typeArray=stype.Split(',');
             //组织查询条件
@@ -1992,7 +1991,7 @@ namespace VALRELIO.Org.Services
                 {
                     strWhere += " and to_char(b.F_IS_MAP_ORG)='0' ";                    
                 }
-                sql = string.Format("select a.F_DEPT_ID as id,a.F_FULL_DEPT_ID as fullid,a.F_NAME as name,0 as objtype,a.F_NODE_TYPE as subtype, 0 as rid,a.F_PARENT_NODE_ID as hid,a.F_CODE as code,0 as poid from T_ORG_DEPT a inner join T_ORG_DEPT_GROUP b on a.F_DEPT_GROUP_ID=b.F_DEPT_GROUP_ID where a.F_STATE=0 "+ strWhere + " and (UPPER(a.F_NAME) like {0} or UPPER(a.F_CODE) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", skey,skey1);
+                sql = string.Format("select a.F_DEPT_ID as id,a.F_FULL_DEPT_ID as fullid,a.F_NAME as name,0 as objtype,a.F_NODE_TYPE as subtype, 0 as rid,a.F_PARENT_NODE_ID as hid,a.F_CODE as code,0 as poid from T_ORG_DEPT a inner join T_ORG_DEPT_GROUP b on a.F_DEPT_GROUP_ID=b.F_DEPT_GROUP_ID where a.F_STATE=0 "+ strWhere + " and (UPPER(a.F_NAME) like {0} or UPPER(a.F_CODE) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", containsPattern,prefixPattern);
             }
             //人员查询条件
             if (typeArray[1].Equals("1"))
@@ -2006,7 +2005,7 @@ namespace VALRELIO.Org.Services
                 {
                     sql += " union ";
                 }
-                sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 " + strWhere + " and b.f_state=0 and c.f_state=0 and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", skey, skey1);
+                sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 " + strWhere + " and b.f_state=0 and c.f_state=0 and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", containsPattern, prefixPattern);
 
             }
             //角色查询条件
@@ -2016,9 +2015,9 @@ namespace VALRELIO.Org.Services
                 {
                     sql += " union ";
                 }
-                sql += string.Format(" select F_ROLE_ID as id,F_FULL_GROUP_ID as fullid,f_name as name,2 as objtype,'-1' as subtype,0 as rid,F_ROLE_GROUP_ID as hid,null as code,0 as poid from  T_ORG_ROLE where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", skey, skey1);
+                sql += string.Format(" select F_ROLE_ID as id,F_FULL_GROUP_ID as fullid,f_name as name,2 as objtype,'-1' as subtype,0 as rid,F_ROLE_GROUP_ID as hid,null as code,0 as poid from  T_ORG_ROLE where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", containsPattern, prefixPattern);
                 //角色组查询条件
-                sql += string.Format(" union select F_ROLE_GROUP_ID as id,F_FULL_ROLE_GROUP_ID as fullid,f_name as name,3 as objtype,'-1' as subtype, 0 as rid,F_PARENT_ROLE_GROUP_ID as hid,null as code,0 as poid from  T_ORG_ROLE_GROUP where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", skey, skey1);
+                sql += string.Format(" union select F_ROLE_GROUP_ID as id,F_FULL_ROLE_GROUP_ID as fullid,f_name as name,3 as objtype,'-1' as subtype, 0 as rid,F_PARENT_ROLE_GROUP_ID as hid,null as code,0 as poid from  T_ORG_ROLE_GROUP where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", containsPattern, prefixPattern);
             }
             int minrows = pageSize * pageIndex + 1;
             if (minrows < 0)
@@ -2056,19 +2055,19 @@ namespace VALRELIO.Org.Services
                         }
                         else
                         {
-                            IRoleGroupService roleService = ServiceFactory.GetService<IRoleGroupService>();                            
-                            VALRELIO.Org.Entities.RoleGroupQuery[] roles = null;
+                            IRoleGroupService roleGroupService = ServiceFactory.GetService<IRoleGroupService>();                            
+                            VALRELIO.Org.Entities.RoleGroupQuery[] parentGroups = null;
                             if (org.objtype == 2)
                             {
-                                roles = roleService.GetParentGroupsByGroupId(org.hid);
+                                parentGroups = roleGroupService.GetParentGroupsByGroupId(org.hid);
                             }
                             else
                             {
-                                roles = roleService.GetParentGroupsByGroupId(org.id);
+                                parentGroups = roleGroupService.GetParentGroupsByGroupId(org.id);
                             }
-                            if (roles != null)
+                            if (parentGroups != null)
                             {
-                                path = string.Join("/", roles.Select(rolegroup => rolegroup.Name).ToArray());
+                                path = string.Join("/", parentGroups.Select(rolegroup => rolegroup.Name).ToArray());
                             }
                         }
                     }
@@ -2133,8 +2132,8 @@ namespace VALRELIO.Org.Services
                 wherestr =" and to_char(F_AUTH_VALID_ONLY) ='0' ";
             }
             //表达式对Oracle下是通用的
-            string skey = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral("%" + strKey + "%").ToUpper();
-            string skey1 = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral(strKey + "%").ToUpper();
+            string containsPattern = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral("%" + strKey + "%").ToUpper();
+            string prefixPattern = VALRELIO.Runtime.EntityService.Conditions.Condition.ConvertToGSqlLiteral(strKey + "%").ToUpper();
             string sql = string.Empty;
             //组织查询条件
             if (orgType.IndexOf("Dept") >= 0)
@@ -2165,7 +2164,7 @@ namespace VALRELIO.Org.Services
                     {                        
                         Criteria criteria = new Criteria();
                         VALRELIO.Runtime.Biz.Service.IPagedList _depts = GetDeptListByStrPage(criteria, null, strKey, includeDummy, includePost, includeMapOrg, pageIndex, pageSize, isCount, key);
-                        List<VALRELIO.Org.Entities.OrgUnit> _orgs = new List<Org.Entities.OrgUnit>();
+                        List<VALRELIO.Org.Entities.OrgUnit> units = new List<Org.Entities.OrgUnit>();
                         foreach (VALRELIO.Org.Entities.DeptQueryStr dept in _depts.Entities)
                         {
                             string subtype = dept.NodeType.Value;
@@ -2181,9 +2180,9 @@ namespace VALRELIO.Org.Services
                             unit.PinYin = dept.PinYin;
                             unit.JianPin = dept.JianPin;
                             unit.Propertys.Add(new Org.Entities.OrgProperty() { Key = "IndexCode", Value = dept.IndexCode });
-                            _orgs.Add(unit);
+                            units.Add(unit);
                         }
-                        return new PagedList<VALRELIO.Org.Entities.OrgUnit>(_orgs, _depts.PageCount, pageSize, pageIndex);
+                        return new PagedList<VALRELIO.Org.Entities.OrgUnit>(units, _depts.PageCount, pageSize, pageIndex);
                     }
                 }
                 string strWhere = string.Empty;
@@ -2199,7 +2198,7 @@ namespace VALRELIO.Org.Services
                 {
                     strWhere += " and to_char(b.F_IS_MAP_ORG)='0' ";
                 }
-                sql = string.Format("select a.f_dept_id as Id,a.F_FULL_DEPT_ID as FullId,a.f_name as Name,0 as ObjType,a.F_NODE_TYPE as SubType, 0 as RId,a.F_PARENT_NODE_ID as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_DEPT a inner join T_ORG_DEPT_GROUP b on a.F_DEPT_GROUP_ID=b.F_DEPT_GROUP_ID where  a.F_STATE=0 " + strWhere + " and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", skey, skey1);
+                sql = string.Format("select a.f_dept_id as Id,a.F_FULL_DEPT_ID as FullId,a.f_name as Name,0 as ObjType,a.F_NODE_TYPE as SubType, 0 as RId,a.F_PARENT_NODE_ID as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_DEPT a inner join T_ORG_DEPT_GROUP b on a.F_DEPT_GROUP_ID=b.F_DEPT_GROUP_ID where  a.F_STATE=0 " + strWhere + " and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", containsPattern, prefixPattern);
             }
             //人员查询条件
             if (orgType.IndexOf("User") >= 0)
@@ -2231,7 +2230,7 @@ namespace VALRELIO.Org.Services
                         IUserRelService userrelservice = ServiceFactory.GetService<IUserRelService>();
                         Criteria criteria = new Criteria();
                         IPagedList _users =userrelservice.GetQueryUserListPage(criteria, strKey, pageSize, pageIndex, isCount, onlyMainDeptUser,includeMapOrg, key);
-                        List<Org.Entities.OrgUnit> _orgs = new List<Org.Entities.OrgUnit>();
+                        List<Org.Entities.OrgUnit> units = new List<Org.Entities.OrgUnit>();
                         foreach (Org.Entities.QueryUser user in _users.Entities)
                         {
                             string sex = user.UserSex.Value;
@@ -2254,9 +2253,9 @@ namespace VALRELIO.Org.Services
                             unit.Propertys.Add(new Org.Entities.OrgProperty() { Key = "IsMainRel", Value = user.IsMainRel.ToString() });
                             unit.Propertys.Add(new Org.Entities.OrgProperty() { Key = "DeptId", Value = user.DeptId.ToString() });
                             unit.Propertys.Add(new Org.Entities.OrgProperty() { Key = "DeptNodeType", Value = user.DeptNodeType.ToString() });
-                            _orgs.Add(unit);
+                            units.Add(unit);
                         }
-                        return new PagedList<VALRELIO.Org.Entities.OrgUnit>(_orgs, _users.PageCount, pageSize, pageIndex);
+                        return new PagedList<VALRELIO.Org.Entities.OrgUnit>(units, _users.PageCount, pageSize, pageIndex);
                     }
                 }
                 string strWhere = string.Empty;               
@@ -2270,11 +2269,11 @@ namespace VALRELIO.Org.Services
                 }
                 if (onlyMainDeptUser)
                 {
-                    sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 and b.f_state=0 and c.f_state=0 " + strWhere + " and b.F_IS_MAIN_REL=1 and b.F_REL_TYPE=0 and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", skey, skey1);
+                    sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 and b.f_state=0 and c.f_state=0 " + strWhere + " and b.F_IS_MAIN_REL=1 and b.F_REL_TYPE=0 and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", containsPattern, prefixPattern);
                 }
                 else
                 {
-                    sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 and b.f_state=0 and c.f_state=0  " + strWhere + " and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", skey, skey1);
+                    sql += string.Format("select a.f_user_id as id,c.F_FULL_DEPT_ID as FullId,a.f_name as Name,1 as ObjType,a.f_sex as SubType, b.f_user_rel_id as RId,b.f_dept_id as HId,a.f_code as Code,0 as PoId,a.F_PINYIN as PinYin,a.F_JIANPIN as JianPin from T_ORG_USER_REL b inner join T_ORG_USER a  on b.f_user_id=a.f_user_id inner join T_ORG_DEPT c on b.F_DEPT_ID=c.F_DEPT_ID where a.f_state=0 and a.F_USER_ID>0 and b.f_state=0 and c.f_state=0  " + strWhere + " and (UPPER(a.f_name) like {0} or UPPER(a.f_code) like {1} or UPPER(a.F_PINYIN) like {1} or UPPER(a.F_JIANPIN) like {1})", containsPattern, prefixPattern);
                 }                
             }
             //角色查询条件
@@ -2284,9 +2283,9 @@ namespace VALRELIO.Org.Services
                 {
                     sql += " union ";
                 }
-                sql += string.Format(" select F_ROLE_ID as Id,F_FULL_GROUP_ID as FullId,f_name as Name,2 as ObjType,'-1' as SubType,0 as RId,F_ROLE_GROUP_ID as HId,F_CODE as Code,0 as PoId,F_PINYIN as PinYin,F_JIANPIN as JianPin from  T_ORG_ROLE where  F_STATE=0 "+wherestr+" and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", skey, skey1);
+                sql += string.Format(" select F_ROLE_ID as Id,F_FULL_GROUP_ID as FullId,f_name as Name,2 as ObjType,'-1' as SubType,0 as RId,F_ROLE_GROUP_ID as HId,F_CODE as Code,0 as PoId,F_PINYIN as PinYin,F_JIANPIN as JianPin from  T_ORG_ROLE where  F_STATE=0 "+wherestr+" and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", containsPattern, prefixPattern);
                 //角色组查询条件
-                sql += string.Format(" union select F_ROLE_GROUP_ID as Id,F_FULL_ROLE_GROUP_ID as FullId,f_name as Name,3 as ObjType,'-1' as SubType, 0 as RId,F_PARENT_ROLE_GROUP_ID as HId,F_CODE as Code,0 as PoId,F_PINYIN as PinYin,F_JIANPIN as JianPin from  T_ORG_ROLE_GROUP where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", skey, skey1);
+                sql += string.Format(" union select F_ROLE_GROUP_ID as Id,F_FULL_ROLE_GROUP_ID as FullId,f_name as Name,3 as ObjType,'-1' as SubType, 0 as RId,F_PARENT_ROLE_GROUP_ID as HId,F_CODE as Code,0 as PoId,F_PINYIN as PinYin,F_JIANPIN as JianPin from  T_ORG_ROLE_GROUP where  F_STATE=0 and (UPPER(f_name) like {0} or UPPER(f_code) like {1} or UPPER(F_PINYIN) like {1} or UPPER(F_JIANPIN) like {1}) ", containsPattern, prefixPattern);
             }
             int minrows = pageSize * pageIndex + 1;
             if (minrows < 0)
@@ -2324,19 +2323,19 @@ namespace VALRELIO.Org.Services
                         }
                         else
                         {
-                            IRoleGroupService roleService = ServiceFactory.GetService<IRoleGroupService>();
-                            VALRELIO.Org.Entities.RoleGroupQuery[] roles = null;
+                            IRoleGroupService roleGroupService = ServiceFactory.GetService<IRoleGroupService>();
+                            VALRELIO.Org.Entities.RoleGroupQuery[] parentGroups = null;
                             if (org.ObjType == 2)
                             {
-                                roles = roleService.GetParentGroupsByGroupId(org.HId);
+                                parentGroups = roleGroupService.GetParentGroupsByGroupId(org.HId);
                             }
                             else
                             {
-                                roles = roleService.GetParentGroupsByGroupId(org.Id);
+                                parentGroups = roleGroupService.GetParentGroupsByGroupId(org.Id);
                             }
-                            if (roles != null)
+                            if (parentGroups != null)
                             {
-                                path = string.Join("/", roles.Select(rolegroup => rolegroup.Name).ToArray());
+                                path = string.Join("/", parentGroups.Select(rolegroup => rolegroup.Name).ToArray());
                             }
                         }
                     }
@@ -2363,8 +2362,8 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         [Generated]protected override VALRELIO.Org.Entities.DeptLevelType[] GetValidDeptLevelTypes()
         {            
-            Filter bizFilter = Filter.Equal("State", LevelState.Normal);
-            IList<VALRELIO.Org.Entities.DeptLevelType> types = ServiceFactory.GetService<IDeptLevelTypeService>().GetEntityList(new Criteria().SetFilter(bizFilter));
+            Filter stateFilter = Filter.Equal("State", LevelState.Normal);
+            IList<VALRELIO.Org.Entities.DeptLevelType> types = ServiceFactory.GetService<IDeptLevelTypeService>().GetEntityList(new Criteria().SetFilter(stateFilter));
             foreach (VALRELIO.Org.Entities.DeptLevelType type in types)
             {
                 type.Value = "所属" + type.Value;
@@ -2388,7 +2387,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="id">节点id</param>
         /// <returns>存在子节点true，不存在false</returns>
-        private bool isleafHstrNode(long id)
+        private bool hasChildHistoryNodes(long id)
         {
             string sql = string.Format("select count(0) from T_ORG_DEPT_HISTORY where F_STATE='0' and  F_PARENT_HSTR_ID='{0}'", id);
             object obj = GSqlDataAccess.SelectScalar(this.DataSourceName, sql);            
@@ -2404,7 +2403,7 @@ namespace VALRELIO.Org.Services
         /// </summary>
         /// <param name="id">节点id</param>
         /// <returns>存在子节点true，不存在false</returns>
-        private bool isleafNode(long id)
+        private bool hasChildNodes(long id)
         {
             string sql = string.Format("select count(0) from T_ORG_DEPT where F_STATE='0' and  F_PARENT_NODE_ID='{0}'", id);           
             return ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(this.DataSourceName, sql), 0) > 0;
@@ -2417,20 +2416,20 @@ namespace VALRELIO.Org.Services
         /// <param name="deptName">部门名称</param>
         private bool IsExitsDeptName(long? deptParentId, string deptName,long deptid)
         {
-            string deptpid = string.Empty;
+            string parentCondition = string.Empty;
             if (deptParentId == 0 || !deptParentId.HasValue)
             {
-                deptpid = " F_PARENT_NODE_ID is null";
+                parentCondition = " F_PARENT_NODE_ID is null";
             }
             else
             {
-                deptpid = " F_PARENT_NODE_ID=" + deptParentId;
+                parentCondition = " F_PARENT_NODE_ID=" + deptParentId;
             }
             if (deptid > 0)
             {
-                deptpid = deptpid + " and F_DEPT_ID !=" + deptid;
+                parentCondition = parentCondition + " and F_DEPT_ID !=" + deptid;
             }
-            string sql = string.Format("select count(0) from T_ORG_DEPT where " + deptpid + " and F_STATE='0' and  F_NAME={0}", Condition.ConvertToGSqlLiteral(deptName ?? string.Empty));           
+            string sql = string.Format("select count(0) from T_ORG_DEPT where " + parentCondition + " and F_STATE='0' and  F_NAME={0}", Condition.ConvertToGSqlLiteral(deptName ?? string.Empty));           
             return ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(this.DataSourceName, sql), 0) > 0;
         }
 
@@ -2441,16 +2440,16 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         private int GetMaxDeptOrderId(long? parentId)
         {
-            string sqlId = string.Empty;
+            string parentCondition = string.Empty;
             if (parentId == 0 || !parentId.HasValue)
             {
-                sqlId = "is null";
+                parentCondition = "is null";
             }
             else
             {
-                sqlId = string.Format("= {0}", parentId);
+                parentCondition = string.Format("= {0}", parentId);
             }
-            string sql = string.Format("select max(F_ORDER_NUM) from T_ORG_DEPT where F_STATE='0' and F_PARENT_NODE_ID {0}", sqlId);            
+            string sql = string.Format("select max(F_ORDER_NUM) from T_ORG_DEPT where F_STATE='0' and F_PARENT_NODE_ID {0}", parentCondition);            
             return ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(this.DataSourceName, sql), 0);
         }
 
@@ -2472,8 +2471,8 @@ namespace VALRELIO.Org.Services
         private int IsHasDummyDept(VALRELIO.Org.Entities.Dept dept)
         {
             //查询是否已经存在
-            string pids = string.Format("select count(1) from T_ORG_DEPT where F_PARENT_NODE_ID={0} and F_NODE_TYPE='{1}'", dept.DeptId, 2);            
-            return ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(this.DataSourceName, pids), 0);
+            string sql = string.Format("select count(1) from T_ORG_DEPT where F_PARENT_NODE_ID={0} and F_NODE_TYPE='{1}'", dept.DeptId, 2);            
+            return ObjectExtension.ToInteger(GSqlDataAccess.SelectScalar(this.DataSourceName, sql), 0);
         }
 
        /// <summary>
@@ -2483,16 +2482,16 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         [Generated]protected override VALRELIO.Org.Entities.DeptQuery[] GetUnitDeptsByDeptId(Int64 deptId)
         {
-            VALRELIO.Org.Entities.Dept _selectdep = this.GetEntity(deptId);
+            VALRELIO.Org.Entities.Dept dept = this.GetEntity(deptId);
             IList<VALRELIO.Org.Entities.DeptQuery> _depts = null;
-            if (_selectdep.UnitId == 0)
+            if (dept.UnitId == 0)
             {
                 return new List<VALRELIO.Org.Entities.DeptQuery>().ToArray();
             }
-            Filter filter = Filter.Equal("State", DeptState.Normal) & Filter.Equal("UnitId", _selectdep.UnitId) & Filter.NotEqual("DeptId", deptId);
-            Criteria _Criteria = new Criteria().SetFilter(filter).AddSortsAsc("OrderNum");
-            IQueryEntityService _service = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService("VALRELIO.Org.DeptQuery") as IQueryEntityService;
-            _depts = (IList<VALRELIO.Org.Entities.DeptQuery>)_service.GetEntityList(_Criteria);
+            Filter filter = Filter.Equal("State", DeptState.Normal) & Filter.Equal("UnitId", dept.UnitId) & Filter.NotEqual("DeptId", deptId);
+            Criteria criteria = new Criteria().SetFilter(filter).AddSortsAsc("OrderNum");
+            IQueryEntityService deptQueryService = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService("VALRELIO.Org.DeptQuery") as IQueryEntityService;
+            _depts = (IList<VALRELIO.Org.Entities.DeptQuery>)deptQueryService.GetEntityList(criteria);
             return _depts.ToArray();
         }
       
@@ -2594,52 +2593,52 @@ namespace VALRELIO.Org.Services
         [Generated]protected override Int64 CopyDepts(Int64 sourceDeptId, Int64 newParnetNodeId, VALRELIO.Org.Entities.Dept newDept, Boolean InCludeChild, Boolean IsCopyUsers, Boolean IsCreateMap)
         {
             VALRELIO.Org.Entities.Dept sourceDept = this.GetEntity(sourceDeptId);
-            VALRELIO.Org.Entities.Dept newDepts = null;
-            VALRELIO.Org.Entities.Dept sourcedept = GetDeptByDeptId(sourceDeptId);
-            if (IsExitsDeptName(newParnetNodeId, sourcedept.Name, -1))
+            VALRELIO.Org.Entities.Dept createdDept = null;
+            VALRELIO.Org.Entities.Dept sourceTemplate = GetDeptByDeptId(sourceDeptId);
+            if (IsExitsDeptName(newParnetNodeId, sourceTemplate.Name, -1))
             {
-                throw new OrgOptException(OrgOptException.EXIST_SAME_DEPT_NAME, (object)sourcedept.Name);                
+                throw new OrgOptException(OrgOptException.EXIST_SAME_DEPT_NAME, (object)sourceTemplate.Name);                
             }
             if (null != newDept && !string.IsNullOrEmpty(newDept.Name))
             {
-                newDepts = newDept;
-                newDepts.SetNull("BizTypeRel");
-                newDepts.SetNull("LevelTypeRel");
-                newDepts.SetNull("PostTypeRel");                
-                if (ObjectExtension.IsExitsDeptCode(newDepts.Code,-1,this.DataSourceName))
+                createdDept = newDept;
+                createdDept.SetNull("BizTypeRel");
+                createdDept.SetNull("LevelTypeRel");
+                createdDept.SetNull("PostTypeRel");                
+                if (ObjectExtension.IsExitsDeptCode(createdDept.Code,-1,this.DataSourceName))
                 {
-                    newDepts.Code = ObjectExtension.CreateDeptCode(newDepts.Code, this.DataSourceName);
+                    createdDept.Code = ObjectExtension.CreateDeptCode(createdDept.Code, this.DataSourceName);
                 }
                 if (newDept.ParentNodeId > 0)
                 {
-                    newDepts = this.AddChildDept(newDepts);
+                    createdDept = this.AddChildDept(createdDept);
                 }
                 else
                 {
-                    newDepts = this.CreateDeptRoot(newDepts);
+                    createdDept = this.CreateDeptRoot(createdDept);
                 }
             }
             else
             {
-                sourcedept.SetNull("DeptId");
-                sourcedept.Code = ObjectExtension.CreateDeptCode(sourcedept.Code, this.DataSourceName);
-                sourcedept.OrderNum = GetMaxDeptOrderId(sourcedept.ParentNodeId);
-                sourcedept.ParentNodeId = newParnetNodeId;
-                sourcedept.SetNull("BizTypeRel");
-                sourcedept.SetNull("LevelTypeRel");
-                sourcedept.SetNull("PostTypeRel");
-                sourcedept.SetNull("IndexCode");
-                sourcedept.SetNull("FullDeptName");
-                sourcedept.SetNull("FullDeptId");                
-                sourcedept.SetNull("NodeLevel");
-                sourcedept.SetNull("UnitId");
+                sourceTemplate.SetNull("DeptId");
+                sourceTemplate.Code = ObjectExtension.CreateDeptCode(sourceTemplate.Code, this.DataSourceName);
+                sourceTemplate.OrderNum = GetMaxDeptOrderId(sourceTemplate.ParentNodeId);
+                sourceTemplate.ParentNodeId = newParnetNodeId;
+                sourceTemplate.SetNull("BizTypeRel");
+                sourceTemplate.SetNull("LevelTypeRel");
+                sourceTemplate.SetNull("PostTypeRel");
+                sourceTemplate.SetNull("IndexCode");
+                sourceTemplate.SetNull("FullDeptName");
+                sourceTemplate.SetNull("FullDeptId");                
+                sourceTemplate.SetNull("NodeLevel");
+                sourceTemplate.SetNull("UnitId");
                 if (newParnetNodeId > 0)
                 {
-                    newDepts = AddChildDept(sourcedept);
+                    createdDept = AddChildDept(sourceTemplate);
                 }
                 else
                 {
-                    newDepts = CreateDeptRoot(sourcedept);
+                    createdDept = CreateDeptRoot(sourceTemplate);
                 }
             }
             //拷贝用户            
@@ -2658,21 +2657,21 @@ namespace VALRELIO.Org.Services
                 }                
                 if (userids != null)
                 {
-                    userrelService.AddUserRelsToDepts(userids, new long[] { newDepts.DeptId });
+                    userrelService.AddUserRelsToDepts(userids, new long[] { createdDept.DeptId });
                 }
             }
             //创建映射关系
             if (IsCreateMap)
             {
-                CreateDeptMaping(sourceDeptId, newDepts.DeptId, 0);
+                CreateDeptMaping(sourceDeptId, createdDept.DeptId, 0);
             }
             //拷贝子节点
             if (InCludeChild)
             {
                 //复制后树下子节点分配新的部门ID次方法要重新事务来做
-                CopyAllChildDepts(sourceDept, newDepts,IsCopyUsers, IsCreateMap);
+                CopyAllChildDepts(sourceDept, createdDept,IsCopyUsers, IsCreateMap);
             }
-            return newDepts.DeptId;
+            return createdDept.DeptId;
         }
         /// <summary>
         /// 复制所有子节点
@@ -2686,31 +2685,31 @@ namespace VALRELIO.Org.Services
             Criteria criteria = new Criteria().SetFilter(Filter.Equal("ParentNodeId", sourceDept.DeptId)
                                                        & Filter.Equal("State", DeptState.Normal)).AddSortsAsc("OrderNum");
             IList<VALRELIO.Org.Entities.Dept> cDepts = this.GetEntityList(criteria);
-            VALRELIO.Org.Entities.Dept _sourceCDept = null; 
-            VALRELIO.Org.Entities.Dept _pdept = null;
+            VALRELIO.Org.Entities.Dept childCopy = null; 
+            VALRELIO.Org.Entities.Dept createdChild = null;
             IUserRelService userrelService = ServiceFactory.GetService<IUserRelService>();
             foreach (VALRELIO.Org.Entities.Dept cDept in cDepts)
             {
-                _sourceCDept = GetDeptByDeptId(cDept.DeptId);
-                _sourceCDept.SetNull("DeptId");
-                _sourceCDept.SetNull("BizTypeRel");
-                _sourceCDept.SetNull("LevelTypeRel");
-                _sourceCDept.SetNull("PostTypeRel");
-                _sourceCDept.SetNull("IndexCode");
-                _sourceCDept.SetNull("FullDeptName");
-                _sourceCDept.SetNull("NodeLevel");
-                _sourceCDept.SetNull("UnitId");
-                _sourceCDept.Code = ObjectExtension.CreateDeptCode(_sourceCDept.Code, this.DataSourceName);
+                childCopy = GetDeptByDeptId(cDept.DeptId);
+                childCopy.SetNull("DeptId");
+                childCopy.SetNull("BizTypeRel");
+                childCopy.SetNull("LevelTypeRel");
+                childCopy.SetNull("PostTypeRel");
+                childCopy.SetNull("IndexCode");
+                childCopy.SetNull("FullDeptName");
+                childCopy.SetNull("NodeLevel");
+                childCopy.SetNull("UnitId");
+                childCopy.Code = ObjectExtension.CreateDeptCode(childCopy.Code, this.DataSourceName);
                 if (null != pdept && pdept.ParentNodeId != 0)
                 {
-                    _sourceCDept.OrderNum = GetMaxDeptOrderId(pdept.ParentNodeId);
+                    childCopy.OrderNum = GetMaxDeptOrderId(pdept.ParentNodeId);
                 }
                 else
                 {
-                    _sourceCDept.OrderNum = GetMaxDeptOrderId(null);
+                    childCopy.OrderNum = GetMaxDeptOrderId(null);
                 }
-                _sourceCDept.ParentNodeId = pdept.DeptId;
-                _pdept = AddChildDept(_sourceCDept);
+                childCopy.ParentNodeId = pdept.DeptId;
+                createdChild = AddChildDept(childCopy);
                 if (IsCopyUsers)
                 {
                     long[] userids = null;
@@ -2725,17 +2724,17 @@ namespace VALRELIO.Org.Services
                     }
                     if (userids != null)
                     {
-                        userrelService.AddUserRelsToDepts(userids, new long[] { _pdept.DeptId });
+                        userrelService.AddUserRelsToDepts(userids, new long[] { createdChild.DeptId });
                     }
                 }
                 //创建映射关系
                 if (IsCreateMap)
                 {
-                    CreateDeptMapingDetial(1, _sourceCDept, cDept);
+                    CreateDeptMapingDetial(1, childCopy, cDept);
                 }
                 if (!cDept.IsLeaf)
                 {
-                    CopyAllChildDepts(cDept, _pdept, IsCopyUsers, IsCreateMap);
+                    CopyAllChildDepts(cDept, createdChild, IsCopyUsers, IsCreateMap);
                 }
             }
         }
@@ -2746,12 +2745,12 @@ namespace VALRELIO.Org.Services
         [Generated]protected override int DeleteDeptMapingsByDeptIds(Int64[] deptIds)
         {
             //需要特别事务处理
-            VALRELIO.Org.Entities.Dept deptnew;
+            VALRELIO.Org.Entities.Dept dept;
             foreach (long entityid in deptIds)
             {
-                deptnew = this.GetEntity(entityid);
-                deptnew.SetNull("UnitId");
-                this.SaveChanges(deptnew);
+                dept = this.GetEntity(entityid);
+                dept.SetNull("UnitId");
+                this.SaveChanges(dept);
             }
             return 0;
         }
@@ -2793,29 +2792,29 @@ namespace VALRELIO.Org.Services
                     {
                         List<VALRELIO.Org.Entities.DeptBizType> tempbizlist = dept.BizTypeRel.Select(biz => biz.BizType).ToList();
                         List<VALRELIO.Org.Entities.DeptLevelType> templevellist = dept.LevelTypeRel.Select(lev => lev.LevelType).ToList();
-                        foreach (VALRELIO.Org.Entities.DeptBizType _b in tempbizlist)
+                        foreach (VALRELIO.Org.Entities.DeptBizType bizType in tempbizlist)
                         {
-                            if (!bizlist.Contains(_b))
+                            if (!bizlist.Contains(bizType))
                             {
-                                bizlist.Add(_b);
+                                bizlist.Add(bizType);
                             }
                         }
-                        foreach (VALRELIO.Org.Entities.DeptLevelType _l in templevellist)
+                        foreach (VALRELIO.Org.Entities.DeptLevelType levelType in templevellist)
                         {
-                            if (!levellist.Contains(_l))
+                            if (!levellist.Contains(levelType))
                             {
-                                levellist.Add(_l);
+                                levellist.Add(levelType);
                             }
                         }
                     }
                     else if (deptfirst.NodeType.Equals(DeptNodeType.Position))
                     {
                         List<VALRELIO.Org.Entities.PostType> temppostlist = dept.PostTypeRel.Select(pos => pos.PostType).ToList();
-                        foreach (VALRELIO.Org.Entities.PostType _p in temppostlist)
+                        foreach (VALRELIO.Org.Entities.PostType postType in temppostlist)
                         {
-                            if (!postlist.Contains(_p))
+                            if (!postlist.Contains(postType))
                             {
-                                postlist.Add(_p);
+                                postlist.Add(postType);
                             }
                         }
                     }
@@ -2885,9 +2884,9 @@ namespace VALRELIO.Org.Services
                     ChangeParentDept(deptid, newDept.DeptId);
                 }
                 //处理所有人员兼职按关系
-                foreach (long  p in obj.UserRelIds)
+                foreach (long  userRelId in obj.UserRelIds)
                 {
-                    userrel = userrelService.GetEntity(p);
+                    userrel = userrelService.GetEntity(userRelId);
                     userrel.Dept = newDept;
                     userrelService.UpdateUserRel(userrel);
                 }
@@ -2909,16 +2908,16 @@ namespace VALRELIO.Org.Services
             }
             if (ListIncludeChild != null && ListIncludeChild.Length > 0)
             {
-                string _includeChildIds = string.Empty;
+                string childIdsSql = string.Empty;
                 string parentIds = string.Join(",", ListIncludeChild);
                 if (!string.IsNullOrEmpty(parentIds))
                 {
-                    _includeChildIds = "SELECT  F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in(" + parentIds + ") and F_DEPT_ID not in (" + parentIds + ")";
-                    DataTable _childIdsTable = GSqlDataAccess.SelectDataSet(this.DataSourceName, _includeChildIds).Tables[0];
+                    childIdsSql = "SELECT  F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in(" + parentIds + ") and F_DEPT_ID not in (" + parentIds + ")";
+                    DataTable childRows = GSqlDataAccess.SelectDataSet(this.DataSourceName, childIdsSql).Tables[0];
                     //覆盖部门ID验证一次
-                    if (_childIdsTable != null && _childIdsTable.Rows.Count > 0)
+                    if (childRows != null && childRows.Rows.Count > 0)
                     {
-                        foreach (DataRow row in _childIdsTable.Rows)
+                        foreach (DataRow row in childRows.Rows)
                         {
                             if (row["F_DEPT_ID"].ToString().Equals(DeptId.ToString()))
                             {
@@ -2991,23 +2990,23 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>      
         [Generated]protected override VALRELIO.Org.Entities.DeptQuery[] GetCurrentDeptByUserIdAndLevelId(long userId, long levelId)
         {
-            Dictionary<long, VALRELIO.Org.Entities.DeptQuery> deptqueryList = new Dictionary<long, VALRELIO.Org.Entities.DeptQuery>();
+            Dictionary<long, VALRELIO.Org.Entities.DeptQuery> deptsById = new Dictionary<long, VALRELIO.Org.Entities.DeptQuery>();
             //获取当前人的任职关系集合
-            VALRELIO.Org.Entities.QueryUser[] userrel = ServiceFactory.GetService<IUserRelService>().GetQueryUserByUserId(userId);
+            VALRELIO.Org.Entities.QueryUser[] queryUsers = ServiceFactory.GetService<IUserRelService>().GetQueryUserByUserId(userId);
             // 遍历25信息
-            if (userrel != null && userrel.Length > 0)
+            if (queryUsers != null && queryUsers.Length > 0)
             {
-                VALRELIO.Org.Entities.DeptQuery[] _deptquery=null;
-                foreach (VALRELIO.Org.Entities.QueryUser tempUserrel in userrel)
+                VALRELIO.Org.Entities.DeptQuery[] levelDepts=null;
+                foreach (VALRELIO.Org.Entities.QueryUser queryUser in queryUsers)
                 {
-                    _deptquery = ObjectExtension.getParentDeptByLevelCodeAndFudeptId(string.Empty, levelId, tempUserrel.FullDeptId);
-                    if (_deptquery != null && _deptquery.Length > 0 && !deptqueryList.Keys.Contains(_deptquery[0].DeptId))
+                    levelDepts = ObjectExtension.getParentDeptByLevelCodeAndFudeptId(string.Empty, levelId, queryUser.FullDeptId);
+                    if (levelDepts != null && levelDepts.Length > 0 && !deptsById.Keys.Contains(levelDepts[0].DeptId))
                     {
-                        deptqueryList.Add(_deptquery[0].DeptId, _deptquery[0]);
+                        deptsById.Add(levelDepts[0].DeptId, levelDepts[0]);
                     }
                 }
             }
-            return deptqueryList.Values.ToArray() ;
+            return deptsById.Values.ToArray() ;
         }
 
        /// <summary>
@@ -3076,12 +3075,12 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         [Generated]protected override int  ChangeDeptTexClassify(long deptGroupId, long texClassifyId)
         {
-            IDeptGroupService orggservice = ServiceFactory.GetService<IDeptGroupService>();
-            VALRELIO.Org.Entities.DeptGroup deptGroup = orggservice.GetEntity(deptGroupId);
+            IDeptGroupService deptGroupService = ServiceFactory.GetService<IDeptGroupService>();
+            VALRELIO.Org.Entities.DeptGroup deptGroup = deptGroupService.GetEntity(deptGroupId);
             if (deptGroup.TexClassify.Id != texClassifyId)
             {
                 deptGroup.TexClassify = new VALRELIO.Org.Entities.TexClassify() { Id = texClassifyId };
-                orggservice.SaveChanges(deptGroup);
+                deptGroupService.SaveChanges(deptGroup);
             }
             return 0;
         }
