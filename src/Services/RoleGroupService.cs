@@ -68,8 +68,8 @@ namespace VALRELIO.Org.Services
             if (string.IsNullOrEmpty(roleGroup.Name))
             {
                 // 名称为必填项
-                string tipName = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
-                throw new OrgOptException(OrgOptException.NOT_NULL_NAME, tipName);
+                string entityAlias = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
+                throw new OrgOptException(OrgOptException.NOT_NULL_NAME, entityAlias);
             }
             //名称不能重复
             if (IsExitsRoleGroupName(roleGroup.Name))
@@ -80,8 +80,8 @@ namespace VALRELIO.Org.Services
             if (string.IsNullOrEmpty(roleGroup.Code))
             {
                 // 角色组编码为必填项
-                string tipCode = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
-                throw new OrgOptException(OrgOptException.NOT_NULL_CODE, tipCode);
+                string entityAlias = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
+                throw new OrgOptException(OrgOptException.NOT_NULL_CODE, entityAlias);
             }
             //角色组编码不能重复
             if (IsExitsRoleGroupCode(roleGroup.Code, null))
@@ -138,11 +138,11 @@ namespace VALRELIO.Org.Services
             if (string.IsNullOrEmpty(roleGroup.Name))
             {
                 // 名称为必填项
-                string tipName = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
-                throw new OrgOptException(OrgOptException.NOT_NULL_NAME, tipName);
+                string entityAlias = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
+                throw new OrgOptException(OrgOptException.NOT_NULL_NAME, entityAlias);
             }
-            RoleGroup newgroup = GetEntity(roleGroup.RoleGroupId);
-            if (!newgroup.Name.Equals(roleGroup.Name))
+            RoleGroup storedGroup = GetEntity(roleGroup.RoleGroupId);
+            if (!storedGroup.Name.Equals(roleGroup.Name))
             {
                 //名称不为空的情况下，此时更改了名称，查询名称是否重复
                 if (IsExitsRoleGroupName(roleGroup.Name, roleGroup.RoleGroupId))
@@ -155,19 +155,19 @@ namespace VALRELIO.Org.Services
             if (string.IsNullOrEmpty(roleGroup.Code))
             {
                 // 编码为必填项
-                string tipCode = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
-                throw new OrgOptException(OrgOptException.NOT_NULL_CODE, tipCode);
+                string entityAlias = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
+                throw new OrgOptException(OrgOptException.NOT_NULL_CODE, entityAlias);
             }
             //编码改变时,判断是否重复
-            if (!roleGroup.Code.Equals(newgroup.Code))
+            if (!roleGroup.Code.Equals(storedGroup.Code))
             {
                 //角色组编码不能重复
-                if (IsExitsRoleGroupCode(roleGroup.Code, newgroup.RoleGroupId))
+                if (IsExitsRoleGroupCode(roleGroup.Code, storedGroup.RoleGroupId))
                 {
                     throw new OrgOptException(OrgOptException.EXIST_SAME_ROLEGROUP_CODE, roleGroup.Code);
                 }
                 //赋值新编码
-                newgroup.Code = roleGroup.Code;
+                storedGroup.Code = roleGroup.Code;
             }
             if (string.IsNullOrEmpty(roleGroup.PinYin))
             {
@@ -175,9 +175,9 @@ namespace VALRELIO.Org.Services
                 roleGroup.PinYin = SpellCodeHelper.GetAllPYLetters(roleGroup.Name).ToUpper();
             }
             //判断拼音是否被修改，不为前台传的值
-            if (!newgroup.PinYin.Equals(roleGroup.PinYin))
+            if (!storedGroup.PinYin.Equals(roleGroup.PinYin))
             {
-                newgroup.PinYin = roleGroup.PinYin;
+                storedGroup.PinYin = roleGroup.PinYin;
             }
             if (string.IsNullOrEmpty(roleGroup.JianPin))
             {
@@ -185,15 +185,15 @@ namespace VALRELIO.Org.Services
                 roleGroup.JianPin = SpellCodeHelper.GetFirstPYLetter(roleGroup.Name).ToUpper();
             }
             //判断简拼是否被修改，不为前台传的值
-            if (!newgroup.JianPin.Equals(roleGroup.JianPin))
+            if (!storedGroup.JianPin.Equals(roleGroup.JianPin))
             {
-                newgroup.JianPin = roleGroup.JianPin;
+                storedGroup.JianPin = roleGroup.JianPin;
             }
-            newgroup.Name = roleGroup.Name;
-            newgroup.LastUpdateTime = DateTime.Now;
+            storedGroup.Name = roleGroup.Name;
+            storedGroup.LastUpdateTime = DateTime.Now;
             //保存
-            this.SaveChanges(newgroup);
-            return newgroup;
+            this.SaveChanges(storedGroup);
+            return storedGroup;
         }
         /// <summary>
         /// 获取角色组分页数据
@@ -306,17 +306,17 @@ namespace VALRELIO.Org.Services
         protected override RoleGroupQuery[] GetParentGroups(long groupId)
         {
 
-            RoleGroup newGroup = GetEntity(groupId);
-            if (newGroup == null)// 无效的角色组,请刷新界面 
+            RoleGroup group = GetEntity(groupId);
+            if (group == null)// 无效的角色组,请刷新界面 
             {
                 throw new OrgOptException(OrgOptException.ENTITYISDELETE);
             }
-            if (newGroup.FullRoleGroupId.IndexOf("/") < 0)
+            if (group.FullRoleGroupId.IndexOf("/") < 0)
             {
                 return null;
             }
-            newGroup.FullRoleGroupId = newGroup.FullRoleGroupId.Substring(0, newGroup.FullRoleGroupId.LastIndexOf("/"));
-            return getAllParentByFullId(newGroup.FullRoleGroupId);
+            group.FullRoleGroupId = group.FullRoleGroupId.Substring(0, group.FullRoleGroupId.LastIndexOf("/"));
+            return getAllParentByFullId(group.FullRoleGroupId);
         }
 
 
@@ -329,20 +329,20 @@ namespace VALRELIO.Org.Services
         protected override RoleGroupQuery[] GetParentGroupsByGroupId(long groupId)
         {
 
-            RoleGroup newGroup = GetEntity(groupId);
-            if (newGroup == null)// 无效的角色组,请刷新界面 
+            RoleGroup group = GetEntity(groupId);
+            if (group == null)// 无效的角色组,请刷新界面 
             {
                 throw new OrgOptException(OrgOptException.ENTITYISDELETE);
             }
-            return getAllParentByFullId(newGroup.FullRoleGroupId);
+            return getAllParentByFullId(group.FullRoleGroupId);
         }
 
         private RoleGroupQuery[] getAllParentByFullId(string fullId)
         {
-            Condition cnd = Condition.LikeExpression(Projection.NewExpression("'" + fullId + "/'"), Projection.NewExpression("CONCAT(F_FULL_ROLE_GROUP_ID,'/%')"), false);
-            cnd &= Condition.Equal("State", RoleGroupState.Normal);
+            Condition condition = Condition.LikeExpression(Projection.NewExpression("'" + fullId + "/'"), Projection.NewExpression("CONCAT(F_FULL_ROLE_GROUP_ID,'/%')"), false);
+            condition &= Condition.Equal("State", RoleGroupState.Normal);
             IPlainQuery query = QueryFactory.Create("VALRELIO.Org.RoleGroupQuery", "default") as IPlainQuery;
-            query.Condition = cnd;
+            query.Condition = condition;
             Sort groupSort = Sort.Asc("FullRoleGroupId");
             query.AddSort(groupSort);
             return EntityServiceUtils.SelectEntityList<RoleGroupQuery>(this.DataSourceName, query, null).ToArray();
@@ -361,10 +361,10 @@ namespace VALRELIO.Org.Services
             if (groupId < 1000)
             {
                 // 不能删除系统初始化数据{0}
-                string tipInfo = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
-                throw new OrgOptException(OrgOptException.SYSTEM_INIT_DATA, tipInfo);
+                string entityAlias = MetadataHelper.Instance.GetPersistentEntityInfo(METADATA_NAME).Alias.ToString();
+                throw new OrgOptException(OrgOptException.SYSTEM_INIT_DATA, entityAlias);
             }
-            DateTime dt = DateTime.Now;
+            DateTime now = DateTime.Now;
             RoleGroup group = GetEntity(groupId);
             if (group.IsLeaf)
             {
@@ -373,7 +373,7 @@ namespace VALRELIO.Org.Services
                 {
                     if (flag)
                     {
-                        RoleSqlUtils.DeleteRoleGroupleaf(group.RoleGroupId, dt, this.DataSourceName);
+                        RoleSqlUtils.DeleteRoleGroupleaf(group.RoleGroupId, now, this.DataSourceName);
                         //失效
                         group.State = RoleGroupState.Stop;
                         group.LastUpdateTime = DateTime.Now;
@@ -397,7 +397,7 @@ namespace VALRELIO.Org.Services
             {
                 if (flag)
                 {
-                    RoleSqlUtils.DeleteRoleGroupByFullId(group.FullRoleGroupId + "/%", dt, this.DataSourceName);
+                    RoleSqlUtils.DeleteRoleGroupByFullId(group.FullRoleGroupId + "/%", now, this.DataSourceName);
                 }
                 else
                 {
@@ -407,11 +407,11 @@ namespace VALRELIO.Org.Services
             //判断该角色组的父角色组是否还存在其他的子节点
             if (group.ParentRoleGroupId != 0)
             {
-                RoleGroup newGroup = GetEntity(group.ParentRoleGroupId);
-                if (!isleafNode(group.ParentRoleGroupId))
+                RoleGroup parentGroup = GetEntity(group.ParentRoleGroupId);
+                if (!hasChildGroups(group.ParentRoleGroupId))
                 {
-                    newGroup.IsLeaf = true;
-                    this.SaveChanges(newGroup);
+                    parentGroup.IsLeaf = true;
+                    this.SaveChanges(parentGroup);
                 }
             }
             return 0;
@@ -421,12 +421,12 @@ namespace VALRELIO.Org.Services
         /// <summary>
         /// 判断传进来的节点是否是父节点
         /// </summary>
-        /// <param name="fid"></param>
+        /// <param name="groupId"></param>
         /// <returns></returns>
-        private bool isleafNode(long fid)
+        private bool hasChildGroups(long groupId)
         {
-            string strWhere = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE='0' and  F_PARENT_ROLE_GROUP_ID='{0}'", fid);
-            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, strWhere, new DataParameter[0]).ToInteger(0);
+            string sql = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE='0' and  F_PARENT_ROLE_GROUP_ID='{0}'", groupId);
+            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql, new DataParameter[0]).ToInteger(0);
             return count > 0;
         }
 
@@ -437,20 +437,20 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         private bool IsExitsRole(long groupId)
         {
-            string strWhere = string.Format("select count(0) from T_ORG_ROLE where F_STATE='0' and F_ROLE_GROUP_ID={0}", groupId);
-            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, strWhere, new DataParameter[0]).ToInteger(0);
+            string sql = string.Format("select count(0) from T_ORG_ROLE where F_STATE='0' and F_ROLE_GROUP_ID={0}", groupId);
+            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql, new DataParameter[0]).ToInteger(0);
             return count > 0;
         }
 
         /// <summary>
         /// 判断Fname是否存在
         /// </summary>
-        /// <param name="fName"></param>
+        /// <param name="name"></param>
         /// <returns></returns>
-        private bool IsExitsRoleGroupName(string fName)
+        private bool IsExitsRoleGroupName(string name)
         {
-            string strWhere = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_NAME='{0}'", EscapeSqlText(fName));
-            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, strWhere, new DataParameter[0]).ToInteger(0);
+            string sql = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_NAME='{0}'", EscapeSqlText(name));
+            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql, new DataParameter[0]).ToInteger(0);
             return count > 0;
         }
         /// <summary>
@@ -461,28 +461,28 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         private bool IsExitsRoleGroupCode(string code, long? groupId)
         {
-            string strWhere = string.Empty;
+            string sql = string.Empty;
             if (groupId != null && groupId > 0)
             {
-                strWhere = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_ROLE_GROUP_ID!={0} and UPPER(F_CODE)='{1}'", groupId, EscapeSqlText(code.ToUpper()));
+                sql = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_ROLE_GROUP_ID!={0} and UPPER(F_CODE)='{1}'", groupId, EscapeSqlText(code.ToUpper()));
             }
             else
             {
-                strWhere = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and  UPPER(F_CODE)='{0}'", EscapeSqlText(code.ToUpper()));
+                sql = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and  UPPER(F_CODE)='{0}'", EscapeSqlText(code.ToUpper()));
             }
-            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, strWhere, new DataParameter[0]).ToInteger(0);
+            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql, new DataParameter[0]).ToInteger(0);
             return count > 0;
         }
         /// <summary>
         /// 判断Fname是否存在
         /// </summary>
-        /// <param name="fName"></param>
+        /// <param name="name"></param>
         /// <param name="roleGroupid"></param>
         /// <returns></returns>
-        private bool IsExitsRoleGroupName(string fName, long roleGroupid)
+        private bool IsExitsRoleGroupName(string name, long roleGroupid)
         {
-            string strWhere = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_NAME='{0}' and F_ROLE_GROUP_ID !={1}", EscapeSqlText(fName), roleGroupid);
-            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, strWhere, new DataParameter[0]).ToInteger(0);
+            string sql = string.Format("select count(0) from T_ORG_ROLE_GROUP where F_STATE=0 and F_NAME='{0}' and F_ROLE_GROUP_ID !={1}", EscapeSqlText(name), roleGroupid);
+            int count = GSqlDataAccess.SelectScalar(this.DataSourceName, sql, new DataParameter[0]).ToInteger(0);
             return count > 0;
         }
 
