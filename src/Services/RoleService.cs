@@ -251,9 +251,9 @@ namespace VALRELIO.Org.Services
 
 			List<long> deptIds = new List<long>();
 			List<long> userIds = new List<long>();
-			int cNum=1;
+			int isDirect=1;
             if (role.IncludeDeptAttr == 1 || role.IncludePostAttr == 1 || role.IncludeUserAttr == 1)
-				cNum = 2;
+				isDirect = 2;
 			
 			using(IEntitySession sess = ObjectExtension.GetEntitySession(this.DataSourceName, true))
 			{
@@ -262,7 +262,7 @@ namespace VALRELIO.Org.Services
 				{
 					IDeptService deptService = ServiceFactory.GetService<IDeptService>();
 					
-					int num=0;
+					int insertCount=0;
 					
 					RoleCacheDept roleCacheDept=null;
 					RoleCacheUser roleCacheUser=null;
@@ -273,7 +273,7 @@ namespace VALRELIO.Org.Services
 						{
 							deptIds.Add(commonObject.id);
 							roleCacheDept = new RoleCacheDept(){Role=new Role{RoleId=role.RoleId}
-								,Dept=new Dept{DeptId=commonObject.id},IsBelongs=0,IsDirect=cNum,InCludeChild=commonObject.includeChild ? 1 : 0
+								,Dept=new Dept{DeptId=commonObject.id},IsBelongs=0,IsDirect=isDirect,InCludeChild=commonObject.includeChild ? 1 : 0
 							};
 							if(commonObject.subtype != null)
 							{
@@ -297,9 +297,9 @@ namespace VALRELIO.Org.Services
 							sess.Insert(roleCacheUser);
 						}
 
-						num++;
+						insertCount++;
 						
-						if(num % 20 ==0)
+						if(insertCount % 20 ==0)
 						{			
 							sess.Flush();
 						}
@@ -353,15 +353,15 @@ namespace VALRELIO.Org.Services
 				
 				if(role.IncludePostAttr == 1 && conditions.PostCondition != null && conditions.PostCondition.Count >0)
 				{
-					foreach(RoleAttr deptPostCondition in conditions.PostCondition)
+					foreach(RoleAttr postAttr in conditions.PostCondition)
 					{
-						switch(deptPostCondition.Attr)
+						switch(postAttr.Attr)
 						{
 							case "PostType":
-								List<long> postIds = ObjectExtension.ConvertStringToLIst(deptPostCondition.Value);
+								List<long> postTypeIds = ObjectExtension.ConvertStringToLIst(postAttr.Value);
 								
-								postFilter = postFilter & Filter.In("PostTypeId", postIds);
-								string[] postTypeStr = deptPostCondition.Value.Split(',');
+								postFilter = postFilter & Filter.In("PostTypeId", postTypeIds);
+								string[] postTypeStr = postAttr.Value.Split(',');
 	
 								if(postTypeStr!=null && postTypeStr.Length>0)
 								{
@@ -473,13 +473,13 @@ namespace VALRELIO.Org.Services
 
 				if(postFilter != null && role.IncludePostAttr == 1)
 				{	
-					string sqlPost=string.Empty;
+					string postSql=string.Empty;
 					postFilter = postFilter & Filter.Equal("State",DeptState.Normal)
 					& Filter.Equal("NodeType",DeptNodeType.Position);
 					
 					Condition postCondition = postFilter.ToCondition();
 				
-					string strSqlPost = postCondition.ToGSQLString(MetadataHelper.Instance.GetQueryEntityInfo("VALRELIO.Org.DeptQuery"));
+					string postFilterSql = postCondition.ToGSQLString(MetadataHelper.Instance.GetQueryEntityInfo("VALRELIO.Org.DeptQuery"));
 				
 					if(role.IncludeDeptAttr == 1)
 					{
@@ -488,9 +488,9 @@ namespace VALRELIO.Org.Services
 
 						if(count>0)
 						{
-							long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1; 
+							long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1; 
 						
-							string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,max(incChild),NULL," + role.RoleId +",a.F_DEPT_ID from(" +
+							string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,max(incChild),NULL," + role.RoleId +",a.F_DEPT_ID from(" +
 							 sqlDept + ") as a group by a.F_DEPT_ID";
 
 							sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
@@ -498,34 +498,34 @@ namespace VALRELIO.Org.Services
 							GSqlDataAccess.ExecuteNonQuery(DataSourceName, sqlStr, new DataParameter[0]);
 						}
 						
-						sqlPost = "SELECT DISTINCT Dept.F_DEPT_ID FROM T_ORG_DEPT AS Dept "+ 
+						postSql = "SELECT DISTINCT Dept.F_DEPT_ID FROM T_ORG_DEPT AS Dept "+ 
 						" LEFT OUTER JOIN T_ORG_POST_TYPE_REL AS PostTypeRel ON Dept.F_DEPT_ID = PostTypeRel.F_DEPT_ID "+
-						" LEFT OUTER JOIN T_ORG_POST_TYPE AS PostType ON PostTypeRel.F_POST_TYPE_ID = PostType.F_ID Where "+ strSqlPost +
+						" LEFT OUTER JOIN T_ORG_POST_TYPE AS PostType ON PostTypeRel.F_POST_TYPE_ID = PostType.F_ID Where "+ postFilterSql +
 						"and Dept.F_PARENT_NODE_ID in (select  F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_ROLE_ID="+role.RoleId+" and F_IS_BELONGS=1 and F_IN_CLUDE_CHILD=0 " + 
 						"union select  F_DEPT_ID from T_ORG_DEPT_REL where F_PARENT_ID in(select F_DEPT_ID from " +
 						" T_ORG_ROLE_CACHE_DEPT where F_ROLE_ID="+role.RoleId+" and F_IS_BELONGS=1 and F_IN_CLUDE_CHILD=1))";
 
-						role.PostSqlSegment = sqlPost;
+						role.PostSqlSegment = postSql;
 					}
 					else
 					{	
-						sqlPost ="SELECT DISTINCT Dept.F_DEPT_ID FROM T_ORG_DEPT AS Dept  " +
+						postSql ="SELECT DISTINCT Dept.F_DEPT_ID FROM T_ORG_DEPT AS Dept  " +
 						" LEFT OUTER JOIN T_ORG_POST_TYPE_REL AS PostTypeRel ON Dept.F_DEPT_ID = PostTypeRel.F_DEPT_ID " +
-						" LEFT OUTER JOIN T_ORG_POST_TYPE AS PostType ON PostTypeRel.F_POST_TYPE_ID = PostType.F_ID Where " + strSqlPost +
+						" LEFT OUTER JOIN T_ORG_POST_TYPE AS PostType ON PostTypeRel.F_POST_TYPE_ID = PostType.F_ID Where " + postFilterSql +
 						"and Dept.F_DEPT_ID in (select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT=2 and F_ROLE_ID="+role.RoleId+" and F_IN_CLUDE_CHILD=0 " + 
 						"union select  DISTINCT F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in(select F_DEPT_ID from " +
 						"T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT=2 and F_ROLE_ID="+role.RoleId+" and F_IN_CLUDE_CHILD=1))";
 
-						role.PostSqlSegment = sqlPost;
+						role.PostSqlSegment = postSql;
 					}
 					
-					count = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + sqlPost + ")b", new DataParameter[0]).ToInteger(0);
+					count = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + postSql + ")b", new DataParameter[0]).ToInteger(0);
 					if(count>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
 						
-						string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + role.RoleId +",a.F_DEPT_ID from(" +
-						 sqlPost + ") as a";
+						string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + role.RoleId +",a.F_DEPT_ID from(" +
+						 postSql + ") as a";
 						
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
 						
@@ -540,9 +540,9 @@ namespace VALRELIO.Org.Services
 					
 					if(count>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
 						
-						string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,max(incChild),NULL," + role.RoleId +",a.F_DEPT_ID from(" +
+						string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,max(incChild),NULL," + role.RoleId +",a.F_DEPT_ID from(" +
 						 sqlDept + ") as a group by a.F_DEPT_ID";
 
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
@@ -578,13 +578,13 @@ namespace VALRELIO.Org.Services
 				if(deptIds.Count >0 || deptFilter != null || postFilter != null)
 				{	
 
-					string strAppend = string.Empty;
+					string relTypeCondition = string.Empty;
 					if(deptFilter != null || postFilter != null)
 					{
-						strAppend = " and UserRel.F_REL_TYPE=0 ";
+						relTypeCondition = " and UserRel.F_REL_TYPE=0 ";
 						if(postFilter != null)
 						{	
-							strAppend = " and UserRel.F_REL_TYPE=1 ";	
+							relTypeCondition = " and UserRel.F_REL_TYPE=1 ";	
 						}
 						
 						sqlUser = sqlUser + "  and UserRel.F_DEPT_ID in(SELECT F_DEPT_ID FROM  T_ORG_ROLE_CACHE_DEPT " +
@@ -594,23 +594,23 @@ namespace VALRELIO.Org.Services
 					}
 					else
 					{
-						strAppend = " and (UserRel.F_REL_TYPE=0 and to_char(UserRel.F_IS_BELONGS_POST)='0' or UserRel.F_REL_TYPE=1) ";
+						relTypeCondition = " and (UserRel.F_REL_TYPE=0 and to_char(UserRel.F_IS_BELONGS_POST)='0' or UserRel.F_REL_TYPE=1) ";
 						sqlUser = sqlUser + " and UserRel.F_DEPT_ID in(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where  F_ROLE_ID=" +
 						role.RoleId +"  and F_IN_CLUDE_CHILD=0 union select  DISTINCT F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in" +
 						"(select F_DEPT_ID from T_ORG_ROLE_CACHE_DEPT where F_ROLE_ID="+role.RoleId+" and F_IN_CLUDE_CHILD=1))";
 					}
 					
-					sqlUser = sqlUser + strAppend;
+					sqlUser = sqlUser + relTypeCondition;
 				}
 				
 				role.UserSqlSegment = sqlUser;
-				int usersum = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + sqlUser + ")b", new DataParameter[0]).ToInteger(0);
+				int userCount = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + sqlUser + ")b", new DataParameter[0]).ToInteger(0);
 
-				if(usersum>0)
+				if(userCount>0)
 				{
-					long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", usersum).ToLong(0)-1;
+					long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", userCount).ToLong(0)-1;
 						
-					string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0,"+role.RoleId+",a.* from(" +
+					string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0,"+role.RoleId+",a.* from(" +
 					sqlUser + ") as a";
 
 					sqlStr="insert into T_ORG_ROLE_CACHE_USER(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_ROLE_ID,F_USER_ID,F_DEPT_ID,F_USER_REL_ID) " +  sqlStr;
@@ -634,16 +634,16 @@ namespace VALRELIO.Org.Services
                 throw new OrgOptException(OrgOptException.NOT_NULL_NAME, new Object[] { metaName });
             }
 			
-			VALRELIO.Org.Entities.Role nowRole = GetEntity(role.RoleId);
+			VALRELIO.Org.Entities.Role storedRole = GetEntity(role.RoleId);
 			
-			if(!nowRole.Name.Equals(role.Name))
+			if(!storedRole.Name.Equals(role.Name))
 			{
 				if(this.IsExitsRoleName(role.RoleGroup.RoleGroupId, role.Name,role.RoleId))
 				{
 					throw new OrgOptException(OrgOptException.EXIST_SAME_ROLE, new Object[] { role.Name });
 				}
 				
-				nowRole.Name = role.Name;
+				storedRole.Name = role.Name;
 			}
 			
 			if(string.IsNullOrEmpty(role.Code))
@@ -652,14 +652,14 @@ namespace VALRELIO.Org.Services
                 throw new OrgOptException(OrgOptException.NOT_NULL_CODE, new Object[] { metaName });
             }
 			
-			if(!nowRole.Code.Equals(role.Code))
+			if(!storedRole.Code.Equals(role.Code))
 			{
 				if(this.IsExitsRoleCode(role.Code,role.RoleId))
 				{
 					throw new OrgOptException(OrgOptException.EXIST_SAME_ROLE_CODE, new Object[] { role.Code });
 				}
 				
-				nowRole.Code = role.Code;
+				storedRole.Code = role.Code;
 			}
 			
 			if(string.IsNullOrEmpty(role.PinYin))
@@ -667,9 +667,9 @@ namespace VALRELIO.Org.Services
 				role.PinYin = SpellCodeHelper.GetAllPYLetters(role.Name).ToUpper();
             }
 			
-			if(!nowRole.PinYin.Equals(role.PinYin))
+			if(!storedRole.PinYin.Equals(role.PinYin))
 			{
-				nowRole.PinYin = role.PinYin;
+				storedRole.PinYin = role.PinYin;
 			}
 			
 			if(string.IsNullOrEmpty(role.JianPin))
@@ -677,34 +677,34 @@ namespace VALRELIO.Org.Services
 				role.JianPin = SpellCodeHelper.GetFirstPYLetter(role.Name).ToUpper();
             }
 			
-			if(!nowRole.JianPin.Equals(role.JianPin))
+			if(!storedRole.JianPin.Equals(role.JianPin))
 			{
-				nowRole.JianPin = role.JianPin;
+				storedRole.JianPin = role.JianPin;
 			}
 			
 			if(role.RoleDefine != null)
 			{
-				nowRole.MemberDefine = role.RoleDefine.Serialize();
+				storedRole.MemberDefine = role.RoleDefine.Serialize();
 			}
 			else
 			{
-				nowRole.SetNull("MemberDefine");
+				storedRole.SetNull("MemberDefine");
 			}
 			
-			nowRole.AuthValidOnly = role.AuthValidOnly;
+			storedRole.AuthValidOnly = role.AuthValidOnly;
 			
 			RoleSqlUtils.DeleteRoleRelates(role.RoleId,DataSourceName);
 			
-			nowRole.LastUpdateTime = DateTime.Now;
+			storedRole.LastUpdateTime = DateTime.Now;
 
-			this.SaveChanges(nowRole);
+			this.SaveChanges(storedRole);
 			
 			if(role.IncludeInstances == 1 || role.IncludeDeptAttr == 1 || role.IncludePostAttr == 1 || role.IncludeUserAttr == 1)
 			{
 				this.SaveRoleMembsers(role);
 			}
 
-            return nowRole; 
+            return storedRole; 
         }
         
         protected override void UpdateRoleDirectCacheMemberByRole(VALRELIO.Org.Entities.Role role)
@@ -843,9 +843,9 @@ namespace VALRELIO.Org.Services
 			
 			Criteria c = new Criteria().SetFilter(filter).AddSortsAsc("Name");
 			
-			IQueryEntityService ies = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
+			IQueryEntityService roleQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
 			
-			list = ies.GetPagedEntityList(c,pageSize,pageIndex,isCount);
+			list = roleQueryService.GetPagedEntityList(c,pageSize,pageIndex,isCount);
 
 			return list;
         }
@@ -878,19 +878,19 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override void UpdateRoleCacheState()
         {   
-			IPagedList ipage = this.getRolePageListByCacheState();
+			IPagedList page = this.getRolePageListByCacheState();
 			
-			while(ipage.Entities.Count > 0 )
+			while(page.Entities.Count > 0 )
 			{
-				Role role = ipage.Entities[0] as Role;
+				Role role = page.Entities[0] as Role;
 				role.CacheState = 2;
 				this.SaveChanges(role);
 				UpdateRoleCacheByRole(role);
-				ipage =  this.getRolePageListByCacheState();
+				page =  this.getRolePageListByCacheState();
 			}
         }
 		
-		private readonly int updateRoleCount = 2;
+		private readonly int rolesPerRebuild = 2;
 		
         private IPagedList getRolePageListByCacheState()
 		{
@@ -911,11 +911,11 @@ namespace VALRELIO.Org.Services
 
 			Criteria c = new Criteria().SetFilter(filter);
 			
-			IList<Role> list = this.GetPagedEntityList(c,updateRoleCount,0,false).Entities;
+			IList<Role> list = this.GetPagedEntityList(c,rolesPerRebuild,0,false).Entities;
 			
 			int count=0;
 			
-			long num;
+			long idBase;
 			
 			string deptSql,sqlStr;
 			
@@ -931,9 +931,9 @@ namespace VALRELIO.Org.Services
 					
 					if(count>0)
 					{
-						num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
+						idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
 						deptSql = role.DeptSqlSegment;
-						sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0," + (string.IsNullOrEmpty(role.PostSqlSegment) ? 0 : 1) + ",max(incChild),NULL," + role.RoleId +
+						sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0," + (string.IsNullOrEmpty(role.PostSqlSegment) ? 0 : 1) + ",max(incChild),NULL," + role.RoleId +
 						",a.F_DEPT_ID from(" + deptSql + ") as a group by a.F_DEPT_ID";
 
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
@@ -944,8 +944,8 @@ namespace VALRELIO.Org.Services
 					int postCount = string.IsNullOrEmpty(role.PostSqlSegment) ? 0 : GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + role.PostSqlSegment + ")b", new DataParameter[0]).ToInteger(0);
 					if(postCount>0)
 					{
-						num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", postCount) - 1;
-						sqlStr = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) select " + num +
+						idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", postCount) - 1;
+						sqlStr = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) select " + idBase +
 						"+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + role.RoleId + ",a.F_DEPT_ID from(" + role.PostSqlSegment + ") as a";
 						GSqlDataAccess.ExecuteNonQuery(DataSourceName, sqlStr, new DataParameter[0]);
 					}
@@ -977,9 +977,9 @@ namespace VALRELIO.Org.Services
 
 			if(count>0)
 			{
-				long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong(0)-1;
+				long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong(0)-1;
 						
-				string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0," + 
+				string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0," + 
 				role.RoleId + ",a.* from(" + 
 				role.UserSqlSegment + ") as a";
 
@@ -1010,9 +1010,9 @@ namespace VALRELIO.Org.Services
 		
 		private bool IsRoleIsUsed(long roleId)
 		{
-			string info = string.Format("select count(0) from T_ORG_ROLE_CACHE_USER where  F_ROLE_ID={0}", roleId);
+			string sql = string.Format("select count(0) from T_ORG_ROLE_CACHE_USER where  F_ROLE_ID={0}", roleId);
 
-			int count = GSqlDataAccess.SelectScalar(DataSourceName, info, new DataParameter[0]).ToInteger(0);
+			int count = GSqlDataAccess.SelectScalar(DataSourceName, sql, new DataParameter[0]).ToInteger(0);
 			
 			return count > 0;
 		}
@@ -1035,9 +1035,9 @@ namespace VALRELIO.Org.Services
 				strRoleGroupSql = strRoleGroupSql + string.Format(" and F_ROLE_ID != {0}",roleid);
 			}
 
-			string info = 	string.Format("select count(0) from T_ORG_ROLE  where F_STATE=0 and  F_NAME= '{0}' and "+ strRoleGroupSql, (roleName ?? string.Empty).Replace("'", "''"));
+			string sql = 	string.Format("select count(0) from T_ORG_ROLE  where F_STATE=0 and  F_NAME= '{0}' and "+ strRoleGroupSql, (roleName ?? string.Empty).Replace("'", "''"));
 
- 	  		int count = GSqlDataAccess.SelectScalar(DataSourceName, info, new DataParameter[0]).ToInteger(0); 
+ 	  		int count = GSqlDataAccess.SelectScalar(DataSourceName, sql, new DataParameter[0]).ToInteger(0); 
 
 			return count > 0;
 		}
@@ -1302,16 +1302,16 @@ namespace VALRELIO.Org.Services
 					int roleDeptSum = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + deptSql + ")b", new DataParameter[0]).ToInteger(0);
 					if(roleDeptSum>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", roleDeptSum) - 1;
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", roleDeptSum) - 1;
 						
 						if(!string.IsNullOrEmpty(role.PostSqlSegment))
 						{
-							sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,0,NULL," + 
+							sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,0,NULL," + 
 							role.RoleId + ",a.F_DEPT_ID from(" + deptSql + ") as a";
 						}
 						else
 						{
-							sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
+							sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
 							role.RoleId + ",a.F_DEPT_ID from(" + deptSql + ") as a";
 						}
 						
@@ -1327,8 +1327,8 @@ namespace VALRELIO.Org.Services
 					int rolePostSum = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + postSql + ")b", new DataParameter[0]).ToInteger(0);
 					if(rolePostSum>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", rolePostSum) - 1;
-						sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", rolePostSum) - 1;
+						sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
 						role.RoleId + ",a.F_DEPT_ID from(" + postSql + ") as a";
 						
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
@@ -1356,16 +1356,16 @@ namespace VALRELIO.Org.Services
 					
 					if(roleDeptSum>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", roleDeptSum) - 1;
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", roleDeptSum) - 1;
 						
 						if(!string.IsNullOrEmpty(role.PostSqlSegment))
 						{
-							sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,max(incChild)," 
+							sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,1,max(incChild)," 
 							+ "NULL,"+role.RoleId+",a.F_DEPT_ID from(" + deptSql + ") as a group by a.F_DEPT_ID";
 						}
 						else
 						{
-							sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,max(incChild)," 
+							sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,max(incChild)," 
 							+ "NULL,"+role.RoleId+",a.F_DEPT_ID from(" + deptSql + ") as a group by a.F_DEPT_ID";
 						}
 						
@@ -1381,8 +1381,8 @@ namespace VALRELIO.Org.Services
 					int rolePostSum = GSqlDataAccess.SelectScalar(DataSourceName, "select count(0) from (" + postSql + ")b", new DataParameter[0]).ToInteger(0);
 					if(rolePostSum>0)
 					{
-						long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", rolePostSum) - 1;
-						sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
+						long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", rolePostSum) - 1;
+						sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_DEPT_ID),0,0,0,0,NULL," + 
 						role.RoleId + ",a.F_DEPT_ID from(" + postSql + ") as a ";
 						
 						sqlStr="insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_ROLE_ID,F_DEPT_ID) " +  sqlStr;
@@ -1401,9 +1401,9 @@ namespace VALRELIO.Org.Services
 				
 				if(roleUserSum>0)
 				{
-					long num = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", roleUserSum).ToLong(0)-1;
+					long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", roleUserSum).ToLong(0)-1;
 						
-					string sqlStr = "select " + num + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0," + role.RoleId + ",a.* from(" +
+					string sqlStr = "select " + idBase + "+row_number()OVER (ORDER BY a.F_USER_REL_ID),0,0,0," + role.RoleId + ",a.* from(" +
 					userSql + ") as a";
 
 					sqlStr="insert into T_ORG_ROLE_CACHE_USER(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_ROLE_ID,F_USER_ID,F_DEPT_ID,F_USER_REL_ID) " +  sqlStr;
@@ -1445,8 +1445,8 @@ namespace VALRELIO.Org.Services
 			
 			Criteria c = new Criteria().SetFilter(filter).AddSortsDesc("RoleId");
 			
-			IQueryEntityService ies = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
-			list = (IList<RoleQuery>)ies.GetEntityList(c);
+			IQueryEntityService roleQueryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.RoleQuery");
+			list = (IList<RoleQuery>)roleQueryService.GetEntityList(c);
 
 			return list.ToArray();
         }
