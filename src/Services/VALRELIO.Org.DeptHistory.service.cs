@@ -87,16 +87,16 @@ namespace VALRELIO.Org.Services
                     foreach (var user in userList)
                     {
                         string sex = user.UserSex.Value;
-                        CommonOrgObject tp = new CommonOrgObject();
-                        tp.id = user.UserId;
-                        tp.name = user.UserName;
-                        tp.code = user.UserCode;
-                        tp.objtype = 1;
+                        CommonOrgObject node = new CommonOrgObject();
+                        node.id = user.UserId;
+                        node.name = user.UserName;
+                        node.code = user.UserCode;
+                        node.objtype = 1;
 
-                        tp.subtype = sex;
-                        tp.leaf = true;
-                        tp.rid = user.UserRelId;
-                        list.Add(tp);
+                        node.subtype = sex;
+                        node.leaf = true;
+                        node.rid = user.UserRelId;
+                        list.Add(node);
                     }
                 }
             }
@@ -117,16 +117,16 @@ namespace VALRELIO.Org.Services
             treeNodeList = this.GetEntityList(criteria);
             foreach (DeptHistory dept in treeNodeList)
             {
-                string sex = dept.NodeType.Value;
-                CommonOrgObject tp = new CommonOrgObject();
-                tp.id = dept.DeptHstrId;
-                tp.name = dept.Name;
-                tp.code = dept.Code;
-                tp.objtype = 0;
-                tp.subtype = sex;
-                tp.leaf = dept.IsLeaf;
-                tp.hid = dept.Dept.DeptId;
-                list.Add(tp);
+                string nodeType = dept.NodeType.Value;
+                CommonOrgObject node = new CommonOrgObject();
+                node.id = dept.DeptHstrId;
+                node.name = dept.Name;
+                node.code = dept.Code;
+                node.objtype = 0;
+                node.subtype = nodeType;
+                node.leaf = dept.IsLeaf;
+                node.hid = dept.Dept.DeptId;
+                list.Add(node);
             }
             return list.ToArray();
         }
