@@ -133,9 +133,9 @@ namespace VALRELIO.Org.Services
             return "1";
         }
 
-        private bool IsExitsLevelTypeId(long bizTypeId)
+        private bool IsExitsLevelTypeId(long levelTypeId)
         {
-            string sql = string.Format("select count(0) from T_ORG_DEPT_LEVEL_TYPE_REL where F_LEVEL_TYPE_ID='{0}'", bizTypeId);
+            string sql = string.Format("select count(0) from T_ORG_DEPT_LEVEL_TYPE_REL where F_LEVEL_TYPE_ID='{0}'", levelTypeId);
             object obj = VALRELIO.Runtime.DataService.GSqlDataAccess.SelectScalar(DataSourceName, sql);
             if (obj == null)
             {
@@ -185,16 +185,16 @@ namespace VALRELIO.Org.Services
         {
             try
             {
-                DeptLevelType deptLevel = GetEntity(leveType.Id);
+                DeptLevelType storedLevelType = GetEntity(leveType.Id);
                 if (!string.IsNullOrEmpty(leveType.Value))
                 {
-                    if (!leveType.Value.Equals(deptLevel.Value))//值已改变
+                    if (!leveType.Value.Equals(storedLevelType.Value))//值已改变
                     {
                         if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_DEPT_LEVEL_TYPE", leveType.Value.ToUpper(), leveType.Id, this.DataSourceName) > 0)
                         {
                             return 2;//类型值已存在
                         }
-                        deptLevel.Value = (leveType.Value);
+                        storedLevelType.Value = (leveType.Value);
                     }
                 }
                 else
@@ -204,13 +204,13 @@ namespace VALRELIO.Org.Services
 
                 if (!string.IsNullOrEmpty(leveType.Code))
                 {
-                    if (!leveType.Code.Equals(deptLevel.Code))
+                    if (!leveType.Code.Equals(storedLevelType.Code))
                     {
                         if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_DEPT_LEVEL_TYPE", leveType.Code.ToUpper(), leveType.Id, this.DataSourceName) > 0)
                         {
                             return 4;//类型编码已存在
                         }
-                        deptLevel.Code = (leveType.Code);
+                        storedLevelType.Code = (leveType.Code);
 
                     }
                 }
@@ -218,7 +218,7 @@ namespace VALRELIO.Org.Services
                 {
                     return 3;//类型编码为空
                 }
-                SaveChanges(deptLevel);
+                SaveChanges(storedLevelType);
                 return 0;
             }
             catch (Exception e)
@@ -243,19 +243,19 @@ namespace VALRELIO.Org.Services
         [GeneratedAttribute()]
         protected override int ChangeLevelState(long[] levelIds, bool stopeFlag)
         {
-            DeptLevelType dlt = null;
+            DeptLevelType levelType = null;
             foreach (long id in levelIds)
             {
-                dlt = GetEntity(id);
+                levelType = GetEntity(id);
                 if (stopeFlag)
                 {
-                    dlt.State = LevelState.Stop;
+                    levelType.State = LevelState.Stop;
                 }
                 else
                 {
-                    dlt.State = LevelState.Normal;
+                    levelType.State = LevelState.Normal;
                 }
-                SaveChanges(dlt);
+                SaveChanges(levelType);
             }
             return 0;
         }
