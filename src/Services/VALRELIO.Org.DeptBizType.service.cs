@@ -157,16 +157,16 @@ namespace VALRELIO.Org.Services
         [GeneratedAttribute()]
         protected override long UpdateDeptBizType(DeptBizType bizType)
         {
-            DeptBizType dbizType = GetEntity(bizType.Id);
+            DeptBizType storedBizType = GetEntity(bizType.Id);
             if (!string.IsNullOrEmpty(bizType.Value))
             {
-                if (!bizType.Value.Equals(dbizType.Value))
+                if (!bizType.Value.Equals(storedBizType.Value))
                 {
                     if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_DEPT_BIZ_TYPE", bizType.Value.ToUpper(), bizType.Id, this.DataSourceName) > 0)
                     {
                         return 2;
                     }
-                    dbizType.Value = (bizType.Value);
+                    storedBizType.Value = (bizType.Value);
                 }
             }
             else
@@ -176,13 +176,13 @@ namespace VALRELIO.Org.Services
 
             if (!string.IsNullOrEmpty(bizType.Code))
             {
-                if (!bizType.Code.Equals(dbizType.Code))
+                if (!bizType.Code.Equals(storedBizType.Code))
                 {
                     if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_DEPT_BIZ_TYPE", bizType.Code.ToUpper(), bizType.Id, this.DataSourceName) > 0)
                     {
                         return 4;
                     }
-                    dbizType.Code = (bizType.Code);
+                    storedBizType.Code = (bizType.Code);
 
                 }
             }
@@ -190,7 +190,7 @@ namespace VALRELIO.Org.Services
             {
                 return 3;
             }
-            SaveChanges(dbizType);
+            SaveChanges(storedBizType);
             return 0;
         }
         [GeneratedAttribute()]
