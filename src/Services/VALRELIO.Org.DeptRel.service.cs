@@ -44,7 +44,7 @@ namespace VALRELIO.Org.Services
         [GeneratedAttribute()]
         protected override int CreateDeptRels(string deptFullId)
         {
-            DeptRel dr = null;
+            DeptRel rel = null;
             using (var session = ObjectExtension.GetEntitySession(DataSourceName, true))
             {
                 long deptId = 0;
@@ -56,10 +56,10 @@ namespace VALRELIO.Org.Services
                 DeleteDeptRelByDeptId(deptId);
                 foreach (string id in arrId)
                 {
-                    dr = new DeptRel();
-                    dr.DeptId = deptId;
-                    dr.ParentId = long.Parse(id);
-                    session.Insert(dr);
+                    rel = new DeptRel();
+                    rel.DeptId = deptId;
+                    rel.ParentId = long.Parse(id);
+                    session.Insert(rel);
                 }
                 session.Flush();
             }
