@@ -68,12 +68,12 @@ namespace VALRELIO.Org.Services
         {
             string sql = string.Format(@"select count(0) from T_ORG_DEPT_GROUP
                       where F_STATE='0' and  F_VIEW_TYPE_ID='{0}'", viewTypeId);
-            object o = GSqlDataAccess.SelectScalar(DataSourceName, sql);
-            if (o==null)
+            object count = GSqlDataAccess.SelectScalar(DataSourceName, sql);
+            if (count==null)
             {
                 return false;
             }
-            return Convert.ToInt32(o)>0;
+            return Convert.ToInt32(count)>0;
         }
         [Generated]
         protected override long CreateViewType(ViewType vieyType)
@@ -106,16 +106,16 @@ namespace VALRELIO.Org.Services
         [Generated]
         protected override long UpdateViewType(ViewType vieyType)
         {
-            ViewType vieyType2 = GetEntity((long)vieyType.Id);
+            ViewType storedViewType = GetEntity((long)vieyType.Id);
             if (!string.IsNullOrEmpty(vieyType.Value))
             {
-                if (!vieyType.Value.Equals(vieyType2.Value))
+                if (!vieyType.Value.Equals(storedViewType.Value))
                 {
                     if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_VIEW_TYPE", vieyType.Value.ToUpper(), vieyType.Id, DataSourceName) > 0)
                     {
                         return 2;
                     }
-                    vieyType2.Value = vieyType.Value;
+                    storedViewType.Value = vieyType.Value;
                 }
             }
             else
@@ -125,13 +125,13 @@ namespace VALRELIO.Org.Services
 
             if (!string.IsNullOrEmpty(vieyType.Code))
             {
-                if (!vieyType.Code.Equals(vieyType2.Code))
+                if (!vieyType.Code.Equals(storedViewType.Code))
                 {
                     if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_VIEW_TYPE", vieyType.Code.ToUpper(), vieyType.Id, DataSourceName) > 0)
                     {
                         return 4;
                     }
-                    vieyType2.Code = vieyType.Code;
+                    storedViewType.Code = vieyType.Code;
                 }
             }
             else
@@ -139,22 +139,22 @@ namespace VALRELIO.Org.Services
                 return 3;
             }
 
-            SaveChanges(vieyType2);
+            SaveChanges(storedViewType);
             return 0;
         }
         [Generated]
         protected override string DelViewTypes(long[] viewTypeId)
         {
-            string str = string.Empty;
-            foreach (var v in viewTypeId)
+            string result = string.Empty;
+            foreach (var id in viewTypeId)
             {
-                string result = DelViewType(v,true);
-                if (str == string.Empty || str == "1")
+                string code = DelViewType(id,true);
+                if (result == string.Empty || result == "1")
                 {
-                    str = result;
+                    result = code;
                 }
             }
-            return str;
+            return result;
         }
         protected override ViewType GetViewTypeById(long viewTypeId)
         {
@@ -163,9 +163,9 @@ namespace VALRELIO.Org.Services
         protected override ViewType GetViewTypeByICode(string viewTypeCode)
         {
             Condition condition = Condition.Equal("Code", viewTypeCode, null);
-            IEntityQuery viewTypequery=(IEntityQuery)QueryFactory.Create(METADATA_NAME, "default");
-            viewTypequery.AddCondition(condition);
-            return EntityServiceUtils.SelectEntity<ViewType>(DataSourceName, viewTypequery, null);
+            IEntityQuery query=(IEntityQuery)QueryFactory.Create(METADATA_NAME, "default");
+            query.AddCondition(condition);
+            return EntityServiceUtils.SelectEntity<ViewType>(DataSourceName, query, null);
         }
 
         protected ViewTypeService()
