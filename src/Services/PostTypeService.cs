@@ -50,8 +50,8 @@ namespace VALRELIO.Org.Services {
                 }
                 else
                 {
-                    string str = string.Format("update T_ORG_POST_TYPE_REL set  F_POST_TYPE_ID={0} where F_POST_TYPE_ID='{1}'", "1", postTypeId);
-                    GSqlDataAccess.SelectScalar(DataSourceName, str);
+                    string sql = string.Format("update T_ORG_POST_TYPE_REL set  F_POST_TYPE_ID={0} where F_POST_TYPE_ID='{1}'", "1", postTypeId);
+                    GSqlDataAccess.SelectScalar(DataSourceName, sql);
                 }
             }
             DeleteEntity(postTypeId);
@@ -132,11 +132,11 @@ namespace VALRELIO.Org.Services {
         [Generated]
         protected override long UpdatePostType(PostType postType)
         {
-            PostType updatePostType = GetEntity(postType.Id);
+            PostType storedPostType = GetEntity(postType.Id);
 
             if (!string.IsNullOrEmpty(postType.Value))
             {
-                if (!postType.Value.Equals(updatePostType.Value))
+                if (!postType.Value.Equals(storedPostType.Value))
                 {
                     //验证是否存在同名
                     if (OrgSqlUtils.SelectIsExitsValueForEdit("T_ORG_POST_TYPE", postType.Value.ToUpper(), postType.Id, DataSourceName) > 0)
@@ -146,7 +146,7 @@ namespace VALRELIO.Org.Services {
                     }
                     else
                     {
-                        updatePostType.Value = postType.Value;
+                        storedPostType.Value = postType.Value;
                     }
                 }
             }
@@ -157,7 +157,7 @@ namespace VALRELIO.Org.Services {
 
             if (!string.IsNullOrEmpty(postType.Code))
             {
-                if (!postType.Code.Equals(updatePostType.Code))
+                if (!postType.Code.Equals(storedPostType.Code))
                 {
                     //验证是否存在同编号
                     if (OrgSqlUtils.SelectIsExitsCodeForEdit("T_ORG_POST_TYPE", postType.Code.ToUpper(), postType.Id, DataSourceName) > 0)
@@ -167,7 +167,7 @@ namespace VALRELIO.Org.Services {
                     }
                     else
                     {
-                        updatePostType.Code = postType.Code;
+                        storedPostType.Code = postType.Code;
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace VALRELIO.Org.Services {
                 return 3;
             }
 
-            SaveChanges(updatePostType);
+            SaveChanges(storedPostType);
 
             return 0;
 
@@ -190,16 +190,16 @@ namespace VALRELIO.Org.Services {
         /// <returns></returns>
         protected override string DelDeptPostTypes(long[] postTypeId)
         {
-            string flag = string.Empty;
+            string result = string.Empty;
             foreach (long id in postTypeId)
             {
                 string code = DelDeptPostType(id, true);
-                if (flag == string.Empty || flag == "1")
+                if (result == string.Empty || result == "1")
                 {
-                    flag = code;
+                    result = code;
                 }
             }
-            return flag;
+            return result;
         }
 
 
