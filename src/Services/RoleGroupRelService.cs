@@ -22,25 +22,25 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         protected override int CreateRoleGrouptRels(string roleGroupFullId){
-            RoleGroupRel rrg = null;
-            using (var vCppSession = ObjectExtension.GetEntitySession(this.DataSourceName, true))
+            RoleGroupRel rel = null;
+            using (var session = ObjectExtension.GetEntitySession(this.DataSourceName, true))
             {
-	            long parentId = 0;
+	            long roleGroupId = 0;
 	            string[] ids = roleGroupFullId.Split('/');
 
 	            if (ids.Length > 0)
 	            {
-	            	parentId = long.Parse(ids[ids.Length - 1]);
+	            	roleGroupId = long.Parse(ids[ids.Length - 1]);
 	            }
-	            this.DeleteRolegroupRelByDeptId(parentId);
+	            this.DeleteRolegroupRelByDeptId(roleGroupId);
 
 	            foreach (string id in ids) {
-		            rrg = new RoleGroupRel();
-		            rrg.RoleGroupId = parentId;
-		            rrg.ParentId = long.Parse(id);
-		            vCppSession.Insert(rrg);
+		            rel = new RoleGroupRel();
+		            rel.RoleGroupId = roleGroupId;
+		            rel.ParentId = long.Parse(id);
+		            session.Insert(rel);
 	            }
-	            vCppSession.Flush();
+	            session.Flush();
             }
             return 0;
         }
