@@ -75,8 +75,8 @@ namespace VALRELIO.Org.Services
         [Generated]
         RoleModuleRel IRoleModuleRelService.GetRoleModuleRelById(long roleModuleRelId)
         {
-            RoleModuleRel retSiteModel = this.GetRoleModuleRelById(roleModuleRelId);
-            return retSiteModel;
+            RoleModuleRel retRoleModuleRel = this.GetRoleModuleRelById(roleModuleRelId);
+            return retRoleModuleRel;
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace VALRELIO.Org.Services
         [Generated]
         RoleModuleRel IRoleModuleRelService.UpdateRoleModuleRel(RoleModuleRel roleModuleRel)
         {
-            RoleModuleRel retSiteModel = this.UpdateRoleModuleRel(roleModuleRel);
-            return retSiteModel;
+            RoleModuleRel retRoleModuleRel = this.UpdateRoleModuleRel(roleModuleRel);
+            return retRoleModuleRel;
         }
 
         /// <summary>
