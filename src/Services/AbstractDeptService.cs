@@ -432,32 +432,32 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.ChangeParentDept(long deptId, long newParentId) {
-            int found = ChangeParentDept(deptId, newParentId);
-            return found;
+            int result = ChangeParentDept(deptId, newParentId);
+            return result;
         }
 
         [Generated]
         int IDeptService.UpdateParentDept(long deptId, long newParentId) {
-            int found = UpdateParentDept(deptId, newParentId);
-            return found;
+            int result = UpdateParentDept(deptId, newParentId);
+            return result;
         }
 
         [Generated]
         int IDeptService.RemoveChildDept(long childDeptId, bool removeUsers) {
-            int found = RemoveChildDept(childDeptId, removeUsers);
-            return found;
+            int result = RemoveChildDept(childDeptId, removeUsers);
+            return result;
         }
 
         [Generated]
         int IDeptService.LockOn(long deptId, long lockUser) {
-            int found = LockOn(deptId, lockUser);
-            return found;
+            int result = LockOn(deptId, lockUser);
+            return result;
         }
 
         [Generated]
         int IDeptService.Unlock(long deptId, long lockUser) {
-            int found = Unlock(deptId, lockUser);
-            return found;
+            int result = Unlock(deptId, lockUser);
+            return result;
         }
 
         [Generated]
@@ -474,8 +474,8 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.MovePriorTo(long sourceEntityId, long TargetEntityId) {
-            int found = MovePriorTo(sourceEntityId, TargetEntityId);
-            return found;
+            int result = MovePriorTo(sourceEntityId, TargetEntityId);
+            return result;
         }
 
         [Generated]
@@ -552,8 +552,8 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.DelDeptsAndUser(long deptId) {
-            int found = DelDeptsAndUser(deptId);
-            return found;
+            int result = DelDeptsAndUser(deptId);
+            return result;
         }
 
         [Generated]
@@ -648,8 +648,8 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.CreateDeptMaping(long sourceDeptId, long targetDeptId, int mapingFlag) {
-            int found = CreateDeptMaping(sourceDeptId, targetDeptId, mapingFlag);
-            return found;
+            int result = CreateDeptMaping(sourceDeptId, targetDeptId, mapingFlag);
+            return result;
         }
 
         [Generated]
@@ -660,8 +660,8 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.DeleteDeptMapingsByDeptIds(long[] deptIds) {
-            int found = DeleteDeptMapingsByDeptIds(deptIds);
-            return found;
+            int result = DeleteDeptMapingsByDeptIds(deptIds);
+            return result;
         }
 
         [Generated]
@@ -678,14 +678,14 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.DeptSplit(ObjectDept[] objDepts) {
-            int found = DeptSplit(objDepts);
-            return found;
+            int result = DeptSplit(objDepts);
+            return result;
         }
 
         [Generated]
         bool IDeptService.IsHavePremission(long deptId, long[] deptList, long[] listIncludeChild) {
-            bool found = IsHavePremission(deptId, deptList, listIncludeChild);
-            return found;
+            bool result = IsHavePremission(deptId, deptList, listIncludeChild);
+            return result;
         }
 
         [Generated]
@@ -726,8 +726,8 @@ namespace VALRELIO.Org.Services {
 
         [Generated]
         int IDeptService.ChangeDeptTexClassify(long deptGroupId, long texClassifyId) {
-            int found = ChangeDeptTexClassify(deptGroupId, texClassifyId);
-            return found;
+            int result = ChangeDeptTexClassify(deptGroupId, texClassifyId);
+            return result;
         }
     }
 }
