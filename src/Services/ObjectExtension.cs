@@ -90,27 +90,27 @@ namespace VALRELIO.Org.Services
         #region 公共方法
         public static IEntitySession GetEntitySession(string dsName,bool boatUpdate)
         {
-            IEntitySessionFactory esf = EntitySessionFactory.GetSessionFactory(dsName, true);
+            IEntitySessionFactory sessionFactory = EntitySessionFactory.GetSessionFactory(dsName, true);
             if (boatUpdate)
             {
-                return esf.GetSession(boatUpdate);
+                return sessionFactory.GetSession(boatUpdate);
             }
             else
             {
-                return esf.GetSession();
+                return sessionFactory.GetSession();
             }
         }
 
         internal static QueryUser[] getQueryUserByFilter(Filter filter)
         {
-            IList<QueryUser> objs = null;
+            IList<QueryUser> queryUsers = null;
             Criteria userCriteria = new Criteria().SetFilter(filter)
                                                   .AddSortsDesc("IsLeader")//是负责人
                                                   .AddSortsDesc("RelType")//主部门
                                                   .AddSortsAsc("UserOrder");
             IQueryEntityService queryService = (IQueryEntityService)ServiceFactory.GetService("VALRELIO.Org.QueryUser");
-            objs = (IList<QueryUser>)queryService.GetEntityList(userCriteria);
-            return objs.ToArray();
+            queryUsers = (IList<QueryUser>)queryService.GetEntityList(userCriteria);
+            return queryUsers.ToArray();
         }
 
         internal static DeptQuery[] getParentDeptByLevelCodeAndFudeptId(string levelCode, long levleId, string FullDeptId)
@@ -118,7 +118,7 @@ namespace VALRELIO.Org.Services
             Condition cond = Condition.LikeExpression(Projection.NewExpression("'" + FullDeptId + "/'"),
                                                             Projection.NewExpression("CONCAT(F_FULL_DEPT_ID,'/%')"));
 
-            IPlainQuery pquery = (QueryFactory.Create("VALRELIO.Org.DeptQuery", "default") as IPlainQuery);
+            IPlainQuery query = (QueryFactory.Create("VALRELIO.Org.DeptQuery", "default") as IPlainQuery);
             if (!string.IsNullOrEmpty(levelCode))
             {
                 cond &= Condition.Equal("LevelTypeCode", levelCode);
@@ -127,9 +127,9 @@ namespace VALRELIO.Org.Services
             {
                 cond &= Condition.Equal("LevelTypeId", levleId);
             }
-            pquery.Condition = cond;
-            pquery.AddSort(Sort.Desc("NodeLevel"));
-            return EntityServiceUtils.SelectEntityList<DeptQuery>(DsName, pquery).ToArray();
+            query.Condition = cond;
+            query.AddSort(Sort.Desc("NodeLevel"));
+            return EntityServiceUtils.SelectEntityList<DeptQuery>(DsName, query).ToArray();
         }
 
         public static string GetUserFieldValue(long UserID, string TableName, string FieldName)
@@ -187,10 +187,10 @@ namespace VALRELIO.Org.Services
             string platformCode = "VALRELIO.Org";
             string defaultPasswordKey = "DefaultPassword";
             string result = "";
-            IPlatPreference platorm = PreferenceFactory.GetPlatPreference(platformCode);
-            if (!string.IsNullOrEmpty(platorm.SectionID))
+            IPlatPreference preference = PreferenceFactory.GetPlatPreference(platformCode);
+            if (!string.IsNullOrEmpty(preference.SectionID))
             {
-                result = platorm.GetValue(defaultPasswordKey);
+                result = preference.GetValue(defaultPasswordKey);
             }
             return result;
         }
@@ -204,13 +204,13 @@ namespace VALRELIO.Org.Services
         public static string CreateDeptCode(string DeptCode,string dsName)
         {
             int order = 0;
-            string rStr = DeptCode + "_" + order;
-            while (IsExitsDeptCode(rStr, -1, dsName) == true)
+            string candidateCode = DeptCode + "_" + order;
+            while (IsExitsDeptCode(candidateCode, -1, dsName) == true)
             {
-                rStr = DeptCode + "_" + order;
+                candidateCode = DeptCode + "_" + order;
                 order = order + 1;                
             }
-            return rStr;
+            return candidateCode;
         }
 
         /// <summary> 解决遇到重复code自动追加字母
@@ -221,16 +221,16 @@ namespace VALRELIO.Org.Services
         public static string CreateUserCode(string UserCode)
         {
             int order = 0;
-            string rStr = UserCode + "_" + strLetter[order];
-            while (IsExitsUserCode(rStr) == true)
+            string candidateCode = UserCode + "_" + codeSuffixLetters[order];
+            while (IsExitsUserCode(candidateCode) == true)
             {
                 order= order + 1;
-                rStr = UserCode + "_" + strLetter[order];
+                candidateCode = UserCode + "_" + codeSuffixLetters[order];
             }
-            return rStr;
+            return candidateCode;
         }
 
-        private static string[] strLetter = new string[] {"a","b","c","d","e","f","g","h","i","j","k","l","m","n","o","p","q","r","s","t","u","v","w","x","y","z"};
+        private static string[] codeSuffixLetters = new string[] {"a","b","c","d","e","f","g","h","i","j","k","l","m","n","o","p","q","r","s","t","u","v","w","x","y","z"};
 
         /// <summary>
         /// 
@@ -239,16 +239,16 @@ namespace VALRELIO.Org.Services
         /// <returns></returns>
         public static bool IsFullId(string[] rangList)
         {
-            bool rStr=false;
+            bool hasFullId=false;
             foreach(string onId in rangList)
             {                
                 if (onId.IndexOf('/')>0)
                 {
-                    rStr=true;
+                    hasFullId=true;
                     break;
                 }
             }
-            return rStr;
+            return hasFullId;
         }
 
         public static bool IsExitsUserCode(string userCode)
@@ -276,54 +276,54 @@ namespace VALRELIO.Org.Services
 
         public static int GetMaxUserOrderId(long? DeptId)
         {
-            string sWhere;
+            string deptCondition;
             if (DeptId == null)
             {
-                sWhere = "is null";
+                deptCondition = "is null";
             }
             else
             {
-                sWhere = string.Format("= {0}", DeptId);
+                deptCondition = string.Format("= {0}", DeptId);
             }
 
-            string sql = string.Format("select max(F_ORDER_NUM) from T_ORG_USER where F_DEPT_ID {0}", sWhere);
+            string sql = string.Format("select max(F_ORDER_NUM) from T_ORG_USER where F_DEPT_ID {0}", deptCondition);
 
             return ToInteger(GSqlDataAccess.SelectScalar(DsName, sql));
         }
 
         public static void stopUserRel(UserRel userRel, long userRelId, string dsname)
         {
-            IUserRelService UserRelservice = ServiceFactory.GetService<IUserRelService>();
+            IUserRelService userRelService = ServiceFactory.GetService<IUserRelService>();
             if (userRel == null)
             {
-                userRel = UserRelservice.GetEntity(userRelId);
+                userRel = userRelService.GetEntity(userRelId);
             }
-            IUserRelHistoryService UserRelHstrservice = ServiceFactory.GetService<IUserRelHistoryService>();
+            IUserRelHistoryService userRelHistoryService = ServiceFactory.GetService<IUserRelHistoryService>();
             userRel.LastUpdateTime = System.DateTime.Now;
             userRel.State = UserState.Stop;
-            UserRelservice.SaveChanges(userRel);
-            UserRelHistory userRelHstr = UserRelHstrservice.GetEntity(userRel.UserRelHstrId);
+            userRelService.SaveChanges(userRel);
+            UserRelHistory userRelHstr = userRelHistoryService.GetEntity(userRel.UserRelHstrId);
 
             if (userRelHstr != null)
             {
                 userRelHstr.EndTime = System.DateTime.Now;
                 userRelHstr.State = UserState.Stop;
-                UserRelHstrservice.SaveChanges(userRelHstr);
+                userRelHistoryService.SaveChanges(userRelHstr);
             }
 
             UserSqlUtils.DeleteCacheUsersByUserRelId(userRel.UserRelId, DateTime.Now,dsname);
 
             if (userRel.User.IsMapUser == false)
             {
-                var orgstopUnitLog = GetOrgUnitChangeLog(userRel.UserRelId, userRel.User.Code, userRel.LastUpdateTime, userRel.Dept.DeptId, userRel.Dept.Code, string.Empty, string.Empty, -1, 1, 1);
-                OrgUnitUpdateInfo orgUst = GetOrgUintUpdateUserInfo(userRel, orgstopUnitLog);
+                var stopLog = GetOrgUnitChangeLog(userRel.UserRelId, userRel.User.Code, userRel.LastUpdateTime, userRel.Dept.DeptId, userRel.Dept.Code, string.Empty, string.Empty, -1, 1, 1);
+                OrgUnitUpdateInfo updateInfo = GetOrgUintUpdateUserInfo(userRel, stopLog);
                 if (userRel.RelType == 0)
                 {
-                    UserSyncsService(orgUst, OperationType.StopUser);
+                    UserSyncsService(updateInfo, OperationType.StopUser);
                 }
                 else
                 {
-                    UserSyncsService(orgUst, OperationType.StopRel);
+                    UserSyncsService(updateInfo, OperationType.StopRel);
                 }
             }
         }
@@ -334,20 +334,20 @@ namespace VALRELIO.Org.Services
         /// </summary>
         public static byte[] GetUserImageBySrc(string imageSrc)
         {
-            byte[] cutimg = null;
-            using (Bitmap by = new Bitmap(imageSrc))
+            byte[] thumbnail = null;
+            using (Bitmap original = new Bitmap(imageSrc))
             { //上传原图片
-                int width = by.Width > 100 ? 100 : by.Width;
-                int height = by.Height > 140 ? 140 : by.Height; ;
-                using (System.Drawing.Image img = new Bitmap(by, width, height))
+                int width = original.Width > 100 ? 100 : original.Width;
+                int height = original.Height > 140 ? 140 : original.Height; ;
+                using (System.Drawing.Image img = new Bitmap(original, width, height))
                 {
                     MemoryStream mem = new MemoryStream();    //创建内存流
                     ((Bitmap)img).Save(mem, System.Drawing.Imaging.ImageFormat.Jpeg);       //将压缩后的图片放到内存
-                    cutimg = mem.ToArray();
+                    thumbnail = mem.ToArray();
                     mem.Dispose();
                 }
             }
-            return cutimg;
+            return thumbnail;
         }
         #endregion
 
@@ -412,18 +412,18 @@ namespace VALRELIO.Org.Services
         /// <returns>返回List<long>的泛型集合</returns>
         public static List<long> ConvertStringToLIst(string str)
         {
-            List<long> preferenceKeyValues = new List<long>();
+            List<long> ids = new List<long>();
 
             if (!string.IsNullOrEmpty(str))
             {
-                string[] sourceArray = str.Split(',');
+                string[] parts = str.Split(',');
 
-                foreach (string keyValue in sourceArray)
+                foreach (string part in parts)
                 {
-                    preferenceKeyValues.Add(long.Parse(keyValue));
+                    ids.Add(long.Parse(part));
                 }
             }
-            return preferenceKeyValues;
+            return ids;
         }
         #endregion
 
@@ -437,8 +437,8 @@ namespace VALRELIO.Org.Services
         public static string md5_Encode(string str)
         {
             MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] encoder = System.Text.Encoding.Default.GetBytes(str); //输入字符串
-            byte[] buffer = md5.ComputeHash(encoder); //返回加密后的字节数
+            byte[] inputBytes = System.Text.Encoding.Default.GetBytes(str); //输入字符串
+            byte[] buffer = md5.ComputeHash(inputBytes); //返回加密后的字节数
             string md5Str = "";
             try
             {
@@ -524,18 +524,18 @@ namespace VALRELIO.Org.Services
         {
             if (!string.IsNullOrEmpty(oldFullParentDeptId))
             {
-                List<string> newId = newFullParentDeptId.Split('/').ToList();
-                var oldId = oldFullParentDeptId.Split('/');
-                foreach (string dId in oldId)
+                List<string> newAncestorIds = newFullParentDeptId.Split('/').ToList();
+                var oldAncestorIds = oldFullParentDeptId.Split('/');
+                foreach (string id in oldAncestorIds)
                 {
-                    if (newId.Contains(dId))
+                    if (newAncestorIds.Contains(id))
                     {
-                        newId.Remove(dId);
+                        newAncestorIds.Remove(id);
                     }
                 }
-                if (newId.Count > 0)
+                if (newAncestorIds.Count > 0)
                 {
-                    string sql = "update T_ORG_ROLE set F_CACHE_STATE=0 where F_ROLE_ID in(select  F_ROLE_ID from T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT in(1,2) and F_IN_CLUDE_CHILD=1 and F_DEPT_ID in(" + string.Join(",", newId) + "))";
+                    string sql = "update T_ORG_ROLE set F_CACHE_STATE=0 where F_ROLE_ID in(select  F_ROLE_ID from T_ORG_ROLE_CACHE_DEPT where F_IS_DIRECT in(1,2) and F_IN_CLUDE_CHILD=1 and F_DEPT_ID in(" + string.Join(",", newAncestorIds) + "))";
                     GSqlDataAccess.ExecuteNonQuery(DsName, sql);
                 }
             }
@@ -665,7 +665,7 @@ namespace VALRELIO.Org.Services
         {
             if (OrgDataSyncProviderList.Count > 0)
             {
-                IOrgSyncDisposerInfoService Orgservice = ServiceFactory.GetService<IOrgSyncDisposerInfoService>();
+                IOrgSyncDisposerInfoService disposerService = ServiceFactory.GetService<IOrgSyncDisposerInfoService>();
                 foreach (OrgDataSyncProvider providerDept in OrgDataSyncProviderList)
                 {
                     if(providerDept.NotifyType.IndexOf("Dept")>-1)
@@ -674,10 +674,10 @@ namespace VALRELIO.Org.Services
                         long changeId = GSqlDataAccess.SelectScalar(DsName, "select MAX(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG").ToLong();
                         if (issuccess && changeId > providerDept.LastSyncChangeId)
                         {
-                            var orgentiy = Orgservice.GetEntity(providerDept.DisposerId);
-                            orgentiy.LastSyncChangeId = changeId;
-                            orgentiy.LastSyncTime = DateTime.Now;
-                            Orgservice.SaveChanges(orgentiy);
+                            var disposerInfo = disposerService.GetEntity(providerDept.DisposerId);
+                            disposerInfo.LastSyncChangeId = changeId;
+                            disposerInfo.LastSyncTime = DateTime.Now;
+                            disposerService.SaveChanges(disposerInfo);
                         }
                     }
                 }
@@ -692,7 +692,7 @@ namespace VALRELIO.Org.Services
         {
             if (OrgDataSyncProviderList.Count > 0)
             {
-                IOrgSyncDisposerInfoService Orgservice = ServiceFactory.GetService<IOrgSyncDisposerInfoService>();
+                IOrgSyncDisposerInfoService disposerService = ServiceFactory.GetService<IOrgSyncDisposerInfoService>();
                 foreach (OrgDataSyncProvider providerUser in OrgDataSyncProviderList)
                 {
                     if(providerUser.NotifyType.IndexOf("User")>-1)
@@ -701,10 +701,10 @@ namespace VALRELIO.Org.Services
                         long changeId = GSqlDataAccess.SelectScalar(DsName, "select MAX(F_CHANGE_ID) from T_ORG_UNIT_CHANGE_LOG").ToLong();
                         if (issuccess && changeId > providerUser.LastSyncChangeId)
                         {
-                            var orgentiy = Orgservice.GetEntity(providerUser.DisposerId);
-                            orgentiy.LastSyncChangeId = changeId;
-                            orgentiy.LastSyncTime = DateTime.Now;
-                            Orgservice.SaveChanges(orgentiy);
+                            var disposerInfo = disposerService.GetEntity(providerUser.DisposerId);
+                            disposerInfo.LastSyncChangeId = changeId;
+                            disposerInfo.LastSyncTime = DateTime.Now;
+                            disposerService.SaveChanges(disposerInfo);
                         }
                     }
                 }
@@ -746,26 +746,26 @@ namespace VALRELIO.Org.Services
                 }
             }
 
-            SerializableDictionary<string, string> orgInfo = new SerializableDictionary<string, string>();
-            orgInfo.Add("F_NODE_TYPE", dept.NodeType.Value);
-            orgInfo.Add("F_ORDER_NUM", dept.OrderNum.ToString());
-            orgInfo.Add("F_NODE_LEVEL", dept.NodeLevel.ToString());
-            orgInfo.Add("F_PINYIN", dept.PinYin);
-            orgInfo.Add("F_JIANPIN", dept.JianPin);
-            orgInfo.Add("F_FULL_DEPT_ID", dept.FullDeptId);
-            orgInfo.Add("F_FULL_DEPT_NAME", dept.FullDeptName);
+            SerializableDictionary<string, string> details = new SerializableDictionary<string, string>();
+            details.Add("F_NODE_TYPE", dept.NodeType.Value);
+            details.Add("F_ORDER_NUM", dept.OrderNum.ToString());
+            details.Add("F_NODE_LEVEL", dept.NodeLevel.ToString());
+            details.Add("F_PINYIN", dept.PinYin);
+            details.Add("F_JIANPIN", dept.JianPin);
+            details.Add("F_FULL_DEPT_ID", dept.FullDeptId);
+            details.Add("F_FULL_DEPT_NAME", dept.FullDeptName);
             if(!string.IsNullOrEmpty(dept.ViewTypeCode))
             {
-                orgInfo.Add("F_VIEW_TYPE_CODE", dept.ViewTypeCode);
+                details.Add("F_VIEW_TYPE_CODE", dept.ViewTypeCode);
             }
-            orgInfo.Add("F_INDEX_CODE", dept.IndexCode);
+            details.Add("F_INDEX_CODE", dept.IndexCode);
             if (dept.SourceDeptId != 0)
             {
-                orgInfo.Add("F_SOURCE_DEPT_ID", dept.SourceDeptId.ToString());
+                details.Add("F_SOURCE_DEPT_ID", dept.SourceDeptId.ToString());
             }
-            orgInfo.Add("F_STATE", dept.State.Value);
+            details.Add("F_STATE", dept.State.Value);
 
-            orgUpdateInfo.OrgDetails = orgInfo;
+            orgUpdateInfo.OrgDetails = details;
 
             return orgUpdateInfo;
         }
@@ -804,31 +804,31 @@ namespace VALRELIO.Org.Services
                 orgUpdateInfo.ParentCode = userRel.Dept.Code;
             }
 
-            SerializableDictionary<string, string> orgInfo = new SerializableDictionary<string, string>();
-            orgInfo.Add("F_USER_ID", user.UserId.ToString());
-            orgInfo.Add("F_FULL_DEPT_ID", userRel.Dept.FullDeptId);
-            orgInfo.Add("F_DEPT_ID",user.Dept.DeptId.ToString());
-            orgInfo.Add("F_IS_MAINREL", userRel.IsMainRel.ToString());
-            orgInfo.Add("F_IS_LEADER", userRel.IsLeader.ToString());
-            orgInfo.Add("F_REL_TYPE", userRel.RelType.ToString());
-            orgInfo.Add("F_PINYIN", user.PinYin);
-            orgInfo.Add("F_JIANPIN", user.JianPin);
-            orgInfo.Add("F_IS_MAP_USER", user.IsMapUser.ToString());
-            orgInfo.Add("F_PWD_MD5", user.PwdMd5);
-            orgInfo.Add("F_PWD_SHA1", user.PwdSha1);
-            orgInfo.Add("F_PASSWORD", user.PassWord);
-            orgInfo.Add("F_ID_NUMBER", user.IdNumber);
-            orgInfo.Add("F_DOCUMENTS_TYPE", user.DocumentsType);
-            orgInfo.Add("F_EMAIL", user.Email);
-            orgInfo.Add("F_MOBILE_PHONE", user.MobilePhone);
-            orgInfo.Add("F_ORDER_NUM", user.OrderNum.ToString());
-            orgInfo.Add("F_SEX", user.Sex.Value);
-            orgInfo.Add("F_SOURCE_PLATFORM_ID", user.SourcePlatformId.ToString());
-            orgInfo.Add("F_SOURCE_USER_ID", user.SourceUserId.ToString());
-            orgInfo.Add("F_STATE", user.State.Value);
-            orgInfo.Add("F_WORK_PHONE", user.WorkPhone);
-            orgInfo.Add("F_WORKING_LOCATION", user.WorkingLocation);
-            orgUpdateInfo.OrgDetails = orgInfo;
+            SerializableDictionary<string, string> details = new SerializableDictionary<string, string>();
+            details.Add("F_USER_ID", user.UserId.ToString());
+            details.Add("F_FULL_DEPT_ID", userRel.Dept.FullDeptId);
+            details.Add("F_DEPT_ID",user.Dept.DeptId.ToString());
+            details.Add("F_IS_MAINREL", userRel.IsMainRel.ToString());
+            details.Add("F_IS_LEADER", userRel.IsLeader.ToString());
+            details.Add("F_REL_TYPE", userRel.RelType.ToString());
+            details.Add("F_PINYIN", user.PinYin);
+            details.Add("F_JIANPIN", user.JianPin);
+            details.Add("F_IS_MAP_USER", user.IsMapUser.ToString());
+            details.Add("F_PWD_MD5", user.PwdMd5);
+            details.Add("F_PWD_SHA1", user.PwdSha1);
+            details.Add("F_PASSWORD", user.PassWord);
+            details.Add("F_ID_NUMBER", user.IdNumber);
+            details.Add("F_DOCUMENTS_TYPE", user.DocumentsType);
+            details.Add("F_EMAIL", user.Email);
+            details.Add("F_MOBILE_PHONE", user.MobilePhone);
+            details.Add("F_ORDER_NUM", user.OrderNum.ToString());
+            details.Add("F_SEX", user.Sex.Value);
+            details.Add("F_SOURCE_PLATFORM_ID", user.SourcePlatformId.ToString());
+            details.Add("F_SOURCE_USER_ID", user.SourceUserId.ToString());
+            details.Add("F_STATE", user.State.Value);
+            details.Add("F_WORK_PHONE", user.WorkPhone);
+            details.Add("F_WORKING_LOCATION", user.WorkingLocation);
+            orgUpdateInfo.OrgDetails = details;
             return orgUpdateInfo;
         }
 
@@ -890,15 +890,15 @@ namespace VALRELIO.Org.Services
             userRel.RelType = int.Parse(OrgInfo.OrgDetails["F_REL_TYPE"]);
             userRel.State = UserState.ValueOf(OrgInfo.OrgDetails["F_STATE"]);
             
-            DeptQuery dep= ServiceFactory.GetService<IDeptService>().GetOrgMapDept(OrgInfo.ParentId, user.SourcePlatformId);
+            DeptQuery mappedDept= ServiceFactory.GetService<IDeptService>().GetOrgMapDept(OrgInfo.ParentId, user.SourcePlatformId);
             userRel.Dept = new Dept() { 
-                DeptId = dep.DeptId,
-                SourceDeptId = dep.SourceDeptId,
+                DeptId = mappedDept.DeptId,
+                SourceDeptId = mappedDept.SourceDeptId,
                 DeptGroup = new DeptGroup()
                 {
-                    DeptGroupId = dep.DeptGroupId,
+                    DeptGroupId = mappedDept.DeptGroupId,
                     ViewType = new ViewType(){
-                        Id = dep.OrgViewTypeId
+                        Id = mappedDept.OrgViewTypeId
                     },
                     IsMapOrg = true
                 }
@@ -921,30 +921,30 @@ namespace VALRELIO.Org.Services
             orgUpdateInfo.ParentId = userRelQuery.DeptId;
             orgUpdateInfo.ParentCode = userRelQuery.DeptCode;
 
-            SerializableDictionary<string, string> orgInfo = new SerializableDictionary<string, string>();
-            orgInfo.Add("F_USER_ID",userRelQuery.UserId.ToString());
-            orgInfo.Add("F_FULL_DEPT_ID",userRelQuery.FullDeptId);
-            orgInfo.Add("F_IS_MAINREL",userRelQuery.IsMainRel.ToString());
-            orgInfo.Add("F_IS_LEADER",userRelQuery.IsLeader.ToString());
-            orgInfo.Add("F_REL_TYPE",userRelQuery.RelType.ToString());
-            orgInfo.Add("F_PINYIN",userRelQuery.PinYin);
-            orgInfo.Add("F_JIANPIN",userRelQuery.JianPin);
-            orgInfo.Add("F_IS_MAP_USER",userRelQuery.IsMapUser.ToString());
-            orgInfo.Add("F_PWD_MD5",userRelQuery.PwdMd5);
-            orgInfo.Add("F_PWD_SHA1",userRelQuery.PwdSha1);
-            orgInfo.Add("F_PASSWORD",userRelQuery.PassWord);
-            orgInfo.Add("F_ID_NUMBER",userRelQuery.IdNumber);
-            orgInfo.Add("F_MOBILE_PHONE",userRelQuery.MobilePhone);
-            orgInfo.Add("F_ORDER_NUM",userRelQuery.UserOrderNum.ToString());
-            orgInfo.Add("F_SEX",userRelQuery.UserSex.Value);
-            orgInfo.Add("F_SOURCE_PLATFORM_ID",userRelQuery.SourcePlatformId.ToString());
-            orgInfo.Add("F_SOURCE_USER_ID",userRelQuery.SourceUserId.ToString());
-            orgInfo.Add("F_STATE",userRelQuery.State.Value);
-            orgInfo.Add("F_EMAIL", userRelQuery.Email);
-            orgInfo.Add("F_DOCUMENTS_TYPE", userRelQuery.DocumentsType);
-            orgInfo.Add("F_WORK_PHONE", userRelQuery.WorkPhone);
-            orgInfo.Add("F_WORKING_LOCATION", userRelQuery.WorkingLocation);
-            orgUpdateInfo.OrgDetails = orgInfo;
+            SerializableDictionary<string, string> details = new SerializableDictionary<string, string>();
+            details.Add("F_USER_ID",userRelQuery.UserId.ToString());
+            details.Add("F_FULL_DEPT_ID",userRelQuery.FullDeptId);
+            details.Add("F_IS_MAINREL",userRelQuery.IsMainRel.ToString());
+            details.Add("F_IS_LEADER",userRelQuery.IsLeader.ToString());
+            details.Add("F_REL_TYPE",userRelQuery.RelType.ToString());
+            details.Add("F_PINYIN",userRelQuery.PinYin);
+            details.Add("F_JIANPIN",userRelQuery.JianPin);
+            details.Add("F_IS_MAP_USER",userRelQuery.IsMapUser.ToString());
+            details.Add("F_PWD_MD5",userRelQuery.PwdMd5);
+            details.Add("F_PWD_SHA1",userRelQuery.PwdSha1);
+            details.Add("F_PASSWORD",userRelQuery.PassWord);
+            details.Add("F_ID_NUMBER",userRelQuery.IdNumber);
+            details.Add("F_MOBILE_PHONE",userRelQuery.MobilePhone);
+            details.Add("F_ORDER_NUM",userRelQuery.UserOrderNum.ToString());
+            details.Add("F_SEX",userRelQuery.UserSex.Value);
+            details.Add("F_SOURCE_PLATFORM_ID",userRelQuery.SourcePlatformId.ToString());
+            details.Add("F_SOURCE_USER_ID",userRelQuery.SourceUserId.ToString());
+            details.Add("F_STATE",userRelQuery.State.Value);
+            details.Add("F_EMAIL", userRelQuery.Email);
+            details.Add("F_DOCUMENTS_TYPE", userRelQuery.DocumentsType);
+            details.Add("F_WORK_PHONE", userRelQuery.WorkPhone);
+            details.Add("F_WORKING_LOCATION", userRelQuery.WorkingLocation);
+            orgUpdateInfo.OrgDetails = details;
             return orgUpdateInfo;
         }
         #endregion
@@ -972,35 +972,35 @@ namespace VALRELIO.Org.Services
                 {
                     long levelId = long.Parse(varibableName.Substring(varibableName.IndexOf(':') + 1));
 
-                    string[] currObjIds = null;
+                    string[] deptIds = null;
                     //计算当前用户的获取项.
                     switch (item.OptRuleInfo.ObjectType)
                     {
                         case AuthorizationObjectType.User:
                             {
-                                currObjIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 0, levelId).Keys.ToArray();
+                                deptIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 0, levelId).Keys.ToArray();
                                 break;
                             }
                         case AuthorizationObjectType.Dept:
                             {
-                                currObjIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 1, levelId).Keys.ToArray();
+                                deptIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 1, levelId).Keys.ToArray();
                                 break;
                             }
                         case AuthorizationObjectType.Post:
                             {
-                                currObjIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 2, levelId).Keys.ToArray();
+                                deptIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 2, levelId).Keys.ToArray();
                                 break;
                             }
                         case AuthorizationObjectType.Right:
                             {
-                                currObjIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 3, levelId).Keys.ToArray();
+                                deptIds = OrgUtils.GetCurrentUserLevelXDept(platformId, 3, levelId).Keys.ToArray();
                                 break;
                             }
                     }
 
-                    if (currObjIds != null && currObjIds.Length > 0)
+                    if (deptIds != null && deptIds.Length > 0)
                     {
-                        foreach (string deptId in currObjIds)
+                        foreach (string deptId in deptIds)
                         {
                             if (item.IncludeChild)
                             {
@@ -1077,19 +1077,19 @@ namespace VALRELIO.Org.Services
                 return true;
             }
             string sql = string.Empty;
-            string strInCludeChildId = string.Empty;
-            DataTable dtIncludeChild = null;
+            string parentIds = string.Empty;
+            DataTable childRows = null;
 
             if (ListIncludeChild != null && ListIncludeChild.Count > 0)
             {
-                strInCludeChildId = string.Join(",", ListIncludeChild);
-                if (!string.IsNullOrEmpty(strInCludeChildId))
+                parentIds = string.Join(",", ListIncludeChild);
+                if (!string.IsNullOrEmpty(parentIds))
                 {
-                    sql = "SELECT DISTINCT  F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in(" + strInCludeChildId + ") and F_DEPT_ID !=F_PARENT_ID ";
-		            dtIncludeChild = GSqlDataAccess.SelectDataSet(((IEntityServiceConfig)ServiceFactory.GetService<IDeptService>()).DataSourceName, sql).Tables[0];
-                    if(dtIncludeChild!=null && dtIncludeChild.Rows.Count>0)
+                    sql = "SELECT DISTINCT  F_DEPT_ID FROM T_ORG_DEPT_REL where F_PARENT_ID in(" + parentIds + ") and F_DEPT_ID !=F_PARENT_ID ";
+		            childRows = GSqlDataAccess.SelectDataSet(((IEntityServiceConfig)ServiceFactory.GetService<IDeptService>()).DataSourceName, sql).Tables[0];
+                    if(childRows!=null && childRows.Rows.Count>0)
 			        {
-				        foreach(DataRow dr in dtIncludeChild.Rows)
+				        foreach(DataRow dr in childRows.Rows)
 				        {
 					        if(dr["F_DEPT_ID"].ToString().Equals(DeptId))
 					        { 
@@ -1145,8 +1145,8 @@ namespace VALRELIO.Org.Services
             int count = GSqlDataAccess.SelectScalar(dsName,"select count(0) from (" + sql + ")b").ToInteger();
             if (count > 0)
             {
-                long maxId = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
-                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,a.F_INCLUDE_POST_ATTR,a.F_INCLUDE_CHILD,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
+                long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
+                sql = "select " + idBase + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,a.F_INCLUDE_POST_ATTR,a.F_INCLUDE_CHILD,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
                 sql = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_DEPT_ID,F_ROLE_ID) " + sql;    
                 GSqlDataAccess.ExecuteNonQuery(dsName,sql);
             }
@@ -1199,8 +1199,8 @@ namespace VALRELIO.Org.Services
             int count = GSqlDataAccess.SelectScalar(dsName, "select count(0) from (" + sql + ")b").ToInteger();
             if (count > 0)
             {
-                long maxId = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
-                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0,0,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
+                long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_DEPT", count) - 1;
+                sql = "select " + idBase + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0,0,NULL," + dept.DeptId + ",a.F_ROLE_ID from(" + sql + ") as a";
                 sql = "insert into T_ORG_ROLE_CACHE_DEPT(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_IN_CLUDE_CHILD,F_REL_ID,F_DEPT_ID,F_ROLE_ID) " + sql;
                 GSqlDataAccess.ExecuteNonQuery(dsName, sql);
             }
@@ -1220,8 +1220,8 @@ namespace VALRELIO.Org.Services
             int count = GSqlDataAccess.SelectScalar(dsName, "select count(0) from (" + sql + ")b").ToInteger();
             if (count > 0)
             {
-                long maxId = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong() - 1;
-                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0," + userRel.User.UserId + "," + userRel.Dept.DeptId + "," + userRel.UserRelId + ",a.F_ROLE_ID from(" + sql + ") as a";
+                long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong() - 1;
+                sql = "select " + idBase + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0," + userRel.User.UserId + "," + userRel.Dept.DeptId + "," + userRel.UserRelId + ",a.F_ROLE_ID from(" + sql + ") as a";
                 sql = "insert into T_ORG_ROLE_CACHE_USER(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_USER_ID,F_DEPT_ID,F_USER_REL_ID,F_ROLE_ID) " + sql;
                 GSqlDataAccess.ExecuteNonQuery(dsName, sql);
             }
@@ -1301,8 +1301,8 @@ namespace VALRELIO.Org.Services
             int count = GSqlDataAccess.SelectScalar(dsName, "select count(0) from (" + sql + ")b").ToInteger();
             if (count > 0)
             {
-                long maxId = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong() - 1;
-                sql = "select " + maxId + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0," + userRel.User.UserId + "," + userRel.Dept.DeptId + "," + userRel.UserRelId + ",a.F_ROLE_ID from(" + sql + ") as a";
+                long idBase = GSqlDataAccess.GetNextSequence("VALRELIO.Org.T_ORG_ROLE_CACHE_USER", count).ToLong() - 1;
+                sql = "select " + idBase + "+row_number()OVER (ORDER BY a.F_ROLE_ID),0,0,0," + userRel.User.UserId + "," + userRel.Dept.DeptId + "," + userRel.UserRelId + ",a.F_ROLE_ID from(" + sql + ") as a";
                 sql = "insert into T_ORG_ROLE_CACHE_USER(F_ID,F_IS_DIRECT,F_NODE_TYPE,F_IS_BELONGS,F_USER_ID,F_DEPT_ID,F_USER_REL_ID,F_ROLE_ID) " + sql;
                 GSqlDataAccess.ExecuteNonQuery(dsName, sql);
             }
@@ -1338,18 +1338,18 @@ namespace VALRELIO.Org.Services
             get
             {
                 _orgDataSyncProviderList = new List<OrgDataSyncProvider>();
-                OrgDataSyncProvider odsp = null;
+                OrgDataSyncProvider provider = null;
                 string sql = "select F_DISPOSER_ID,F_LAST_SYNC_CHANGE_ID,F_LAST_SYNC_TIME,F_NOTIFY_TYPE,F_ASSAMBLY_NAME from T_ORG_SYNC_DISPOSER_INFO where F_DISPOSER_ID>0 and F_SYNC_STATUS=0";
-		        DataTable dtPrv = GSqlDataAccess.SelectDataSet(DsName, sql).Tables[0];
-                if (dtPrv != null && dtPrv.Rows.Count > 0)
+		        DataTable disposerRows = GSqlDataAccess.SelectDataSet(DsName, sql).Tables[0];
+                if (disposerRows != null && disposerRows.Rows.Count > 0)
                 {
-                    foreach (DataRow row in dtPrv.Rows)
+                    foreach (DataRow row in disposerRows.Rows)
                     {
-                        odsp = new OrgDataSyncProvider(row["F_ASSAMBLY_NAME"].ToString());
-                        odsp.NotifyType = row["F_NOTIFY_TYPE"].ToString();
-                        odsp.DisposerId = Convert.ToInt64(row["F_DISPOSER_ID"]);
-                        odsp.LastSyncChangeId = Convert.ToInt64(row["F_LAST_SYNC_CHANGE_ID"]);
-                        _orgDataSyncProviderList.Add(odsp);
+                        provider = new OrgDataSyncProvider(row["F_ASSAMBLY_NAME"].ToString());
+                        provider.NotifyType = row["F_NOTIFY_TYPE"].ToString();
+                        provider.DisposerId = Convert.ToInt64(row["F_DISPOSER_ID"]);
+                        provider.LastSyncChangeId = Convert.ToInt64(row["F_LAST_SYNC_CHANGE_ID"]);
+                        _orgDataSyncProviderList.Add(provider);
                     }
                 }
 
