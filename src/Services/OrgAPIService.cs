@@ -1042,6 +1042,7 @@ namespace VALRELIO.Org.Services
                 switch (authInfo.DataState)
                 {
                     case VALRELIO.Auth.Service.AuthorizeDataState.All:
+                        item.IsLimited = false;
                         break;
                     case VALRELIO.Auth.Service.AuthorizeDataState.Custom:
                           foreach (VALRELIO.Auth.Service.AuthorizeInstanceCondition condition in authInfo.InstanceConditions)
@@ -1104,7 +1105,6 @@ namespace VALRELIO.Org.Services
                         break;
 
                     case VALRELIO.Auth.Service.AuthorizeDataState.Self:
-                        item.IsLimited = false;
                         break;
 
                     default:

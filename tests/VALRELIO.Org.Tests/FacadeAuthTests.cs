@@ -60,11 +60,14 @@ namespace VALRELIO.Org.Tests
         }
 
         [Fact]
-        public void DataStatesSelfNoneAndMissing()
+        public void DataStatesAllSelfNoneAndMissing()
         {
+            o.Grant("all", AuthorizeDataState.All);
+            Assert.False(api.GetCommonAuthItem("all").IsLimited);
+            Assert.True(api.CheckDeptInRangeByAuthCode(o.Mapped.DeptId, "all"));
             o.Grant("self", AuthorizeDataState.Self);
-            Assert.False(api.GetCommonAuthItem("self").IsLimited);
-            Assert.True(api.CheckDeptInRangeByAuthCode(o.Mapped.DeptId, "self"));
+            Assert.True(api.GetCommonAuthItem("self").IsLimited);
+            Assert.False(api.CheckDeptInRangeByAuthCode(o.Mapped.DeptId, "self"));
             o.Grant("none", AuthorizeDataState.None, On("DeptId", o.A.DeptId));
             Assert.Empty(api.GetCommonAuthItem("none").DeptIds);
             Assert.False(api.CheckDeptInRangeByAuthCode(o.A.DeptId, "none"));
